@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+
+using System.Windows.Forms;
+using Microsoft.Web.Administration;
+
+using com.mivenia.framework.common;
+using com.mivenia.framework.common.logging;
+using com.mivenia.framework.common.pendingtasks;
+using com.mivenia.framework.common.ui;
+using com.mivenia.framework.common.ui.dialog;
+using com.mivenia.framework.common.users;
+using com.mivenia.framework.common.util;
+using com.mivenia.framework.states;
+using com.mivenia.framework.states.persistors;
+using com.mivenia.framework.states.util;
+using com.mivenia.telvoBex.commondialog;
+using com.mivenia.telvoBex.settingpanel.@base;
+using com.mivenia.telvoBex.settingpanel.admin.extras.audit.persistors;
+using com.mivenia.telvoBex.settingpanel.admin.licenses;
+using com.mivenia.telvoBex.Properties;
+using com.mivenia.telvoBex.util;
+
+namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
+{
+    public partial class DlgAudit : SettingPanelBase
+    {
+        /// <summary>
+        /// The delegates below have the shapes needed to pass UI updates through Control.Invoke
+        /// from a non-UI thread.
+        /// </summary>
+        private delegate void UpdateDelegate(Control c, string text);
+        private delegate void UpdateDelegate2(Control c, uint count);
+        private delegate void UpdateUiDelegate(string text);
+        private delegate void UpdateUiDelegateString(string s);
+
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(DlgAudit));
+
+        /// <summary>
+        /// Static, so every DlgAudit instance shares and keeps this set for the life of the
+        /// process.
+        /// </summary>
+        private static readonly SortedSet<string> _dictionarySet = new SortedSet<string>();
+
+        /// <summary>
+        /// These three sets are static like the one above; entries added through one dialog are
+        /// still there when it is opened again.
+        /// </summary>
+        private static readonly SortedSet<string> _approvedKeywords = new SortedSet<string>();
+        private static readonly SortedSet<string> _approvedCategories = new SortedSet<string>();
+        private static readonly SortedSet<string> _approvedLocations = new SortedSet<string>();
+    }
+}

@@ -1,0 +1,10 @@
+namespace com.mivenia.core
+{
+    public enum Begriffstyp
+    {
+        Schlagwort,
+        Kategorie,
+        Ort,
+        Person
+    }
+}

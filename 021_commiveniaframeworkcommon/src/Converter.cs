@@ -1,0 +1,37 @@
+using System.ComponentModel;
+using System.Globalization;
+
+namespace com.mivenia.framework.common
+{
+    /// <summary>
+    /// Converts values through their TypeDescriptor converters using one shared culture held in a
+    /// static field for the whole process.
+    /// </summary>
+    public static class Converter
+    {
+        //Default-Culture
+        public static CultureInfo MyCultureInfo = CultureInfo.CurrentCulture;
+
+        public static void SetCulture(CultureInfo cultureInfo)
+        {
+            MyCultureInfo = cultureInfo;
+        }
+
+        public static string ConvertToString<T>(object obj)
+        {
+            return TypeDescriptor.GetConverter(typeof(T)).ConvertToString(null, MyCultureInfo, obj);
+        }
+
+        public static T ConvertFrom<T>(object obj)
+        {
+            return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(null, MyCultureInfo, obj);
+        }
+
+        public static T ConvertTo<T>(object obj)
+        {
+            // The converter is taken from the runtime type of obj, not from T, so obj must not be
+            // null.
+            return (T)TypeDescriptor.GetConverter(obj).ConvertTo(null, MyCultureInfo, obj, typeof(T));
+        }
+    }
+}

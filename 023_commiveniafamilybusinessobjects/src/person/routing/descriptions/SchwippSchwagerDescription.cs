@@ -1,0 +1,25 @@
+namespace com.mivenia.family.businessobjects.person.routing.descriptions
+{
+    /// <summary>
+    /// The feminine form ignores the genitive flag.
+    /// </summary>
+    internal class SchwippSchwagerDescription : ITypeDescription
+    {
+        private readonly bool _maskulin;
+        private readonly bool _genitiv;
+
+        public SchwippSchwagerDescription(bool maskulin, bool genitiv)
+        {
+            _maskulin = maskulin;
+            _genitiv = genitiv;
+        }
+
+        public string Describe()
+        {
+            if (!_maskulin)
+                return "Schwippschwaegerin";
+
+            return _genitiv ? "Schwippschwagers" : "Schwippschwager";
+        }
+    }
+}
