@@ -132,9 +132,7 @@ namespace com.mivenia.vCards
       }
       else
       {
-        // This path calls the one-argument constructor, so the encoding worked out above is not
-        // passed on and is guessed again from the file.
-        theBusinessCards.Add(new BusinessCard(fileName));
+        theBusinessCards.Add(new BusinessCard(fileName, encoding));
       }
 
       return theBusinessCards;
@@ -371,10 +369,9 @@ namespace com.mivenia.vCards
     {
       get
       {
-        // Without a prefix a single space is used; it and the space after the postfix are removed
-        // by the final Trim.
+        // Without a prefix a single space is used; it is removed by the final Trim.
         string preFix = string.IsNullOrEmpty(NamensVorsatz) ? " " : NamensVorsatz + " ";
-        string postFix = string.IsNullOrEmpty(NamensZusatz) ? " " : " " + NamensZusatz + " ";
+        string postFix = string.IsNullOrEmpty(NamensZusatz) ? string.Empty : " " + NamensZusatz;
 
         // Example: prefix "Dr.", given name "Anna", family name "Berg", born 1980 gives "Dr. Anna
         // Berg (1980)".

@@ -2,8 +2,6 @@ using System;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.services;
 using com.mivenia.framework.common.services.interfaces;
-using com.mivenia.framework.common.web;
-using com.mivenia.framework.common.xStrings;
 using Microsoft.Win32;
 
 namespace com.mivenia.framework.common
@@ -56,7 +54,7 @@ namespace com.mivenia.framework.common
             _rootServiceManager = new DefaultRootServiceManager();
             _rootServiceManager.ServiceRegisteredEvent += OnServiceRegistered;
             _applicationId = new Id();
-            _networkConnectionAvailability = new NetworkConnectionAvailability();
+            _networkConnectionAvailability = NetworkConnectionAvailability.Instanz;
         }
 
         public static Application Instanz

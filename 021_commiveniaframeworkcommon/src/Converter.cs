@@ -17,14 +17,23 @@ namespace com.mivenia.framework.common
             MyCultureInfo = cultureInfo;
         }
 
-        public static string ConvertToString<T>(object obj)
+        public static string ConvertToString<T>(this object obj)
         {
             return TypeDescriptor.GetConverter(typeof(T)).ConvertToString(null, MyCultureInfo, obj);
         }
 
-        public static T ConvertFrom<T>(object obj)
+        public static T ConvertFrom<T>(this object obj)
         {
             return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(null, MyCultureInfo, obj);
+        }
+
+        /// <summary>
+        /// The number in the text, or null when it is none.
+        /// </summary>
+        public static uint? ConvertToUint32(string text)
+        {
+            uint value;
+            return uint.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : (uint?)null;
         }
 
         public static T ConvertTo<T>(object obj)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.xStrings;
 
 namespace com.mivenia.framework.common
 {

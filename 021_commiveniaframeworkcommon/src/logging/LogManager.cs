@@ -302,13 +302,21 @@ namespace com.mivenia.framework.common.logging {
                                {
                                    AppendToFile = true,
                                    File = pathLogfile,
-                                   Layout = new PatternLayout(layoutAppender),
+                                   Layout = IndentationLayout(layoutAppender),
                                    Threshold = Level.All
                                };
 
             fileAppender.ActivateOptions();
             rootLogger.AddAppender(fileAppender);
             return fileAppender;
+        }
+
+        private static PatternLayout IndentationLayout(string pattern) {
+            var layout = new PatternLayout();
+            layout.AddConverter("indentation", typeof(IndentationPatternConverter));
+            layout.ConversionPattern = pattern;
+            layout.ActivateOptions();
+            return layout;
         }
 
         private static void RemoveAppender(IAppender appender) {

@@ -4,6 +4,8 @@ using System.Linq;
 
 namespace com.mivenia.framework.common.navigation
 {
+    public delegate void ChangedEventHandler<T>(HistoryChangedArgs<T> args);
+
     /// <summary>
     /// Snapshot passed to Changed listeners; the sequences are lazy views over the live stacks, not
     /// copies.

@@ -1,0 +1,9 @@
+namespace com.mivenia.framework.common.message
+{
+    public enum MessageCategory
+    {
+        Info,
+        Warning,
+        Error
+    }
+}
