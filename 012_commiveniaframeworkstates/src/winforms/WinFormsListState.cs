@@ -52,7 +52,7 @@ namespace com.mivenia.framework.states.winforms
             CleanContent = selectedItem;
             IsEnabledInternal = InternalState;
 
-            SubscribeToEvent(control, "SelectedIndexChanged", HandleSelectedIndexChange);
+            SubscribeToEvent(control, "SelectedIndexChanged", new EventHandler(HandleSelectedIndexChange));
         }
 
         #endregion Constructors
@@ -168,7 +168,7 @@ namespace com.mivenia.framework.states.winforms
             // control.
             IsEnabledInternal = InternalState;
 
-            SubscribeToEvent(_listControl, "SelectedValueChanged", HandleSelectedValueChange);
+            SubscribeToEvent(_listControl, "SelectedValueChanged", new EventHandler(HandleSelectedValueChange));
         }
 
         #endregion Constructors

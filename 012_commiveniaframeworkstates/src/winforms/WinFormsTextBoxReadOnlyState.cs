@@ -20,7 +20,7 @@ namespace com.mivenia.framework.states.winforms
             // first reading.
             IsEnabledInternal = InternalState;
 
-            SubscribeToEvent(_textBox, "ReadOnlyChanged", HandleReadOnlyChange);
+            SubscribeToEvent(_textBox, "ReadOnlyChanged", new EventHandler(HandleReadOnlyChange));
         }
 
         protected override bool InternalState { get { return _textBox.ReadOnly; } }

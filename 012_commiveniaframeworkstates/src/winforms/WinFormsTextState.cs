@@ -45,7 +45,7 @@ namespace com.mivenia.framework.states.winforms
 
             IsEnabledInternal = InternalState;
 
-            SubscribeToEvent(textBox, "TextChanged", HandleTextChange);
+            SubscribeToEvent(textBox, "TextChanged", new EventHandler(HandleTextChange));
         }
 
         #endregion Constructors
