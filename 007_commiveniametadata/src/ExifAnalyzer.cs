@@ -61,6 +61,7 @@ namespace com.mivenia.metadata
                 if (!File.Exists(ToolPath))
                 {
                     Logger.Error("Embedded exif tool nicht gefunden: " + ToolPath);
+                    ToolPath = "exiftool"; // then the one on the PATH (Debian: libimage-exiftool-perl)
                 }
                 else
                 {
@@ -136,7 +137,7 @@ namespace com.mivenia.metadata
                 // end of the text.
                 while (output.Length > 0)
                 {
-                    int index = output.IndexOf('\r');
+                    int index = output.IndexOfAny(new[] { '\r', '\n' });
                     if (index < 0)
                     {
                         index = output.Length;
@@ -175,10 +176,8 @@ namespace com.mivenia.metadata
                     if (index < output.Length)
                     {
                         // When the line ends in "\r\n" both characters are skipped so the next
-                        // record does not start with a stray '\n'. A lone '\r' as the last
-                        // character of the output would make index + 1 equal to the length, so the
-                        // lookup relies on the tool ending lines with "\r\n".
-                        index += (output[index + 1] == '\n') ? 2 : 1;
+                        // record does not start with a stray '\n'; a line ends in "\r\n" or "\n".
+                        index += (output[index] == '\r' && index + 1 < output.Length && output[index + 1] == '\n') ? 2 : 1;
                     }
                     output = output.Substring(index, output.Length - index);
                 }

@@ -358,7 +358,7 @@ namespace com.mivenia.metadata {
 			var fileName = Directory.Exists(path) ? string.Empty : System.IO.Path.GetFileName(path);
 			// Folder names are the path segments after the root and its separator; RootPath must
 			// be set first, and a path no longer than the root throws here.
-			var folders = path.Substring(_rootPathLen + 1).Split('\\');
+			var folders = path.Substring(_rootPathLen + 1).Split('\\', '/');
 			foreach (string folder in folders) {
 				// Every segment not yet seen is recorded as included, so a folder is needed by
 				// default until Exclude marks it. The file's own name is skipped, so a folder

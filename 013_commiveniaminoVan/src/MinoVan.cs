@@ -310,10 +310,8 @@ namespace com.mivenia.minoVan
             CountWrong = 0;
             CountWrongCase = 0;
             string dictFile = file;
-            // CodeBase is a URI, so GetDirectoryName returns something like "file:\C:\app", and
-            // the six-character "file:\" prefix is removed below to get a usable path.
-            string dictFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\dict\\";
-            if (dictFolder.StartsWith("file:\\")) dictFolder = dictFolder.Substring(6);
+            // CodeBase is a URI (the assembly's original place, also under shadow copying); its local path gives the folder.
+            string dictFolder = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "dict") + Path.DirectorySeparatorChar;
             this._fileNameAff = dictFolder + dictFile + ".a";
             this._fileNameDic = dictFolder + dictFile + ".d";
             this._fileNameThes = dictFolder + dictFile + ".t";
