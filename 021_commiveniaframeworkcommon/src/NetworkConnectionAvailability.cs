@@ -165,7 +165,13 @@ namespace com.mivenia.framework.common {
                 // Create Ping options with a TTL of 64 and no fragmentation.
                 var pingOptions = new PingOptions(64, true);
 
-                pingSender.SendAsync("www.google.com", 10000, buffer, pingOptions, waiter);
+                // The host can be set in the application's config (appSettings OnlineCheckHost); a send
+                // that fails at once (no name resolution) counts as offline.
+                try {
+                    pingSender.SendAsync(System.Configuration.ConfigurationManager.AppSettings["OnlineCheckHost"] ?? "www.google.com", 10000, buffer, pingOptions, waiter);
+                } catch (Exception) {
+                    IsOnline = false;
+                }
             }
         }
 
