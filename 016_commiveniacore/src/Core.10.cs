@@ -11,8 +11,6 @@ using System.IO;
 
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.configuration;
-using com.mivenia.framework.common.filesystem;
 
 using System.Xml.Serialization;
 
@@ -25,29 +23,6 @@ namespace com.mivenia.core
     public partial class Core
 	{
 		#region DSGVO agreements
-		/// <summary>
-		/// Alle Einverständniserklärungen zu einem Urheber
-		/// </summary>
-		/// <param name="id"></param>
-		/// <returns></returns>
-		public static IEnumerable<uint> GetAgreementsForUrheber(uint id, int maxResults = 0)
-		{
-			// $1 is bound to id by ExecuteQueryReport. The LIMIT is appended before the closing
-			// semicolon, and maxResults of 0 or less means no limit.
-			var query = String.Format("select id from dsgvo_agreement where idurheber=$1");
-			if (maxResults > 0)
-				query += " LIMIT " + maxResults;
-			query += ";";
-			// This is an iterator, so the query only runs when the caller enumerates, and it runs
-			// again on every enumeration. Rows that do not parse as uint are skipped without
-			// notice.
-			foreach (var s in ExecuteQueryReport(query, id))
-			{
-				uint agreementId;
-				if (uint.TryParse(s, out agreementId))
-					yield return agreementId;
-			}
-		}
 
 		/// <summary>
 		/// Alle Assets zu einem Urheber
@@ -370,7 +345,6 @@ namespace com.mivenia.core
 		}
 
 		#endregion
-		private static object Semaphore = new object();
 		/// <summary>
         /// Bezeichnung der Konfiguration zurückgeben
         /// </summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 
 namespace com.mivenia.core
@@ -10,7 +11,6 @@ namespace com.mivenia.core
     using com.mivenia.framework.common;
     using com.mivenia.framework.common.geo;
     using com.mivenia.framework.common.logging;
-    using com.mivenia.framework.common.security;
     using com.mivenia.core.util;
     using com.mivenia.settinginterface;
   
@@ -398,7 +398,7 @@ namespace com.mivenia.core
             {
                 // At most 100 group members are fetched. The stack only counts as real when it has
                 // two or more members. A group id of 0 skips the query entirely.
-                get { return ImageGroupId != 0 && Core.GetGroupedAssets(ImageGroupId, 100).MoreThan(1); }
+                get { return ImageGroupId != 0 && EnumeratorHelper.MoreThan(Core.GetGroupedAssets(ImageGroupId, 100), 1); }
             }
 
             public IEnumerable<uint> GroupedIds
@@ -456,7 +456,7 @@ namespace com.mivenia.core
             {
                 get
                 {
-                    foreach (var group in Core.GetVisibility(this.ImageId))
+                    foreach (var group in Core.GetVisibilityGroups(this.ImageId))
                         yield return group;
                 }
             }
@@ -517,9 +517,7 @@ namespace com.mivenia.core
                 {
                     // Names of people marked as DSGVO-sensitive or press are shown only to users
                     // who hold the agreement-viewing permission. All other names are always shown.
-                    var user = Core.Implementation.CurrentUser;
-
-                    bool seeAgrees = user.HasPermission(Core.PermissionIdSeeAgreements);
+                    bool seeAgrees = Core.CurrentUserMayEditDsgvoAgreements;
 
                     // The unfiltered PicturedPersonNames stays available for code that needs the
                     // restricted names as well.
@@ -1146,7 +1144,11 @@ namespace com.mivenia.core
                     // single name can contain a comma.
                     if (!string.IsNullOrEmpty(selectedPersonNames))
                         foreach (var cat in selectedPersonNames.Split(new[] { ';' }))
-                            this._picturedPersonNames.Add(new PersonName(cat));
+                        {
+                            var relevant = false;
+                            GetIfPersonIsDsgvoRelevantForImage(cat, imageId, ref relevant);
+                            this._picturedPersonNames.Add(new PersonName(cat) { IsDsgvoSensible = relevant });
+                        }
 
                     this.Ranking = (int)ranking;
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using com.mivenia.framework.common;
 using com.mivenia.core.util;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.exceptions;
-using com.mivenia.framework.common.cropping;
-using com.mivenia.framework.common.imageformats;
 
 namespace com.mivenia.core
 {

@@ -2,9 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Security.Principal;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.cfg;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.library.util.tokenzr;
 using com.mivenia.settinginterface;
 using com.mivenia.cmdline;
 using com.mivenia.user;
@@ -25,17 +23,6 @@ namespace com.mivenia.core
             {
                 foreach (string s in GetItems(Item.Authors, false))
                     yield return s;
-            }
-        }
-
-        public static IEnumerable<string> Persons(int idWebuser, int idGuestUser)
-        {
-            // Because this is an iterator, the tracer opens on the first MoveNext and is disposed
-            // only when enumeration finishes or the enumerator is disposed.
-            using (LogManager.Tracer trc = LogManager.GetTracer(Logger))
-            {
-                foreach (string name in GetItems(Item.Persons, string.Empty, false, idWebuser, idGuestUser))
-                    yield return name;
             }
         }
 

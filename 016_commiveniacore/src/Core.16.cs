@@ -14,68 +14,6 @@ namespace com.mivenia.core
 		/// Lazy iterator: the query runs only when enumeration starts, and again on each fresh
 		/// enumeration, so callers that enumerate twice hit the database twice.
 		/// </summary>
-		public static IEnumerable<string> LinkedCategories(uint id)
-		{
-			// The tracer is disposed when enumeration ends or the caller stops early, since
-			// disposing the enumerator runs this using block's cleanup.
-			using (LogManager.Tracer tracer = LogManager.GetTracer(Logger))
-			{
-				// Source type 1 with the keyword as idsrc, destination type 2; the id goes in as
-				// parameter $1, never spliced into the SQL text.
-				List<string> ids = ExecuteQueryReport("select iddst from link where idsrc=$1 and srctype=1 and dsttype=2", new object[] { id });
-				// A null result ends the sequence with no items, so callers see it as empty, not
-				// as an error.
-				if (ids == null)
-					yield break;
-
-				int idsCount = ids.Count;
-				for (int i = 0; i < idsCount; i++)
-				{
-					uint linkedId;
-					// Rows that do not parse as uint, such as negative or non-numeric text, are
-					// skipped silently, so the result can be shorter than the row count.
-					if (uint.TryParse(ids[i], out linkedId))
-						yield return CategoryForId(linkedId);
-				}
-			}
-		}
-
-		public static IEnumerable<string> LinkedLocations(uint id)
-		{
-			using (LogManager.Tracer tracer = LogManager.GetTracer(Logger))
-			{
-				List<string> ids = ExecuteQueryReport("select iddst from link where idsrc=$1 and srctype=1 and dsttype=3", new object[] { id });
-				if (ids == null)
-					yield break;
-
-				int idsCount = ids.Count;
-				for (int i = 0; i < idsCount; i++)
-				{
-					uint linkedId;
-					if (uint.TryParse(ids[i], out linkedId))
-						yield return LocationForId(linkedId);
-				}
-			}
-		}
-
-		public static IEnumerable<string> LinkedPersons(uint id)
-		{
-			using (LogManager.Tracer tracer = LogManager.GetTracer(Logger))
-			{
-				List<string> ids = ExecuteQueryReport("select iddst from link where idsrc=$1 and srctype=1 and dsttype=4", new object[] { id });
-				if (ids == null)
-					yield break;
-
-				int idsCount = ids.Count;
-				for (int i = 0; i < idsCount; i++)
-				{
-					uint linkedId;
-					if (uint.TryParse(ids[i], out linkedId))
-						yield return PersonForId(linkedId, false);
-				}
-			}
-		}
-
 		public static IEnumerable<string> KeywordsLinkingTo(uint id)
 		{
 			using (LogManager.Tracer tracer = LogManager.GetTracer(Logger))

@@ -4,19 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Common;
 
-using com.mivenia.framework.common.db;
-using com.mivenia.framework.common.config;
-using com.mivenia.framework.common.config.Scope;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.formatting;
-using com.mivenia.framework.common.commandline;
 
 using Logger = com.mivenia.framework.common.logging.LogManager.Tracer;
-using Pxf = com.mivenia.framework.common.formatting;
-using Npgsql;
 
-using com.mivenia.core.Db;
-using com.mivenia.core.Db.Interfaces;
 
 namespace com.mivenia.core
 {
@@ -68,24 +59,6 @@ namespace com.mivenia.core
                 yield return location;
             }
         } // public static IEnumerable<string> GetLocations()
-
-        /// <summary>
-        /// Unlike the overload above, this one passes the web user and guest user ids to GetItems
-        /// together with an empty string argument. That call decides which location names the user
-        /// may see.
-        /// </summary>
-        public static IEnumerable<string> GetLocations(int idWebuser, int idGuestUser)
-        {
-            using (var Log = LogManager.GetTracer(Logger))
-            {
-                var locations = GetItems(Core.Item.LocationNames, string.Empty, false, idWebuser, idGuestUser);
-
-                foreach (string location in locations)
-                {
-                    yield return location;
-                }
-            } // using (var Log = LogManager.GetTracer(Logger))
-        } // public static IEnumerable<string> GetLocations(int idWebuser, int idGuestUser)
 
         public static IEnumerable<uint> ImagesForLocationId(uint id, int maxResults)
         {

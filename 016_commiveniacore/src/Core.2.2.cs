@@ -102,11 +102,6 @@ namespace com.mivenia.core
             }
         }
 
-        public static IEnumerable<uint> DsgvoAgreements
-        {
-            get { return EnumerationHelper<uint>.Create(Query<uint>("select id from dsgvo_agreement")); }
-        }
-
         public static IEnumerable<uint> DsgvoValidAgreements
         {
             get { return EnumerationHelper<uint>.Create(Query<uint>("select id from valid_agreement")); }
@@ -122,12 +117,6 @@ namespace com.mivenia.core
             // The name must match "name, vorname" exactly, as concatenated in the query. A null
             // name is treated as empty, and quotes are doubled.
             string comment = string.Format("select id from dsgvo_agreement where idperson = (select id from person where name || ', ' || vorname = '{0}') order by agree_id", (name ?? string.Empty).Replace("'", "''"));
-            return EnumerationHelper<uint>.Create(Query<uint>(comment));
-        }
-
-        public static IEnumerable<uint> GetAgreementsForPerson(uint idPerson)
-        {
-            string comment = string.Format("select id from dsgvo_agreement where idperson = {0} order by agree_id", idPerson);
             return EnumerationHelper<uint>.Create(Query<uint>(comment));
         }
 
@@ -467,12 +456,6 @@ namespace com.mivenia.core
                 }
                 return result;
             }
-        }
-
-        public static IEnumerable<uint> GetAgreementsForImage(uint idImage)
-        {
-            // Returns the agreement ids linked to one image, one entry per link row.
-            return EnumerationHelper<uint>.Create(Query<uint>("select idagreement from dsgvo_bild_agreement where idbild = " + idImage));
         }
 
         public static bool AddUrheber(string urheber)

@@ -1,4 +1,3 @@
-using com.mivenia.framework.common.drawing;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -9,10 +8,8 @@ using System.Threading;
 
 using com.mivenia.framework.common;
 
-using com.mivenia.framework.common.date;
 
 
-using com.mivenia.framework.common.localisation;
 using com.mivenia.framework.common.logging;
 
 namespace com.mivenia.core
@@ -542,26 +539,8 @@ namespace com.mivenia.core
         {
             get
             {
-                uint numberOfPersons = 0;
-                // On a counting failure the sequence is empty rather than throwing, so callers
-                // cannot tell an error from an empty table.
-                if (_countPersons(ref numberOfPersons) != 0)
-                {
-                    Logger.Error("Fehler bei getCountPersons, returncode != 0");
-                    yield break;
-                }
-                // Indices are 1-based up to and including the count. An entry that cannot be read
-                // is logged and skipped, so fewer names than the count may be returned.
-                for (uint i = 1; i <= numberOfPersons; ++i)
-                {
-                    string name = string.Empty;
-                    if (_getPersonByIndex(i, ref name) != 0)
-                    {
-                        Logger.Error($"Fehler bei getCountPersons, returncode != 0 bei Person {i}");
-                        continue;
-                    }
+                foreach (string name in GetItems(Item.Persons, false))
                     yield return name;
-                }
             }
         }
         /// <summary>
@@ -573,30 +552,6 @@ namespace com.mivenia.core
             return Persons;
         }
 
-        public static IEnumerable<string> Authors
-        {
-            get
-            {
-                uint numberOfAuthors = 0u;
-                // If counting authors fails, the sequence is simply empty and, unlike Persons,
-                // nothing is logged.
-                if (_countAutoren(ref numberOfAuthors) == 0)
-                {
-                    for (uint i = 1u; i <= numberOfAuthors; ++i)
-                    {
-                        string name = string.Empty;
-
-                        if (_getAutorByIndex(i, ref name) != 0)
-                        {
-                            Logger.Error($"Fehler bei getCountPersons, returncode != 0 bei Person {i}");
-                            continue;
-                        }
-                        yield return name;
-                    }
-                }
-            }
-        }
-
         public static IEnumerable<string> GetAuthors()
         {
             return Authors;
@@ -606,8 +561,6 @@ namespace com.mivenia.core
         {
             get
             {
-                // Counting enumerates every person with one native call per index, so the cost
-                // grows with the number of persons.
                 return EnumeratorHelper.Count<string>(Persons);
             }
         }
@@ -631,25 +584,9 @@ namespace com.mivenia.core
                 yield break;
             }
 
-            uint numberOfPersons = 0;
-            // The restricted count depends on the web and guest user. The names are then read by
-            // index with the same _getPersonByIndex used for the unrestricted list.
-            if (_countPersons(idWebuser, idGuestUser, ref numberOfPersons) != 0)
-            {
-                Logger.Error("Fehler bei getCountPersons, returncode != 0");
-                yield break;
-            }
-
-            for (uint i = 1; i <= numberOfPersons; ++i)
-            {
-                string name = string.Empty;
-                if (_getPersonByIndex(i, ref name) != 0)
-                {
-                    Logger.Error($"Fehler bei _getPersonByIndex, returncode != 0 bei Index {i}");
-                    continue;
-                }
+            // The restricted list depends on the web and guest user.
+            foreach (string name in GetItems(Item.Persons, string.Empty, false, idWebuser, idGuestUser))
                 yield return name;
-            }
         }
         public static List<string> GetPersons(int idWebUser, int idGuestUser, string prefixName, string prefixLastName, bool restricted)
         {
@@ -1291,7 +1228,7 @@ namespace com.mivenia.core
                     yield break;
 
                 foreach (var item in list[0])
-                    yield return OrtForId(uint.TryParse(item, out var value) ? value : 0);
+                    yield return LocationForId(uint.TryParse(item, out var value) ? value : 0);
             }
         }
 
@@ -1370,7 +1307,7 @@ namespace com.mivenia.core
                     yield break;
 
                 foreach (var item in list[0])
-                    yield return OrtForId(uint.TryParse(item, out var value) ? value : 0);
+                    yield return LocationForId(uint.TryParse(item, out var value) ? value : 0);
             }
         }
 
@@ -1399,23 +1336,8 @@ namespace com.mivenia.core
         {
             get
             {
-                uint numberOfKeywords = 0;
-                if (_countSchlagworte(ref numberOfKeywords) != 0)
-                {
-                    Logger.Error("Fehler bei _countSchlagworte, returncode != 0");
-                    yield break;
-                }
-                for (uint i = 1; i <= numberOfKeywords; ++i)
-                {
-                    List<string> name = new List<string>();
-                    if (_getSchlagwortByIndex(i, ref name) != 0)
-                    {
-                        Logger.Error($"Fehler bei _getSchlagwortByIndex, returncode != 0 bei Schlagwort {i}");
-                        continue;
-                    }
-                    // Only the first entry of the list returned per keyword is used.
-                    yield return name[0];
-                }
+                foreach (string name in GetItems(Item.Keywords, false))
+                    yield return name;
             }
         }
         public static IEnumerable<string> GetKeywords()
@@ -1425,26 +1347,11 @@ namespace com.mivenia.core
 
         public static IEnumerable<string> GetKeywords(int idWebuser, int idGuestUser)
         {
-            // The restricted count depends on the web and guest user. The keywords are then read
-            // by index with the same _getSchlagwortByIndex used for the unrestricted list.
+            // The restricted list depends on the web and guest user.
             if (RestrictItemsToVisibility())
             {
-                uint numberOfKeywords = 0;
-                if (_countSchlagworte(idWebuser, idGuestUser, ref numberOfKeywords) != 0)
-                {
-                    Logger.Error("Fehler bei _countSchlagworte, returncode != 0");
-                    yield break;
-                }
-                for (uint i = 1; i <= numberOfKeywords; ++i)
-                {
-                    List<string> name = new List<string>();
-                    if (_getSchlagwortByIndex(i, ref name) != 0)
-                    {
-                        Logger.Error($"Fehler bei _getSchlagwortByIndex, returncode != 0 bei Schlagwort {i}");
-                        continue;
-                    }
-                    yield return name[0];
-                }
+                foreach (string name in GetItems(Item.Keywords, string.Empty, false, idWebuser, idGuestUser))
+                    yield return name;
             }
             else
                 foreach (var item in Keywords)

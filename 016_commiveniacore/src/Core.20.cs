@@ -46,14 +46,14 @@ namespace com.mivenia.core
     /// <summary>
     /// Get list of all visibility group names with detail
     /// </summary>
-    public static IEnumerable<VisibilityGroupDetail> VisibilityGroupDetails
+    public static IEnumerable<VisibilityGroupDetail> SichtbarkeitsgruppenDetails
     {
       get
       {
         foreach( string name in VisibilityGroups )
         {
           // The all-objects group is left out so it cannot be modified through these details.
-          if( name.Equals( BildObjektTypen.SichtbarkeitsgruppeAlleObjekte ) ) continue; // All must not be modified 
+          if( name.Equals( SichtbarkeitsgruppeAlleObjekte ) ) continue; // All must not be modified 
 
           string description = String.Empty;
           int color = 0;
@@ -117,7 +117,7 @@ namespace com.mivenia.core
     /// <summary>
     /// Get details of all special formats.
     /// </summary>
-    public static IEnumerable<SpecialFormatDetail> SpecialFormatDetails
+    public static IEnumerable<SpecialFormatDetail> Sonderformate
     {
       get
       {

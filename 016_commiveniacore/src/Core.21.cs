@@ -114,7 +114,7 @@ namespace com.mivenia.core {
 			}
 		}
 
-		public static IEnumerable<String> LinkedLocationNames {
+		public static IEnumerable<String> LinkedLocations {
 			get {
 				foreach (String item in GetItems(Item.LinkedLocationNames, false))
 					yield return item;

@@ -15,7 +15,7 @@ namespace com.mivenia.core
         /// Iterator: nothing is fetched until the caller enumerates, and each enumeration fetches
         /// again.
         /// </summary>
-        private static IEnumerable<uint> DsgvoAgreements
+        public static IEnumerable<uint> DsgvoAgreements
         {
             get
             {

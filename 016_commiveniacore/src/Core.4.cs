@@ -96,34 +96,20 @@ namespace com.mivenia.core {
 
 
         /// <summary>
-        /// This is a lazy iterator, so nothing runs until the caller enumerates, and it can yield
-        /// the same id in more than one batch. The maxCount value is cast to ulong, so a negative
-        /// value becomes a very large count.
+        /// This is a lazy iterator, so nothing runs until the caller enumerates. Each id is yielded
+        /// once; $1 is the user when one is given, the limit comes last when maxCount is positive.
         /// </summary>
         public static IEnumerable<uint> GetLatestItemsDistinct(string query, int maxCount, string user = null) {
-	        while (true) {
-		        string stringFromDll;
-		        // When the intercept call returns null, the fallback list is used if
-		        // _useFallbackMode is set, and otherwise an empty list. Every entry must parse as
-		        // a uint, or Convert.ToUInt32 throws in the middle of enumeration.
-		        using (var e = InterceptReplaceResults.GetLatestImageItemsDistinct(query, (ulong) maxCount, user,
-			               out stringFromDll) ?? (_useFallbackMode
-			               ? Precache.GetRelevantImageItems()
-			               : new List<string>()).GetEnumerator())
-			        while (e.MoveNext())
-				        yield return Convert.ToUInt32(e.Current);
-
-		        // Each pass rewrites the query so its last and second-to-last dates become the
-		        // earliest date, then fetches again. The loop ends only when the string the native
-		        // call hands back equals the rewritten query. Until that happens, further batches
-		        // keep being yielded.
-		        query = replaceLastAndSecondLastDateWithEarliestDate(query);
-		        if (stringFromDll == query) {
-			        yield break;
-		        }
-	        }
+	        return QueryAssetIds(user, maxCount, query);
         }
 
+
+        /// <summary>
+        /// Werden die Begriffe auf die Sichtbarkeit des (Web-)Benutzers beschränkt?
+        /// </summary>
+        public static bool RestrictItemsToVisibility() {
+            return Sichtbarkeitsbeschraenkung;
+        }
 
         public static void RestrictItemsToVisibility(bool bFlag) {
             using (LogManager.GetTracer(Logger)) {
@@ -1143,6 +1129,37 @@ namespace com.mivenia.core {
         }
 
         public static string PixinProgramPath { get; private set; }
+
+        /// <summary>
+        /// mivenia Query (lorneRa.exe) im Programmverzeichnis
+        /// </summary>
+        public static string QueryPath {
+            get {
+                if (string.IsNullOrEmpty(_lorneRaPath)) {
+                    _lorneRaPath = Path.Combine(ProgramPath, QueryProgrammName);
+                }
+                return _lorneRaPath;
+            }
+        }
+
+        /// <summary>
+        /// Austauschdatei, über die mivenia Classic eine Abfrage (PQL#) oder ein Bild (IMG#) anzeigt
+        /// </summary>
+        public static string CliassicExchangeFilePath {
+            get {
+                if (string.IsNullOrEmpty(_cliassicExchangeFilePath)) {
+                    _cliassicExchangeFilePath = Path.Combine(QueryDocuments, "classicExchange.txt");
+                }
+                return _cliassicExchangeFilePath;
+            }
+        }
+
+        /// <summary>
+        /// Pfad des Webservers (HKLM SOFTWARE\mivenia, Wert Webserverpfad); leer, wenn keiner eingerichtet ist
+        /// </summary>
+        public static string WebserverPath {
+            get { return RegistryAccessor.HKLMReadString(MiveniaRegistryPathSchema, RegKeyWebserverPfad); }
+        }
 
         /// <summary>
         /// Gets the path, where the mivenia-Classic.exe program resides

@@ -10,7 +10,6 @@ using com.mivenia.cmdline.parser;
 using com.mivenia.core.query;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
-using log4net;
 using Microsoft.Win32;
 
 namespace com.mivenia.core

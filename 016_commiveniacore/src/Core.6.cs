@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using com.mivenia.core.link;
 using com.mivenia.core.util;
@@ -145,6 +146,72 @@ namespace com.mivenia.core {
                     _ret = _output;
                 }
                 return _ret;
+            }
+        }
+
+        /// <summary>
+        /// Zeilen und Position des Cursors von ExecuteQuery/ExecuteRunFetch. Es gibt nur einen Cursor
+        /// je Prozess: eine neue Abfrage ersetzt die Zeilen der vorigen.
+        /// </summary>
+        private static List<string> _fetchRows = new List<string>();
+        private static int _fetchIndex;
+
+        /// <summary>
+        /// Führt die Abfrage aus und liefert in value die erste Zeile. Rückgabe: Anzahl der Zeilen ab
+        /// der gelieferten, 0 wenn es keine (weitere) Zeile gibt.
+        /// </summary>
+        public static uint ExecuteQuery(string queryString, out string value) {
+            _fetchRows = ExecuteQueryReport(queryString) ?? new List<string>();
+            _fetchIndex = 0;
+            return ExecuteRunFetch(out value);
+        }
+
+        /// <summary>
+        /// Wie ExecuteQuery(string, out string), mit dem Wert für den Parameter $1.
+        /// </summary>
+        public static uint ExecuteQuery(string queryString, uint parameter, out string value) {
+            _fetchRows = ExecuteQueryReport(queryString, parameter) ?? new List<string>();
+            _fetchIndex = 0;
+            return ExecuteRunFetch(out value);
+        }
+
+        /// <summary>
+        /// Liefert in value die nächste Zeile der letzten ExecuteQuery; Rückgabe wie dort.
+        /// </summary>
+        public static uint ExecuteRunFetch(out string value) {
+            if (_fetchIndex >= _fetchRows.Count) {
+                value = string.Empty;
+                return 0;
+            }
+            value = _fetchRows[_fetchIndex++];
+            return (uint)(_fetchRows.Count - _fetchIndex + 1);
+        }
+
+        /// <summary>
+        /// Liefert die erste Spalte der Abfrage als Werte vom Typ T; Zeilen, die sich nicht umwandeln
+        /// lassen, werden übergangen. null, wenn die Abfrage scheitert.
+        /// </summary>
+        private static List<T> Query<T>(string queryString) {
+            List<string> rows = ExecuteQueryReport(queryString);
+            if (rows == null)
+                return null;
+            var values = new List<T>();
+            foreach (string row in rows) {
+                try {
+                    values.Add((T)Convert.ChangeType(row, typeof(T), CultureInfo.InvariantCulture));
+                } catch (FormatException) {
+                    Logger.WarnFormat("Abfrageergebnis {0} ist kein {1}", row, typeof(T).Name);
+                }
+            }
+            return values;
+        }
+
+        private static class EnumerationHelper<T> {
+            /// <summary>
+            /// Eine gescheiterte Abfrage (null) ergibt eine leere Aufzählung.
+            /// </summary>
+            public static IEnumerable<T> Create(IEnumerable<T> values) {
+                return values ?? new List<T>();
             }
         }
 
@@ -708,21 +775,9 @@ namespace com.mivenia.core {
         /// Each read enumerates the links again, so the Count properties below query anew on every
         /// call.
         /// </summary>
-        public static IEnumerable<string> LinkedKeywords {
-            get {
-                return YieldKeywords(Undefined);
-            }
-        }
-
         public static int CountLinkedKeywords {
             get {
                 return LinkedKeywords.Count();
-            }
-        }
-
-        public static IEnumerable<string> LinkedLocations {
-            get {
-                return YieldLocations(Undefined);
             }
         }
 
@@ -732,21 +787,9 @@ namespace com.mivenia.core {
             }
         }
 
-        public static IEnumerable<string> LinkedPersons {
-            get {
-                return YieldPersons(Undefined);
-            }
-        }
-
         public static int CountLinkedPersons {
             get {
                 return LinkedPersons.Count();
-            }
-        }
-
-        public static IEnumerable<string> LinkedCategories {
-            get {
-                return YieldCategories(Undefined);
             }
         }
 

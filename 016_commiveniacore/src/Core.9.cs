@@ -224,6 +224,73 @@ namespace com.mivenia.core
             }
         }
 
+        /// <summary>
+        /// Liest ein Setting des Benutzers; defaultValue, wenn es nicht gelesen werden kann.
+        /// </summary>
+        public static string CfgGetString(string user, string app, string component, string name, string defaultValue = "")
+        {
+            using (LogManager.GetTracer(Logger))
+            {
+                string data = string.Empty;
+                try
+                {
+                    if (_getSetting(user, app, component, name, ref data) == 0)
+                        return data ?? defaultValue;
+                }
+                catch (Exception ex)
+                {
+                    Logger.ErrorFormat("CfgGetString {0} {1} {2}: {3}", app, component, name, ex.Message);
+                }
+                return defaultValue;
+            }
+        }
+
+        /// <summary>
+        /// Liest ein Web-Setting des Benutzers; leer, wenn es nicht gelesen werden kann.
+        /// </summary>
+        public static string CfgGetWebString(string user, string app, string component, string name)
+        {
+            using (LogManager.GetTracer(Logger))
+            {
+                string data = string.Empty;
+                try
+                {
+                    if (_getWebSetting(user, app, component, name, ref data) == 0)
+                        return data ?? string.Empty;
+                }
+                catch (Exception ex)
+                {
+                    Logger.ErrorFormat("CfgGetWebString {0} {1} {2}: {3}", app, component, name, ex.Message);
+                }
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Web-Setting als Wahrheitswert ("True"/"False"); false, wenn es fehlt oder kein solcher Wert ist.
+        /// </summary>
+        public static bool CfgGetWebBool(string user, string app, string component, string name)
+        {
+            bool value;
+            return bool.TryParse(CfgGetWebString(user, app, component, name), out value) && value;
+        }
+
+        public static bool CfgWriteWebSetting(string user, string app, string component, string name, bool isProtected, string value)
+        {
+            using (LogManager.GetTracer(Logger))
+            {
+                try
+                {
+                    return _writeWebSetting(user, app, component, name, isProtected ? 1 : 0, value) == 0;
+                }
+                catch (Exception ex)
+                {
+                    Logger.ErrorFormat("CfgWriteWebSetting {0} {1} {2}: {3}", app, component, name, ex.Message);
+                }
+                return false;
+            }
+        }
+
         public static DateTime? LastLoginAppUser(uint id)
         {
             using (LogManager.GetTracer(Logger))

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using com.mivenia.framework.common;
 using System.Data.SqlTypes;
 using com.mivenia.core.util;
-using com.mivenia.framework.common.util;
 using com.mivenia.framework.common.logging;
 
 namespace com.mivenia.core {

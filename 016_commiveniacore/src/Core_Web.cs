@@ -24,6 +24,11 @@ namespace com.mivenia.core
             return WebUsers;
         }
 
+        private static IEnumerable<string> GetWebusers(bool topLevelOnly)
+        {
+            return GetItems(Item.WebUser, topLevelOnly);
+        }
+
         public static int CountWebUsers
         {
             get

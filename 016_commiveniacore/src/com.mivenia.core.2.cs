@@ -4,9 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using com.mivenia.framework.common.configuration;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.exceptions;
 using com.mivenia.user;
 
 namespace com.mivenia.core
@@ -306,7 +304,7 @@ namespace com.mivenia.core
     {
       get
       {
-        return GetItems(Item.AssetFileNames, string.Empty, false);
+        return GetItems(Item.AssetFileNames, false);
       }      
     }
 
@@ -643,7 +641,7 @@ namespace com.mivenia.core
     {
       get
       {
-        return GetItems(Item.AssetsMarked, string.Empty, false);
+        return IdsOfMarkedImages;
       }
     }
 
@@ -658,11 +656,6 @@ namespace com.mivenia.core
                         "select b.id from bild b, markierung m where b.id = m.idbild " + vb + "fetch first $1 rows only" :
                         "select b.id from bild b, markierung m where b.id = m.idbild " + vb, maxCount, null);
       }
-    }
-
-    static public IEnumerable<string> GetVisibilityGroups(uint idAsset)
-    {
-      return GetItems(Item.AssetVisibilityGroups, idAsset.ToString(), false);
     }
 
     static public uint CountAssetsAtDate(DateTime date)
@@ -681,9 +674,8 @@ namespace com.mivenia.core
 
     static public IEnumerable<uint> AssetsAtDate(DateTime date, int maxResults = 0)
     {
-      // Day and month are padded to two digits; the year is not cut. For example, 5 March 2024
-      // gives "05032024". A maxResults of 0 is passed on unchanged.
-      return GetItems(Item.AssetsAtDate, String.Format("{0:D2}{1:D2}{2:D2}", date.Day, date.Month, date.Year), false, maxResults);
+      // A maxResults of 0 is passed on unchanged.
+      return GetAssetsByDate(date, maxResults);
     }
 
     static public bool MarkierungenEntfernen()
@@ -885,7 +877,7 @@ namespace com.mivenia.core
 
     static public IEnumerable<uint> GetGroupedAssets(uint idAssetGroup, int maxCount = 100)
     {
-      return GetItems(Item.AssetsInGroup, idAssetGroup.ToString(), false, maxCount);
+      return GetAssetsOfGroup(idAssetGroup, maxCount);
     }
 
     static public string GetAssetTypeInfo(uint idAsset)

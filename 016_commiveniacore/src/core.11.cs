@@ -187,6 +187,16 @@ namespace com.mivenia.core
             /// </summary>
             public static bool SortByLastname { get; set; }
 
+            /// <summary>
+            /// Die Person ist auf dem Bild DSGVO-relevant (ohne Einwilligung abgebildet).
+            /// </summary>
+            public bool IsDsgvoSensible { get; set; }
+
+            /// <summary>
+            /// Die Person ist als Presse abgebildet.
+            /// </summary>
+            public bool IsPress { get; set; }
+
             public string Name
             {
                 get
@@ -960,7 +970,7 @@ namespace com.mivenia.core
                         var persons = Core.CountPicturedPersonsOnAsset(IdImage.Value);
                         // At most 10 names are listed. ", ..." is added when the count is above
                         // 10, for example for 12 persons.
-                        ergebnis += string.Format("{0} abgebildete Personen: {1} {2}", persons, Core.PersonsPicturedOnAsset(IdImage.Value, 10).Join(false), (persons > 10 ? ", ..." : string.Empty));
+                        ergebnis += string.Format("{0} abgebildete Personen: {1} {2}", persons, EnumeratorHelper.Join(Core.PersonsPicturedOnAsset(IdImage.Value, 10), false), (persons > 10 ? ", ..." : string.Empty));
                     }
                     else
                     {

@@ -20,6 +20,14 @@ namespace com.mivenia.core
       SonderformatSonstiges = 6,
       Dsgvo = 7,
       Unbekannt = 8,
+
+      // Filtercodes der Web-Schnellsuche (Unbekannt = kein Filter)
+      Foto = Bild,
+      Unknown = SonderformatSonstiges,
+      Audio = SonderformatAudio,
+      Video = SonderformatVideo,
+      Document = SonderformatDoKument,
+      Graph = SonderformatGrafik,
     }
 
     public enum ImageSource
@@ -28,6 +36,11 @@ namespace com.mivenia.core
       AnalogSlide = 1,
       AnalogPhoto = 2,
       Artwork = 3,
+
+      // Namen, unter denen telvoBex die Quellen anspricht
+      Dias = AnalogSlide,
+      Papierfotos = AnalogPhoto,
+      Kunst = Artwork,
     }
 
     private enum Item
@@ -67,6 +80,21 @@ namespace com.mivenia.core
       Kameramarke = 8,
       Webuser = 9,
       ClassicUser = 10,
+      Dsgvo = 11,
+
+      // Namen, unter denen telvoBex und lorneRa die Begriffsarten ansprechen
+      Keyword = Schlagwort, Word = Schlagwort, Wort = Schlagwort, Tag = Schlagwort, KEYWORD = Schlagwort,
+      Schlagworte = Schlagwort, SCHLAGWORTE = Schlagwort, TypeSchlagwort = Schlagwort,
+      Category = Kategorie, CATEGORY = Kategorie, Kategorien = Kategorie, KATEGORIEN = Kategorie, TypeKategorie = Kategorie,
+      Location = Ort, LOCATION = Ort, Orte = Ort, ORTE = Ort, TypeOrt = Ort,
+      PERSONEN = Person, TypePerson = Person,
+      Author = Autor,
+      VisibilityGroup = Sichtbarkeitsgruppe,
+      Creator = Urheber,
+      SpecialFormat = Sonderformat,
+      CameraMake = Kameramarke, CameraBrand = Kameramarke,
+      WebUser = Webuser,
+      Classicuser = ClassicUser,
     }
 
     public delegate IEnumerable<string> Items();
@@ -79,7 +107,7 @@ namespace com.mivenia.core
     /// Returns the ids of the agreements stored for the given author.
     /// If maxResults is greater than zero, at most maxResults ids are returned.
     /// </summary>
-    public static IEnumerable<uint> GetAgreementsForUrheber(uint id, int maxResults)
+    public static IEnumerable<uint> GetAgreementsForUrheber(uint id, int maxResults = 0)
     {
       // Because this is an iterator, the tracer scope opens on the first MoveNext and closes when
       // enumeration ends or the enumerator is disposed.
@@ -207,20 +235,12 @@ namespace com.mivenia.core
 
     #region IMAGE FUNCTIONS
 
-    /// <summary>
-    /// Setting cancel through the ref argument lets the callback ask to stop the copy.
-    /// </summary>
-    public delegate bool AssetCopied(string pathAsset, string pathThumb, ref bool cancel);
-
-    public delegate void AssetCopyFinished(bool result);
 
     #endregion
 
     #region STATE FUNCTIONS
 
     public delegate void DatabaseConnectionStateChanged(bool bIsConnected);
-
-    public delegate void AssetsFound(int numberResults);
 
     #endregion
 

@@ -111,6 +111,13 @@ namespace com.mivenia.core
 
         private const string DsgvoFolderName = "dsgvo";
 
+        /// <summary>
+        /// Unterverzeichnisse eines Bildverzeichnisses für die Web-Surrogate und die DSGVO-Dateien.
+        /// </summary>
+        private static readonly string PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
+        private const string WebContainer = "web";
+        private const string DsgvoContainer = DsgvoFolderName;
+
         private static string _lorneRaResultsfilename;
 
         private static readonly string MiveniaProgramPath;
@@ -196,6 +203,7 @@ namespace com.mivenia.core
         private const string MiveniaRegistryPathSchema = @"SOFTWARE\mivenia";
         private const string MiveniaRegistryPathSchema64 = @"SOFTWARE\Wow6432Node\mivenia";
         private const string RegKeyProgrammverzeichnis = "Programmverzeichnis";
+        private const string RegKeyWebserverPfad = "Webserverpfad";
         private const string MiveniaRegistryKeyBackupDir = "DBBackupDir";
 
         private static readonly List<long> LstVideosWithWebSurrogates;

@@ -79,7 +79,7 @@ namespace com.mivenia.core.query
 
                 string pathOutputFile = Path.Combine(QueryDocuments, "queryResult.txt");
 
-                if (!Io.VerifyFullAccessOnEmptyFile(pathOutputFile))
+                if (!Io.VerifyDeleteFileFullAccess(pathOutputFile))
                     return;
 
                 using (var fs = new FileStream(pathOutputFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
@@ -727,7 +727,7 @@ namespace com.mivenia.core.query
             {
                 string pathOutPut = LogManager.GetPrivateLogfile("lorneRaResult.txt");
 
-                if (!Io.VerifyFullAccessOnEmptyFile(pathOutPut)) return;
+                if (!Io.VerifyDeleteFileFullAccess(pathOutPut)) return;
 
                 long anzahlTreffer = 0;
 
@@ -741,7 +741,7 @@ namespace com.mivenia.core.query
 
                         if (_options.CrossCall)
                         {
-                            _streamWriter.Write(File.ReadAllText(pathOutPut, Encoding.Default), Encoding.Default);
+                            _streamWriter.Write(File.ReadAllText(pathOutPut, Encoding.Default));
 
                         }
                         else

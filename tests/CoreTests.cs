@@ -1,0 +1,87 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using com.mivenia.cmdline.parser;
+using com.mivenia.core;
+using com.mivenia.core.query;
+using Xunit;
+
+namespace Tests
+{
+  public class CoreTests
+  {
+    [Fact]
+    public void ConnectToDbRefusesEmptyPasswordAndAcceptsGivenOne()
+    {
+      Assert.False(Core.ConnectToDb("admin", ""));
+      Assert.True(Core.ConnectToDb("admin", "geheim"));
+      Assert.True(Core.IsDbConnected);
+    }
+
+    [Fact]
+    public void QueryOptionsAreParsedAndMissingPasswordIsReported()
+    {
+      var options = new QueryCmdLineOptions();
+      Assert.True(new CommandLineParser(new CommandLineParserSettings(TextWriter.Null))
+        .ParseArguments(new[] { "-U", "admin", "-P", "ge heim", "-S", "select BildID from bild", "-1", "7", "-q", "2", "-A" }, options));
+      Assert.Equal("ge heim", options.Password);
+      Assert.Equal("7", options.Parameter1);
+      Assert.Equal(2, options.PqlIndex);
+      Assert.True(options.KeepAfter);
+
+      var help = new StringWriter();
+      Assert.False(new CommandLineParser(new CommandLineParserSettings(help)).ParseArguments(new[] { "-U", "admin" }, new QueryCmdLineOptions()));
+      Assert.Contains("Required option -P is missing.", help.ToString());
+      Assert.Contains("Usage: lorneRa -U User -P Password -Q PQLFile", help.ToString());
+    }
+
+    [Theory]
+    [InlineData("", 1)]
+    [InlineData("admin", 2)]
+    [InlineData("admin geheim {missing}", 3)]
+    [InlineData("admin geheim {ixf} x", 8)]
+    [InlineData("admin geheim {ixf} n x", 9)]
+    [InlineData("admin \"\" {ixf}", 5)]
+    [InlineData("admin geheim {ixf} j n", 0)]
+    public void QualaLiaExitCodes(string arguments, int exitCode)
+    {
+      string ixf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+      Directory.CreateDirectory(ixf);
+      File.WriteAllText(Path.Combine(ixf, "bild.ixf"), "");
+      try
+      {
+        var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        string folder = Path.Combine(bin.Parent.Parent.Parent.Parent.FullName, "014_qualaLia", "bin", bin.Parent.Name, bin.Name);
+        var start = new ProcessStartInfo("mono", "qualaLia.exe " + arguments.Replace("{ixf}", ixf).Replace("{missing}", ixf + "_fehlt"))
+        {
+          WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true
+        };
+        using (var process = Process.Start(start))
+        {
+          process.StandardOutput.ReadToEnd();
+          process.WaitForExit();
+          Assert.Equal(exitCode, process.ExitCode);
+        }
+      }
+      finally
+      {
+        Directory.Delete(ixf, true);
+      }
+    }
+
+    [Fact]
+    public void SettingThatCannotBeReadGivesCallersDefault()
+    {
+      Assert.Equal("vorgabe", Core.CfgGetString("admin", "mivenia-Classic", "Pfade", "_txtArbeitsverzeichnis", "vorgabe"));
+      Assert.False(Core.CfgGetWebBool("admin", "APP", "APP", "APP_MayUse"));
+    }
+
+    [Fact]
+    public void CursorOverFailedReportHasNoRow()
+    {
+      Assert.Equal(0u, Core.ExecuteQuery("select m.marke from marke m order by m.marke", out string value));
+      Assert.Equal(string.Empty, value);
+      Assert.Equal(0u, Core.ExecuteRunFetch(out value));
+    }
+  }
+}
