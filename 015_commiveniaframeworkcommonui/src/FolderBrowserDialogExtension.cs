@@ -5,7 +5,7 @@ namespace com.mivenia.framework.common.ui
     /// <summary>
     /// Extension für den FolderBrowserDialog.
     /// </summary>
-    internal static class FolderBrowserDialogExtension
+    public static class FolderBrowserDialogExtension
     {
         /// <summary>
         /// Zeigt den Dialog im Zusammenhang an.

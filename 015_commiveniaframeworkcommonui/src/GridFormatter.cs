@@ -483,7 +483,8 @@ namespace com.mivenia.framework.common.ui
 
         /// <summary>
         /// Null objects, null values and values that cannot be converted become int.MaxValue when
-        /// descending and int.MinValue when ascending. The result is then negated when ascending.
+        /// descending and int.MinValue when ascending, so they come first either way. The result is
+        /// then negated when descending.
         /// </summary>
         private static void SortNullableIntegers(
             SortableBindingListSortCompareEventArgs args, string propertyName)
@@ -521,11 +522,11 @@ namespace com.mivenia.framework.common.ui
                 }
 
 
-                // Example: ascending with a=3 and b=null gives 3 against MinValue, so 1, which is
-                // negated to -1.
+                // Example: descending with a=3 and b=null gives 3 against MaxValue, so -1, which is
+                // negated to 1.
                 var result = aValue > bValue ? 1 : aValue < bValue ? -1 : 0;
 
-                if (args.Direction == ListSortDirection.Ascending)
+                if (args.Direction == ListSortDirection.Descending)
                 {
                     result *= -1;
                 }
@@ -575,7 +576,7 @@ namespace com.mivenia.framework.common.ui
 
                 var result = aValue > bValue ? 1 : aValue < bValue ? -1 : 0;
 
-                if (args.Direction == ListSortDirection.Ascending)
+                if (args.Direction == ListSortDirection.Descending)
                 {
                     result *= -1;
                 }
@@ -634,7 +635,7 @@ namespace com.mivenia.framework.common.ui
                 // This is a culture-sensitive comparison using the current culture.
                 var result = String.Compare(aValue, bValue);
 
-                if (args.Direction == ListSortDirection.Ascending)
+                if (args.Direction == ListSortDirection.Descending)
                 {
                     result *= -1;
                 }
@@ -686,7 +687,7 @@ namespace com.mivenia.framework.common.ui
 
                 var result = DateTime.Compare(aValue, bValue);
 
-                if (args.Direction == ListSortDirection.Ascending)
+                if (args.Direction == ListSortDirection.Descending)
                 {
                     result *= -1;
                 }

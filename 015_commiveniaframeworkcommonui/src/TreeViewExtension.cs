@@ -10,7 +10,7 @@ namespace com.mivenia.framework.common.ui
         /// Depth-first, each parent before its children. Appends to lst without clearing it, so
         /// repeated calls accumulate.
         /// </summary>
-        public static void GetList(TreeView tree, ref List<TreeNode> lst)
+        public static void GetList(this TreeView tree, ref List<TreeNode> lst)
         {
             foreach (TreeNode node in tree.Nodes)
             {
@@ -38,7 +38,7 @@ namespace com.mivenia.framework.common.ui
             }
         }
 
-        public static void GetList(TreeView tree, ref List<string> lst)
+        public static void GetList(this TreeView tree, ref List<string> lst)
         {
             foreach (TreeNode node in tree.Nodes)
             {
@@ -66,7 +66,7 @@ namespace com.mivenia.framework.common.ui
         /// Keyed by node text. Nodes sharing a text collapse into one entry, and the last one in
         /// depth-first order wins. A tree without check boxes leaves the map empty.
         /// </summary>
-        public static void GetDictionary(TreeView tree, ref Dictionary<string,bool> checkedMapping)
+        public static void GetDictionary(this TreeView tree, ref Dictionary<string,bool> checkedMapping)
         {
             checkedMapping.Clear();
             if (!tree.CheckBoxes)
@@ -79,7 +79,7 @@ namespace com.mivenia.framework.common.ui
             }
         }
 
-        public static bool HasChanged(TreeView tree, Dictionary<string,bool> snapShot)
+        public static bool HasChanged(this TreeView tree, Dictionary<string,bool> snapShot)
         {
             List<TreeNode> nodeList = new List<TreeNode>();
             GetList(tree, ref nodeList);
@@ -98,7 +98,7 @@ namespace com.mivenia.framework.common.ui
         /// Returns the first match in depth-first order, testing a node before its children. Prefix
         /// matching uses culture-sensitive StartsWith; exact matching is ordinal.
         /// </summary>
-        public static TreeNode FindNode(TreeNode nStart, string text, bool prefix)
+        public static TreeNode FindNode(this TreeNode nStart, string text, bool prefix = false)
         {
             if (prefix)
             {
@@ -122,12 +122,12 @@ namespace com.mivenia.framework.common.ui
             return null;
         }
 
-        public static TreeNode FindNodeInTree(string text, TreeView tree)
+        public static TreeNode FindNodeInTree(this string text, TreeView tree)
         {
             return FindNodeInTree(text, tree, false);
         }
 
-        public static TreeNode FindNodeInTree(string text, TreeView tree, bool prefix)
+        public static TreeNode FindNodeInTree(this string text, TreeView tree, bool prefix)
         {
             foreach (TreeNode node in tree.Nodes)
             {
@@ -190,7 +190,7 @@ namespace com.mivenia.framework.common.ui
         /// <param name="tree"></param>
         /// <param name="text"></param>
         /// <param name="checkState"></param>
-        public static void CheckNode(TreeView  tree,string text, bool checkState, bool isPrefix=false)
+        public static void CheckNode(this TreeView  tree,string text, bool checkState, bool isPrefix=false)
         {
             // Only the first match is changed; an unmatched text is ignored.
             TreeNode node = FindNodeInTree(text, tree, isPrefix);
@@ -198,7 +198,7 @@ namespace com.mivenia.framework.common.ui
             node.Checked = checkState;
         }
 
-        public static void CloneTree(TreeView treeviewSource, TreeView treeviewTarget)
+        public static void CloneTree(this TreeView treeviewSource, TreeView treeviewTarget)
         {
             if (treeviewTarget == null) return;
             if (treeviewSource == null) return;

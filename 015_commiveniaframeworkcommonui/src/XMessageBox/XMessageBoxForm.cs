@@ -9,7 +9,6 @@ using System.Resources;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.memory;
 
 namespace com.mivenia.framework.common.ui.XMessageBox
 {
@@ -186,7 +185,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox
             // German is chosen from the installed UI culture, not from the current thread culture.
             this._isGermanSystem = System.Globalization.CultureInfo.InstalledUICulture.TwoLetterISOLanguageName.Contains("de");
 
-            this._richTextBoxMessage.LinkClicked += this.OnMessageBoxLinkClicked;
+            this._richTextBoxMessage.LinkClicked += OnMessageBoxLinkClicked;
             this.Shown += this.OnMessageBoxShown;
             this.KeyDown += this.OnKeyDown;
             this._btnHelp.Click += this.OnHelpClicked;
@@ -537,7 +536,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox
         private void OnMessageBoxShown(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.Default;
-            Application.UseWaitCursor = false;
+            System.Windows.Forms.Application.UseWaitCursor = false;
             // The index is clamped to the number of buttons. Button3 on a two-button dialog
             // becomes 2, and one button gives 1.
             int defaultButtonIndex = _defaultButton == MessageBoxDefaultButton.Button2 ? 2 :

@@ -6,7 +6,6 @@ using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.validation;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.gui.dialog;
-using com.mivenia.framework.gui.dialog.Bausteine;
 using com.mivenia.framework.gui.dialog.bausteine;
 using com.mivenia.framework.gui.service.interfaces;
 
@@ -41,7 +40,7 @@ namespace com.mivenia.framework.gui.service
         {
             if (!IsRunningInDesigner)
             {
-                ResourceManager = Common.Application.Instanz.GetRootService<IResourceManager>();
+                ResourceManager = common.Application.Instanz.GetRootService<IResourceManager>();
             }
         }
 

@@ -65,18 +65,15 @@ namespace com.mivenia.framework.gui.service
 
         #region IDialogServiceProvider Members
 
-        /// <summary>
-        /// Despite the name this checks only the given id, unlike FindServiceInHierarchy.
-        /// </summary>
         public virtual bool HasServiceInHierarchy(Id id, System.Type service)
         {
 
-            return GenericHasServiceDirect(id, service);
+            return GenericHasServiceInHierarchy(id, service);
         }
 
         public virtual bool HasServiceInHierarchy<TService>(Id id)
         {
-            return GenericHasServiceDirect(id, typeof(TService));
+            return GenericHasServiceInHierarchy(id, typeof(TService));
         }
 
         public virtual IApplicationService FindServiceInHierarchy(Id id, System.Type service)

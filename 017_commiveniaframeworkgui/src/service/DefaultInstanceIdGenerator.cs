@@ -1,5 +1,4 @@
 using System;
-using com.mivenia.framework.gui.dialog.interfaces;
 using com.mivenia.framework.gui.service.interfaces;
 
 namespace com.mivenia.framework.gui.service

@@ -51,9 +51,9 @@ namespace com.mivenia.family.businessobjects.assertions
         }
         public void Assert(T objectToAssert)
         {
-            // Only enabled assertions with severity Error or Warn are checked; any other severity
+            // Only enabled assertions with severity Error or Warning are checked; any other severity
             // skips the check entirely.
-            if (!Enabled || (Severity != Severity.Error && Severity != Severity.Warn))
+            if (!Enabled || (Severity != Severity.Error && Severity != Severity.Warning))
                 return;
             if (!HasToAssert(objectToAssert))
                 return;
@@ -63,7 +63,7 @@ namespace com.mivenia.family.businessobjects.assertions
                 return;
             switch (Severity)
             {
-                case Severity.Warn:
+                case Severity.Warning:
                     // The message is already formatted and is used as the format string, so braces
                     // in person names or events reach the logger's formatting.
                     Logger.WarnFormat(violationMsg);

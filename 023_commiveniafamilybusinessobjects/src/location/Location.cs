@@ -3,7 +3,6 @@ namespace com.mivenia.family.businessobjects.location {
     using System.Collections.Generic;
     using System.Linq;
     using common;
-    using com.mivenia.framework.common;
     using com.mivenia.framework.common.context;
     using com.mivenia.framework.common.serializing;
     using com.mivenia.framework.common.services.interfaces;
@@ -42,7 +41,7 @@ namespace com.mivenia.family.businessobjects.location {
         public static string LocationContextDisableChanges = "DisableChangeEvent";
         protected static readonly IResourceManager ResourceManager;
         static Location () {
-            ResourceManager = Application.Instanz.GetRootService<IResourceManager>();
+            ResourceManager = com.mivenia.framework.common.Application.Instanz.GetRootService<IResourceManager>();
         }
 
         private readonly List<LocationComponent> _locationComponents = new List<LocationComponent>();

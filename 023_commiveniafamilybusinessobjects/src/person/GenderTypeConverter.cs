@@ -1,5 +1,4 @@
 using System;
-using NameMachine;
 using com.mivenia.framework.common; 
 
 namespace com.mivenia.family.businessobjects.person

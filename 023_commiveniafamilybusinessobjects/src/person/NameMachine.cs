@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using System.Reflection;
 using System.Windows.Forms;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.compression;
 using com.mivenia.framework.common.logging;
 
 namespace com.mivenia.family.businessobjects.person

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using com.mivenia.family.businessobjects.common;
 using com.mivenia.family.businessobjects.enumerations;
-using com.mivenia.family.businessobjects.exceptions;
 using com.mivenia.family.businessobjects.interfaces;
 using com.mivenia.family.businessobjects.person.addresses;
 using com.mivenia.family.businessobjects.person.ereignis;
 using com.mivenia.family.businessobjects.person.gedcom;
 using com.mivenia.family.businessobjects.person.partners;
-using com.mivenia.family.businessobjects.person.stammbaum;
 using com.mivenia.family.businessobjects.person.verwandschaft;
 using com.mivenia.family.businessobjects.person.verwandschaft.eltern;
 using com.mivenia.family.businessobjects.person.verwandschaft.eltern.grosseltern;
@@ -24,15 +22,12 @@ using com.mivenia.family.businessobjects.person.verwandschaft.kinder.schwiegerki
 using com.mivenia.family.businessobjects.person.verwandschaft.partner;
 using com.mivenia.family.businessobjects.person.verwandschaft.partner.schwiegereltern;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.dates;
-using com.mivenia.framework.common.helpers;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.serializing;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.rules.interfaces;
-using com.mivenia.family.businessobjects.rules.definitions;
 
 namespace com.mivenia.family.businessobjects.person
 {
@@ -697,7 +692,7 @@ namespace com.mivenia.family.businessobjects.person
          // This is lazy and filters the full event sequence again each time it is enumerated.
          foreach (IPersonEvent pe in PersonEvents)
          {
-            if (pe.Type == type)
+            if (pe.EventType == type)
             {
                yield return pe;
             }
@@ -797,7 +792,7 @@ namespace com.mivenia.family.businessobjects.person
          {
             // This is a deferred query, so later changes to the contact list show up when it is
             // enumerated.
-            return _contactData.Where(c => ((c.Type == TypeOfContact.Phone) || (c.Type == TypeOfContact.MobilePhone)));
+            return _contactData.Where(c => ((c.Type == TypeOfContact.LandlinePhone) || (c.Type == TypeOfContact.MobilePhone)));
          }
       }
 

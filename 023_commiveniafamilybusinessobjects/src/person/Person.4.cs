@@ -51,16 +51,16 @@ namespace com.mivenia.family.businessobjects.person
     /// ToDictionary throws if the same relative appears twice, so each relative may have only one
     /// parent entry. The same applies to Children, Siblings and Partners.
     /// </summary>
-    public IDictionary<IPersonRouting, RelationAttributes> Parents { get { return Eltern.ToDictionary(p=>p.Relative, p=>p.Role.RoleAttributes); } }
+    public IDictionary<IPersonRouting, RelationAttributes> Parents { get { return Eltern.ToDictionary(p=>(IPersonRouting)p.Relative, p=>p.Role.RoleAttributes); } }
 
-    public IDictionary<IPersonRouting, RelationAttributes> Children { get { return Kinder.ToDictionary(p=>p.Relative, p=>p.Role.RoleAttributes); } }
+    public IDictionary<IPersonRouting, RelationAttributes> Children { get { return Kinder.ToDictionary(p=>(IPersonRouting)p.Relative, p=>p.Role.RoleAttributes); } }
 
-    public IDictionary<IPersonRouting, RelationAttributes> Siblings { get { return AllSiblings.ToDictionary(p=>p.Relative, p=>p.Role.RoleAttributes); } }
+    public IDictionary<IPersonRouting, RelationAttributes> Siblings { get { return AllSiblings.ToDictionary(p=>(IPersonRouting)p.Relative, p=>p.Role.RoleAttributes); } }
 
     /// <summary>
     /// The value is None when this person is the relative's current partner, otherwise Ex.
     /// </summary>
-    public IDictionary<IPersonRouting, RelationAttributes> Partners { get { return Partner.ToDictionary(p=>p.Relative, p=>(p.Ego == p.Relative.CurrentPartner) ? RelationAttributes.None() : RelationAttributes.Ex()); } }
+    public IDictionary<IPersonRouting, RelationAttributes> Partners { get { return Partner.ToDictionary(p=>(IPersonRouting)p.Relative, p=>(p.Ego == p.Relative.CurrentPartner) ? RelationAttributes.None() : RelationAttributes.Ex()); } }
 
     public IEnumerable<IPersonRouting> Friends { get { return Freunde.OfType<IPersonRouting>(); } }
 
@@ -374,11 +374,11 @@ namespace com.mivenia.family.businessobjects.person
     /// The fully formatted message is passed to the suppression check, so the same text with
     /// different arguments counts as a different message.
     /// </summary>
-    private static void WarnFormatOnce(string format, params object[] parameters)
+    private static void WarnFormatOnce(string message, params object[] args)
     {
-      if (!AssertionContext<IPerson>.Suppressed(String.Format(format, parameters)))
+      if (!AssertionContext<IPerson>.Suppressed(String.Format(message, args)))
       {
-        Logger.WarnFormat(format, parameters);
+        Logger.WarnFormat(message, args);
       }
     }
 
@@ -458,7 +458,7 @@ namespace com.mivenia.family.businessobjects.person
     /// ob jemand einen Stiefvater hat oder der Vater nochmal geheiratet hat und Stiefkinder hat.
     /// Die Rückwärtsbeziehung ist nicht mehr typsensitiv zum von ego angegebenen Bezug.
     /// </summary>
-    public bool AddRelative(IPerson ego, IPerson verwandter, RoleOfRelationship rolle)
+    public bool AddRelative(IPerson ego, IPerson verwandter, RoleOfRelationship rolle = null)
     {
       using (LogManager.GetTracer(Logger.Logger))
       {
@@ -601,9 +601,9 @@ namespace com.mivenia.family.businessobjects.person
       {
         // These names are the stored keys. Renaming one means data saved under the old name no
         // longer loads into that field.
-        yield return new SerializableString("LivingState", () => _lebt, s => _lebt = s);
-        yield return new SerializableString("Sex", () => _geschlecht, s => _geschlecht = s);
-        yield return new SerializableDateTime("LastChange", () => LastChange, t => LastChange = t);
+        yield return new NullableBoolAttribute("LivingState", true, _lebt, b => _lebt = b);
+        yield return new EnumAttribute<Gender>("Sex", _geschlecht, g => _geschlecht = g);
+        yield return new DateTimeAttribute("LastChange", true, LastChange, t => LastChange = t);
         yield return new SerializableString("GedcomId", () => GedcomId, s => GedcomId = s);
         yield return new SerializableString("NamePrefix", () => _namensVorsatz, s => _namensVorsatz = s);
         yield return new SerializableString("Rufname", () => _rufname, s => _rufname = s);

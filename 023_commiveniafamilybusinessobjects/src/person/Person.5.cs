@@ -221,9 +221,9 @@ namespace com.mivenia.family.businessobjects.person {
                     return;
                 }
                 if (context == RelationRoleContext.Stief) {
-                    AddRelative(ego, geschwisterEltern, Eltern.StiefElternObjekt);
+                    AddRelative(ego, geschwisterEltern, verwandschaft.eltern.Eltern.StiefElternObjekt);
                 } else if (context != RelationRoleContext.Halb) {
-                    AddRelative(ego, geschwisterEltern, Eltern.Objekt);
+                    AddRelative(ego, geschwisterEltern, verwandschaft.eltern.Eltern.Objekt);
                 }
                 foreach (Relationship b in geschwisterEltern.AllSiblings) {
                     AddRelative(geschwister, b.Relative, OnkelBase.Objekt);
@@ -234,9 +234,9 @@ namespace com.mivenia.family.businessobjects.person {
                     return;
                 }
                 if (context == RelationRoleContext.Stief) {
-                    AddRelative(geschwister, eltern, Eltern.StiefElternObjekt);
+                    AddRelative(geschwister, eltern, verwandschaft.eltern.Eltern.StiefElternObjekt);
                 } else if (context != RelationRoleContext.Halb) {
-                    AddRelative(geschwister, eltern, Eltern.Objekt);
+                    AddRelative(geschwister, eltern, verwandschaft.eltern.Eltern.Objekt);
                 }
                 foreach (Relationship b in eltern.AllSiblings) {
                     // Geschwister is excluded because it may appear among the parent's siblings,
@@ -319,7 +319,7 @@ namespace com.mivenia.family.businessobjects.person {
                 using (LogManager.GetTracer(Logger.Logger)) {
                     IPerson biologicalMother = ego.BiologicalMother;
                     if (biologicalMother != null) {
-                        AddRelative(ego, biologicalMother, Eltern.Objekt);
+                        AddRelative(ego, biologicalMother, verwandschaft.eltern.Eltern.Objekt);
                         IPerson grosselternMuetterlicherSeite = biologicalMother.BiologicalMother;
                         if (grosselternMuetterlicherSeite != null) {
                             AddRelative(ego, grosselternMuetterlicherSeite, Grosseltern.Objekt);
@@ -342,7 +342,7 @@ namespace com.mivenia.family.businessobjects.person {
                     }
                     IPerson biologicalFather = ego.BiologicalFather;
                     if (biologicalFather != null) {
-                        AddRelative(ego, biologicalFather, Eltern.Objekt);
+                        AddRelative(ego, biologicalFather, verwandschaft.eltern.Eltern.Objekt);
                         IPerson grosselternMuetterlicherSeite = biologicalFather.BiologicalMother;
                         if (grosselternMuetterlicherSeite != null) {
                             AddRelative(ego, grosselternMuetterlicherSeite, Grosseltern.Objekt);
@@ -369,7 +369,7 @@ namespace com.mivenia.family.businessobjects.person {
                             AddRelative(n.Relative, indirekt.Relative, SchwagerBase.Objekt);
                         }
                         foreach (Relationship p in ego.Kinder) {
-                            AddRelative(p.Relative, indirekt.Relative, Eltern.Objekt);
+                            AddRelative(p.Relative, indirekt.Relative, verwandschaft.eltern.Eltern.Objekt);
                         }
                         if (indirekt.Relative.BiologicalMother != null) {
                             AddRelative(ego, indirekt.Relative.BiologicalMother, Schwiegereltern.Objekt);

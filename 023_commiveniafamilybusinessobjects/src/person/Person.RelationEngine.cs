@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.interfaces;
-using com.mivenia.family.businessobjects.person.languages;
 using com.mivenia.family.businessobjects.person.relationcheck;
 using com.mivenia.family.businessobjects.person.routing;
 using com.mivenia.family.businessobjects.person.verwandschaft;
-using com.mivenia.family.businessobjects.person.verwandschaft.ehepartner;
 using com.mivenia.family.businessobjects.person.verwandschaft.eltern;
 using com.mivenia.family.businessobjects.person.verwandschaft.geschwister;
 using com.mivenia.family.businessobjects.person.verwandschaft.kinder;
@@ -635,7 +633,7 @@ namespace com.mivenia.family.businessobjects.person
                     foreach (var izz in ego.Relationships)
                     {
                         if (izz.Role.IsSimilar(roleToFind) &&
-                            izz.Relative.Geschlecht == genderToFind)
+                            (genderToFind == Gender.Unknown || izz.Relative.Geschlecht == genderToFind))
                         {
                             yield return izz;
                         }

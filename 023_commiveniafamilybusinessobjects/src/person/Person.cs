@@ -156,7 +156,7 @@ namespace com.mivenia.family.businessobjects.person
 		/// <summary>
 		/// nur für den Import von Testdaten - nicht langfristig 
 		/// </summary>
-		public static string TestImportContext { get; set; }
+		public static string TestImportContext { get; set; } = "TestImport";
 
 		/// <summary>
 		/// Only "Father" and "None" are recognised; any other value, including null, selects the

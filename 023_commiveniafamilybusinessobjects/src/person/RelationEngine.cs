@@ -56,7 +56,7 @@ namespace com.mivenia.family.businessobjects.person
             /// <returns></returns>
             private RoleOfRelationship VerwandschaftsrolleKonkretisieren(IPersonData ego, IPersonData relative, RoleOfRelationship role, out RelationRoleContext context, out RelationBacklinkDelegate backlinkDelegate)
             {
-                using (LogManager.GetTracer(logger: Logger.Logger))
+                using (LogManager.GetTracer(Logger.Logger))
                 {
                     role.SubstantiateGender(ego, relative);
                     // An out parameter must be set on every path. null! only silences the nullable
@@ -99,7 +99,7 @@ namespace com.mivenia.family.businessobjects.person
                         // step-parent but never back into a biological one.
                         isStiefEltern |= eltern.IstStiefEltern;
 
-                        role = isStiefEltern ? Eltern.StiefElternObjekt : Eltern.Objekt;
+                        role = isStiefEltern ? verwandschaft.eltern.Eltern.StiefElternObjekt : verwandschaft.eltern.Eltern.Objekt;
                         backlinkDelegate = AddChild;
                     }
 
@@ -267,10 +267,10 @@ namespace com.mivenia.family.businessobjects.person
 
                     // Fails for a role type that none of the blocks above handles, which would
                     // leave the delegate null.
-                    Assert.AssertNotNull(value: backlinkDelegate, message: "backlinkDelegate darf nicht null sein");
+                    Assert.AssertNotNull(backlinkDelegate, "backlinkDelegate darf nicht null sein");
                     // The context is read from the final, canonical role, so it always agrees with
                     // the step or half object chosen above.
-                    context = IstStief(relationshipRole: role) ? RelationRoleContext.Stief : IstHalb(relationshipRole: role) ? RelationRoleContext.Halb : RelationRoleContext.Normal;
+                    context = IstStief(role) ? RelationRoleContext.Stief : IstHalb(role) ? RelationRoleContext.Halb : RelationRoleContext.Normal;
                     return role;
                 }
             }
@@ -282,7 +282,7 @@ namespace com.mivenia.family.businessobjects.person
             /// <param name="date"></param>
             public void AddPartner(IPerson ego, IPerson partner, IEventTime date)
             {
-                using (LogManager.GetTracer(logger: Logger.Logger))
+                using (LogManager.GetTracer(Logger.Logger))
                 {
                     // All partner activation, including dating, is left to PartnerActivation; no
                     // plausibility check is made here.
@@ -307,7 +307,7 @@ namespace com.mivenia.family.businessobjects.person
             /// 
             public bool IsActivePartner(Person ego, IPerson partner)
             {
-                using (LogManager.GetTracer(logger: Logger.Logger))
+                using (LogManager.GetTracer(Logger.Logger))
                 {
                     // Takes a Person rather than an interface because it reads the private partner
                     // info.
@@ -321,7 +321,7 @@ namespace com.mivenia.family.businessobjects.person
             /// <returns></returns>
             public bool IsPartner(IPersonData ego, IPerson partner)
             {
-                using (LogManager.GetTracer(logger: Logger.Logger))
+                using (LogManager.GetTracer(Logger.Logger))
                 {
                     // Any partner entry counts, active or former, compared by reference. An empty
                     // list gives false.
@@ -369,7 +369,7 @@ namespace com.mivenia.family.businessobjects.person
             /// <param name="context">Gefundener Kontext</param>
             private void AddParent(IPerson ego, IPerson parent, RelationRoleContext context)
             {
-                using (LogManager.GetTracer(logger: Logger.Logger))
+                using (LogManager.GetTracer(Logger.Logger))
                 {
                     #region Preconditions
 
@@ -391,17 +391,17 @@ namespace com.mivenia.family.businessobjects.person
 
                     // Everything spread below runs only when AddRelative reports true; otherwise
                     // the method returns here.
-                    if (AddRelative(ego: ego, relative: parent, role: context == RelationRoleContext.Stief ? Eltern.StiefElternObjekt : Eltern.Objekt) == false)
+                    if (AddRelative(ego: ego, verwandter: parent, rolle: context == RelationRoleContext.Stief ? verwandschaft.eltern.Eltern.StiefElternObjekt : verwandschaft.eltern.Eltern.Objekt) == false)
                     {
                         return;
                     }
 
                     // The parent's biological parents become ego's grandparents. Either may be
                     // null.
-                    VerknuepfeGrossElternteil(ego: ego, grosseltern: parent.BiologicalMother);
+                    VerknuepfeGrossElternteil(ego: ego, grossElternTeil: parent.BiologicalMother);
 
                     // Grossvateranalyse
-                    VerknuepfeGrossElternteil(ego: ego, grosseltern: parent.BiologicalFather);
+                    VerknuepfeGrossElternteil(ego: ego, grossElternTeil: parent.BiologicalFather);
 
                     #region Onkel; Tanten usw.
 
@@ -409,11 +409,11 @@ namespace com.mivenia.family.businessobjects.person
                     {
                         // Ego's siblings get the parent as a plain parent even when ego's context
                         // is step. Their children get the parent as grandparent.
-                        AddRelative(ego: geschwisterRel.Relative, relative: parent, role: Eltern.Objekt);
+                        AddRelative(ego: geschwisterRel.Relative, verwandter: parent, rolle: verwandschaft.eltern.Eltern.Objekt);
 
                         foreach (Relationship gssKinderRel in geschwisterRel.Relative.Kinder)
                         {
-                            AddRelative(ego: gssKinderRel.Relative, relative: parent, role: Grosseltern.Objekt);
+                            AddRelative(ego: gssKinderRel.Relative, verwandter: parent, rolle: Grosseltern.Objekt);
                         }
                     }
 
@@ -422,12 +422,12 @@ namespace com.mivenia.family.businessobjects.person
                     foreach (Relationship geschwisterRel in parent.AllSiblings)
                     {
                         // Tanten-+Onkelzuordnung
-                        AddRelative(ego: ego, relative: geschwisterRel.Relative, role: OnkelBase.Objekt);
+                        AddRelative(ego: ego, verwandter: geschwisterRel.Relative, rolle: OnkelBase.Objekt);
 
                         foreach (Relationship gssKinderRel in geschwisterRel.Relative.Kinder)
                         {
                             // Cousinezuordnung
-                            AddRelative(ego: ego, relative: gssKinderRel.Relative, role: CousinBase.Objekt);
+                            AddRelative(ego: ego, verwandter: gssKinderRel.Relative, rolle: CousinBase.Objekt);
                         }
                     }
 
@@ -440,12 +440,12 @@ namespace com.mivenia.family.businessobjects.person
                         foreach (Relationship geschwisterRel in parent.CurrentPartner.AllSiblings)
                         {
                             // Tanten-+Onkelzuordnung
-                            AddRelative(ego: ego, relative: geschwisterRel.Relative, role: OnkelBase.Objekt);
+                            AddRelative(ego: ego, verwandter: geschwisterRel.Relative, rolle: OnkelBase.Objekt);
 
                             foreach (Relationship gssKinderRel in geschwisterRel.Relative.Kinder)
                             {
                                 // Cousinezuordnung
-                                AddRelative(ego: ego, relative: gssKinderRel.Relative, role: CousinBase.Objekt);
+                                AddRelative(ego: ego, verwandter: gssKinderRel.Relative, rolle: CousinBase.Objekt);
                             }
                         }
                     }
@@ -461,7 +461,7 @@ namespace com.mivenia.family.businessobjects.person
                     {
                         // Every entry in ego.Partner, current or former, gets the parent as
                         // parent-in-law.
-                        AddRelative(ego: partnerRel.Relative, relative: parent, role: Schwiegereltern.Objekt);
+                        AddRelative(ego: partnerRel.Relative, verwandter: parent, rolle: Schwiegereltern.Objekt);
                     }
 
                     #endregion
@@ -481,7 +481,7 @@ namespace com.mivenia.family.businessobjects.person
                         // unset.
                         if (bio_mother is not null && bio_father is not null && bio_mother.CurrentPartner is null && !WasPrevoiusPartner(ego: bio_mother, person: bio_father))
                         {
-                            bio_mother.AddPartner(partner: bio_father, date: PersonEventHelper.EventTimeNullable(et: ego.Birth));
+                            bio_mother.AddPartner(partner: bio_father, date: PersonEventHelper.EventTimeNullable(ego.Birth));
                         }
                     }
 
@@ -492,7 +492,7 @@ namespace com.mivenia.family.businessobjects.person
                     // Ego's children get the new parent as grandparent.
                     foreach (Relationship childRel in ego.Kinder)
                     {
-                        AddRelative(ego: childRel.Relative, relative: parent, role: Grosseltern.Objekt);
+                        AddRelative(ego: childRel.Relative, verwandter: parent, rolle: Grosseltern.Objekt);
                     }
 
                     #endregion
@@ -501,8 +501,8 @@ namespace com.mivenia.family.businessobjects.person
 
                     foreach (Relationship siblingRel in parent.Kinder)
                     {
-                        ControllerAddRelations.Force(ego: ego as Person, obj: siblingRel.Relative);
-                        VerknuepfeGeschwister(geschwister: ego, relationship: siblingRel);
+                        ControllerAddRelations.Force(ego: ego as Person, verwandter: siblingRel.Relative);
+                        VerknuepfeGeschwister(ego, siblingRel);
                     }
 
                     #endregion
@@ -516,7 +516,7 @@ namespace com.mivenia.family.businessobjects.person
             /// <param name="context"></param>
             private void GeschwisterHinzufuegen(IPerson ego, IPerson geschwister, RelationRoleContext context)
             {
-                using (LogManager.GetTracer(logger: Logger.Logger))
+                using (LogManager.GetTracer(Logger.Logger))
                 {
                     #region Preconditions
 
@@ -537,7 +537,7 @@ namespace com.mivenia.family.businessobjects.person
                     #region Backlink
                     // The role follows the context: step, then half, else full. Nothing is spread
                     // when AddRelative reports false.
-                    if (AddRelative(ego: ego, relative: geschwister, role: context == RelationRoleContext.Stief ? Geschwister.StiefGeschwisterObjekt : context == RelationRoleContext.Halb ? Geschwister.HalbGeschwisterObjekt : Geschwister.GeschwisterObjekt) == false)
+                    if (AddRelative(ego: ego, verwandter: geschwister, rolle: context == RelationRoleContext.Stief ? Geschwister.StiefGeschwisterObjekt : context == RelationRoleContext.Halb ? Geschwister.HalbGeschwisterObjekt : Geschwister.GeschwisterObjekt) == false)
                     {
                         return;
                     }
@@ -548,10 +548,10 @@ namespace com.mivenia.family.businessobjects.person
 
                     // Ego's parents are offered to the sibling, and the sibling's parents to ego,
                     // in the same context. Null parents are passed on as they are.
-                    VerknuepfeElternUndGeschwister(geschwister: geschwister, context: context, elternteil: ego.BiologicalMother);
-                    VerknuepfeElternUndGeschwister(geschwister: geschwister, context: context, elternteil: ego.BiologicalFather);
-                    VerknuepfeGeschwisterUndEltern(ego: ego, geschwister: geschwister, context: context, elternteil: geschwister.BiologicalMother);
-                    VerknuepfeGeschwisterUndEltern(ego: ego, geschwister: geschwister, context: context, elternteil: geschwister.BiologicalFather);
+                    VerknuepfeElternUndGeschwister(geschwister: geschwister, context: context, eltern: ego.BiologicalMother);
+                    VerknuepfeElternUndGeschwister(geschwister: geschwister, context: context, eltern: ego.BiologicalFather);
+                    VerknuepfeGeschwisterUndEltern(ego: ego, geschwister: geschwister, context: context, geschwisterEltern: geschwister.BiologicalMother);
+                    VerknuepfeGeschwisterUndEltern(ego: ego, geschwister: geschwister, context: context, geschwisterEltern: geschwister.BiologicalFather);
 
                     #endregion
 
@@ -561,12 +561,12 @@ namespace com.mivenia.family.businessobjects.person
                     // context of this pair.
                     foreach (Relationship gssRel in ego.AllSiblings)
                     {
-                        AddRelative(ego: geschwister, relative: gssRel.Relative, role: Geschwister.GeschwisterObjekt);
+                        AddRelative(ego: geschwister, verwandter: gssRel.Relative, rolle: Geschwister.GeschwisterObjekt);
                     }
 
                     foreach (Relationship gssRel in geschwister.AllSiblings)
                     {
-                        AddRelative(ego: ego, relative: gssRel.Relative, role: Geschwister.GeschwisterObjekt);
+                        AddRelative(ego: ego, verwandter: gssRel.Relative, rolle: Geschwister.GeschwisterObjekt);
                     }
 
                     #endregion
@@ -577,12 +577,12 @@ namespace com.mivenia.family.businessobjects.person
                     // current and former alike.
                     foreach (PartnerRelationship egoPartnerRel in ego.Partner)
                     {
-                        AddRelative(ego: geschwister, relative: egoPartnerRel.Relative, role: SchwagerBase.Objekt);
+                        AddRelative(ego: geschwister, verwandter: egoPartnerRel.Relative, rolle: SchwagerBase.Objekt);
                     }
 
                     foreach (PartnerRelationship geschwisterPartnerRel in geschwister.Partner)
                     {
-                        AddRelative(ego: ego, relative: geschwisterPartnerRel.Relative, role: SchwagerBase.Objekt);
+                        AddRelative(ego: ego, verwandter: geschwisterPartnerRel.Relative, rolle: SchwagerBase.Objekt);
                     }
 
                     #endregion
@@ -593,11 +593,11 @@ namespace com.mivenia.family.businessobjects.person
                     // the sibling as great-aunt or great-uncle.
                     foreach (Relationship kindRel in ego.Kinder)
                     {
-                        AddRelative(ego: kindRel.Relative, relative: geschwister, role: OnkelBase.Objekt);
+                        AddRelative(ego: kindRel.Relative, verwandter: geschwister, rolle: OnkelBase.Objekt);
 
                         foreach (Relationship subkindRel in kindRel.Relative.Kinder)
                         {
-                            AddRelative(ego: subkindRel.Relative, relative: geschwister, role: GrossOnkelBase.Objekt);
+                            AddRelative(ego: subkindRel.Relative, verwandter: geschwister, rolle: GrossOnkelBase.Objekt);
                         }
                     }
 
@@ -610,11 +610,11 @@ namespace com.mivenia.family.businessobjects.person
                     foreach (Relationship kindRel in geschwister.Kinder)
                     {
                         // Neffen ego
-                        AddRelative(ego: ego, relative: kindRel.Relative, role: NeffeBase.Objekt);
+                        AddRelative(ego: ego, verwandter: kindRel.Relative, rolle: NeffeBase.Objekt);
 
                         foreach (Relationship subkindRel in kindRel.Relative.Kinder)
                         {
-                            AddRelative(ego: ego, relative: subkindRel.Relative, role: GrossNeffeBase.Objekt);
+                            AddRelative(ego: ego, verwandter: subkindRel.Relative, rolle: GrossNeffeBase.Objekt);
                         }
                     }
 
@@ -629,7 +629,7 @@ namespace com.mivenia.family.businessobjects.person
             /// <param name="context"></param>
             private void PartnerBaseHinzufuegen(IPerson ego, IPerson partnerBase, RelationRoleContext context)
             {
-                using (LogManager.GetTracer(logger: Logger.Logger))
+                using (LogManager.GetTracer(Logger.Logger))
                 {
                     #region Preconditions
 
@@ -658,7 +658,7 @@ namespace com.mivenia.family.businessobjects.person
                         }
                     }
 
-                    if (!AddRelative(ego: ego, relative: partnerBase, role: PartnerBase.PartnerObjekt))
+                    if (!AddRelative(ego: ego, verwandter: partnerBase, rolle: PartnerBase.PartnerObjekt))
                     {
                         return;
                     }
@@ -667,12 +667,12 @@ namespace com.mivenia.family.businessobjects.person
                     // Only the partner's known biological parents become parents-in-law.
                     if (partnerBase.BiologicalMother is not null)
                     {
-                        AddRelative(ego: ego, relative: partnerBase.BiologicalMother, role: Schwiegereltern.Objekt);
+                        AddRelative(ego: ego, verwandter: partnerBase.BiologicalMother, rolle: Schwiegereltern.Objekt);
                     }
 
                     if (partnerBase.BiologicalFather is not null)
                     {
-                        AddRelative(ego: ego, relative: partnerBase.BiologicalFather, role: Schwiegereltern.Objekt);
+                        AddRelative(ego: ego, verwandter: partnerBase.BiologicalFather, rolle: Schwiegereltern.Objekt);
                     }
 
                     #endregion
@@ -681,17 +681,17 @@ namespace com.mivenia.family.businessobjects.person
 
                     foreach (Relationship gssRel in ego.AllSiblings)
                     {
-                        AddRelative(ego: gssRel.Relative, relative: partnerBase, role: SchwagerBase.Objekt);
+                        AddRelative(ego: gssRel.Relative, verwandter: partnerBase, rolle: SchwagerBase.Objekt);
                         // Only a sibling's current partner becomes an in-law, not former partners.
                         if (gssRel.Relative.CurrentPartner is not null)
                         {
-                            AddRelative(ego: gssRel.Relative.CurrentPartner, relative: partnerBase, role: SchwagerBase.Objekt);
+                            AddRelative(ego: gssRel.Relative.CurrentPartner, verwandter: partnerBase, rolle: SchwagerBase.Objekt);
                         }
                     }
 
                     foreach (Relationship gssRel in partnerBase.AllSiblings)
                     {
-                        AddRelative(ego: ego, relative: gssRel.Relative, role: SchwagerBase.Objekt);
+                        AddRelative(ego: ego, verwandter: gssRel.Relative, rolle: SchwagerBase.Objekt);
                     }
 
                     #endregion
@@ -702,7 +702,7 @@ namespace com.mivenia.family.businessobjects.person
                     {
                         // Runs even when PlausiChecks is off, and only warns; the child is linked
                         // either way.
-                        if (!childRel.Relative.IsParentOf(relativesChild: ego) && !childRel.Relative.CanBeParentOf(relativesChild: ego, context: RelationRoleContext.Normal))
+                        if (!childRel.Relative.IsParentOf(ego) && !childRel.Relative.CanBeParentOf(ego, context: RelationRoleContext.Normal))
                         {
                             WarnFormatOnce(message: "Die Person {0} ist als Elternteil von {1} nicht plausibel", args: new object[]
                             {
@@ -713,12 +713,12 @@ namespace com.mivenia.family.businessobjects.person
 
                         // The partner's children become ego's children with the plain child role,
                         // not the step role.
-                        AddRelative(ego: ego, relative: childRel.Relative, role: Kind.Objekt);
+                        AddRelative(ego: ego, verwandter: childRel.Relative, rolle: Kind.Objekt);
                     }
 
                     foreach (Relationship childRel in ego.Kinder)
                     {
-                        if (!childRel.Relative.IsChildOf(relativesParent: ego) && !childRel.Relative.CanBeChildOf(relativesParent: ego, context: RelationRoleContext.Normal))
+                        if (!childRel.Relative.IsChildOf(ego) && !childRel.Relative.CanBeChildOf(ego, context: RelationRoleContext.Normal))
                         {
                             WarnFormatOnce(message: "Die Person {0} ist als Kind von {1} nicht plausibel", args: new object[]
                             {
@@ -728,7 +728,7 @@ namespace com.mivenia.family.businessobjects.person
                         }
 
                         // Ego's children become the partner's children in the same way.
-                        AddRelative(ego: partnerBase, relative: childRel.Relative, role: Kind.Objekt);
+                        AddRelative(ego: partnerBase, verwandter: childRel.Relative, rolle: Kind.Objekt);
                     }
 
                     #endregion

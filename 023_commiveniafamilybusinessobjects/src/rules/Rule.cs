@@ -26,7 +26,7 @@ namespace com.mivenia.family.businessobjects.rules
         /// Without an explicit severity a rule counts as an error and is enabled.
         /// </summary>
         protected Rule(string name, string validationDescr, string violationDescr)
-            : this(name, validationDescr, violationDescr, Severity.ERROR)
+            : this(name, validationDescr, violationDescr, Severity.Error)
         {
         }
 
@@ -53,8 +53,8 @@ namespace com.mivenia.family.businessobjects.rules
         /// <param name="objectToValidate">eventuell schon beobachtetes Objekt unterhalb des Filternodes [from]</param>
         public void Validate(IBusinessobjectStatusFacility<T> bosf, T objectToValidate)
         {
-            // Disabled rules and rules of severity NONE never add a status.
-            if (!Enabled || Severity == Severity.NONE)
+            // Disabled rules and rules of severity Ok never add a status.
+            if (!Enabled || Severity == Severity.Ok)
             {
                 return;
             }
@@ -90,16 +90,16 @@ namespace com.mivenia.family.businessobjects.rules
                 string severityLabel;
                 switch (Severity)
                 {
-                    case Severity.NONE:
+                    case Severity.Ok:
                         severityLabel = ResourceManager.GetLabel("nichts");
                         break;
-                    case Severity.INFO:
+                    case Severity.Info:
                         severityLabel = ResourceManager.GetLabel("eine_information");
                         break;
-                    case Severity.WARNING:
+                    case Severity.Warning:
                         severityLabel = ResourceManager.GetLabel("eine_warnung");
                         break;
-                    case Severity.ERROR:
+                    case Severity.Error:
                         severityLabel = ResourceManager.GetLabel("einen_fehler");
                         break;
                     default:
@@ -124,7 +124,7 @@ namespace com.mivenia.family.businessobjects.rules
         /// <value>Bezeichner der Regel</value>
         public string Name { get; set; }
 
-        /// <value>Schweregrad der Regel (ERROR, WARNING, [NONE, INFO])</value>
+        /// <value>Schweregrad der Regel (Error, Warning, [Ok, Info])</value>
         public Severity Severity { get; set; }
 
         /// <value>Gibt an, ob das Objekt über eine ganzzahlige Eigenschaft prüfbar ist (z.B. die List-Länge)</value>

@@ -74,7 +74,7 @@ namespace com.mivenia.family.businessobjects.status
                 // one pass over the list.
                 foreach (var status in _objectStati)
                 {
-                    if (status.Severity == Severity.ERROR)
+                    if (status.Severity == Severity.Error)
                     {
                         result++;
                     }
@@ -91,7 +91,7 @@ namespace com.mivenia.family.businessobjects.status
                 var result = 0;
                 foreach (var status in _objectStati)
                 {
-                    if (status.Severity == Severity.WARNING)
+                    if (status.Severity == Severity.Warning)
                     {
                         result++;
                     }
@@ -108,7 +108,7 @@ namespace com.mivenia.family.businessobjects.status
                 var result = 0;
                 foreach (var status in _objectStati)
                 {
-                    if (status.Severity == Severity.INFO)
+                    if (status.Severity == Severity.Info)
                     {
                         result++;
                     }
@@ -126,19 +126,19 @@ namespace com.mivenia.family.businessobjects.status
         //informiert interne Subscriber durch einen Event über die Zahländerung
         private void RaiseEvent(Severity severity)
         {
-            // NONE raises nothing; an undefined enum value throws.
+            // Ok raises nothing; an undefined enum value throws.
             switch (severity)
             {
-                case Severity.INFO:
+                case Severity.Info:
                     OnCountInformationsChanged();
                     break;
-                case Severity.WARNING:
+                case Severity.Warning:
                     OnCountWarningsChanged();
                     break;
-                case Severity.ERROR:
+                case Severity.Error:
                     OnCountErrorsChanged();
                     break;
-                case Severity.NONE:
+                case Severity.Ok:
                     break;
                 default:
                     throw new System.ArgumentOutOfRangeException("severity");
@@ -279,9 +279,9 @@ namespace com.mivenia.family.businessobjects.status
         {
             _objectStati.Clear();
             // All three events fire even when the list was already empty.
-            RaiseEvent(Severity.ERROR);
-            RaiseEvent(Severity.INFO);
-            RaiseEvent(Severity.WARNING);
+            RaiseEvent(Severity.Error);
+            RaiseEvent(Severity.Info);
+            RaiseEvent(Severity.Warning);
         }
 
         /// <summary>

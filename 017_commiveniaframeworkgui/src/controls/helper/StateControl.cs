@@ -3,7 +3,7 @@ namespace com.mivenia.framework.gui.controls.helper
     using System.Collections.Generic;
     using System.Windows.Forms;
     using databinding;
-    using date;
+    using common.ui.date;
     using states.winforms;
 
     public static class StateControl

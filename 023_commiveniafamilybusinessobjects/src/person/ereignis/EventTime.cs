@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using com.mivenia.framework.common.dates;
+using com.mivenia.framework.common;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {

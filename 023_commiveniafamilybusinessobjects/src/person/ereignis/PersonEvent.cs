@@ -4,18 +4,15 @@ using System.ComponentModel;
 using System.Linq;
 using System.Resources;
 using System.Text;
-using com.mivenia.family.businessobjects.comparing;
 using com.mivenia.family.businessobjects.common;
 using com.mivenia.family.businessobjects.enumerations;
 using com.mivenia.family.businessobjects.interfaces;
 using com.mivenia.family.businessobjects.location;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.dates;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.serializing;
 using com.mivenia.framework.common.services.interfaces;
-using com.mivenia.framework.common.tracing;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {

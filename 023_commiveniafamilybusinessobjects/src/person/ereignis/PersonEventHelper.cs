@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using com.mivenia.family.businessobjects.person;
-using com.mivenia.framework.gui.date;
+using com.mivenia.framework.common.ui.date;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {

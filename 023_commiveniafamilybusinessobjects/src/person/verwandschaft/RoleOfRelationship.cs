@@ -41,6 +41,22 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
       public RelationAttributes RoleAttributes { get { return _roleAttributes; } }
 
       /// <summary>
+      /// A blood relation that is not a step relation; half relations count as biological.
+      /// </summary>
+      public bool IsBiological { get { return Consanguine && !Step; } }
+
+      /// <summary>
+      /// True when this role is of the searched role's kind (or a kind derived from it). A step or
+      /// half search role matches only step or half roles; a plain search role matches all variants.
+      /// </summary>
+      public bool IsSimilar(RoleOfRelationship roleToFind)
+      {
+         return roleToFind.GetType().IsAssignableFrom(GetType())
+                && (!roleToFind.Step || Step)
+                && (!roleToFind.Half || Half);
+      }
+
+      /// <summary>
       /// Without override this hides rather than overrides object.ToString, so it only applies when
       /// called through a RoleOfRelationship reference.
       /// </summary>

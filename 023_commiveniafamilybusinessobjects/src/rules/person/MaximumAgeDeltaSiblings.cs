@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using com.mivenia.framework.common.exceptions;
 using com.mivenia.framework.common.services;
 using com.mivenia.family.businessobjects.person;
 using com.mivenia.family.businessobjects.person.enums;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using com.mivenia.framework.common.exceptions;
 using com.mivenia.framework.common.services;
 using com.mivenia.family.businessobjects.person;
 using com.mivenia.family.businessobjects.person.enums;
-using com.mivenia.family.businessobjects.person.attribute;
 using com.mivenia.family.businessobjects.person.verwandschaft;
 using com.mivenia.family.businessobjects.person.verwandschaft.kinder;
 using com.mivenia.family.businessobjects.person.interfaces;

@@ -1,7 +1,5 @@
-using com.mivenia.framework.common.exceptions;
 using com.mivenia.framework.common.services;
 using com.mivenia.family.businessobjects.person;
-using com.mivenia.family.businessobjects.person.attribute;
 using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.ereignis;

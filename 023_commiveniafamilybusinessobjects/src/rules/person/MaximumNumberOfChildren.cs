@@ -18,7 +18,7 @@ namespace com.mivenia.family.businessobjects.rules.person
         base(Rules.MaximumNumberOfChildren,
              "erzeugt_0_wenn_personen_mehr_als_1_kinder_haben",
              "_0_hat_1_kinder",
-             Severity.Information,
+             Severity.Info,
              MaximalAnzahlKinderDefaultWert,
              p => p.Kinder.Count)
         {

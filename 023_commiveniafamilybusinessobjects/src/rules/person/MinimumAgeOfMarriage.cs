@@ -1,5 +1,4 @@
 using System.Linq;
-using com.mivenia.framework.common.exceptions;
 using com.mivenia.framework.common.services;
 using com.mivenia.family.businessobjects.person;
 using com.mivenia.family.businessobjects.person.ereignis;

@@ -2,7 +2,7 @@ using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.gui.databinding.interfaces;
-using com.mivenia.framework.gui.date;
+using com.mivenia.framework.common.ui.date;
 
 namespace com.mivenia.family.businessobjects.person.ereignis.validation
 {

@@ -1,0 +1,216 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using com.mivenia.framework.common;
+using com.mivenia.framework.common.services.interfaces;
+using com.mivenia.framework.common.ui;
+using com.mivenia.framework.common.ui.date;
+using com.mivenia.framework.common.ui.XMessageBox;
+using com.mivenia.framework.gui.command;
+using com.mivenia.framework.gui.controls.helper;
+using com.mivenia.framework.gui.dialog;
+using com.mivenia.framework.gui.service;
+using com.mivenia.framework.gui.service.interfaces;
+using Microsoft.Win32;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace Tests
+{
+    public class UiTests
+    {
+        public class FileRow
+        {
+            public string Name { get; set; }
+            public string SizeBytes { get; set; }
+        }
+
+        private class Commands : DefaultCommandManager
+        {
+            public Commands(IHierarchyProvider hierarchy) : base(hierarchy) { }
+        }
+
+        private class Notepad : IDialogService { }
+
+        private static DataGridView Grid(params string[] sizes)
+        {
+            var grid = new DataGridView { BindingContext = new BindingContext() };
+            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "SizeBytes" });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Name" });
+            GridFormatter.ApplyDefaultGridStyle(grid);
+            grid.DataSource = SortableBindingList<FileRow>.GetList(sizes.Select(s => new FileRow { SizeBytes = s, Name = "f" + s }));
+            return grid;
+        }
+
+        private static string[] Column(DataGridView grid, Func<FileRow, string> value) =>
+            grid.Rows.Cast<DataGridViewRow>().Select(r => value((FileRow)r.DataBoundItem)).ToArray();
+
+        [Fact]
+        public void GridSortsRegisteredColumnNumericallyWithEmptyFirst()
+        {
+            GridFormatter.RegisterSortMethod(typeof(SortableBindingList<FileRow>), "SizeBytes", GridFormatter.CustomSortMethod.SortIntegers);
+            var grid = Grid("10", "", "2", "33");
+
+            grid.Sort(grid.Columns[0], ListSortDirection.Ascending);
+            Assert.Equal(new[] { "", "2", "10", "33" }, Column(grid, r => r.SizeBytes));
+            grid.Sort(grid.Columns[0], ListSortDirection.Descending);
+            Assert.Equal(new[] { "", "33", "10", "2" }, Column(grid, r => r.SizeBytes));
+        }
+
+        [Fact]
+        public void GridSortsOtherColumnsByTheirValues()
+        {
+            GridFormatter.RegisterSortMethod(typeof(SortableBindingList<FileRow>), "SizeBytes", GridFormatter.CustomSortMethod.SortIntegers);
+            var grid = Grid("10", "2", "33");
+
+            grid.Sort(grid.Columns[1], ListSortDirection.Descending);
+            Assert.Equal(new[] { "f33", "f2", "f10" }, Column(grid, r => r.Name));
+        }
+
+        [Fact]
+        public void SuppressedAnswerIsStoredLoadedAndGivenWithoutDialog()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "mivenia-tests-" + Guid.NewGuid().ToString("N"));
+            const string caption = "Löschen?", text = "Datei löschen?\nSie ist dann weg.";
+            XMessageBox.SuppressMessage(caption, text, MessageResult.No, MessageBoxButtons.YesNo, "Question");
+            XMessageBox.StoreSuppressedMessages(file);
+            XMessageBox.UnSuppressMessage(caption, text);
+            Assert.False(XMessageBox.GetDialogResultOfSuppressedMessage(caption, text, out _));
+
+            XMessageBox.LoadSuppressedMessages(file);
+            File.Delete(file);
+            Assert.True(XMessageBox.GetDialogResultOfSuppressedMessage(caption, text, out _));
+            Assert.Equal(DialogResult.No, XMessageBox.Show(text, caption, MessageBoxButtons.YesNo));
+            Assert.Equal("Datei löschen?", XMessageBox.SuppressedMessages.Single(m => m.Topic == caption).Message);
+        }
+
+        [Fact]
+        public void DateControlReadsPartialDateAndKeepsWrongText()
+        {
+            var date = new DateControl();
+            date.Control.Text = "5 1980";
+            Assert.False(date.HasSyntaxError);
+            Assert.Equal("1980#5", date.Description);
+
+            date.Control.Text = "13 1980";
+            Assert.True(date.HasSyntaxError);
+            Assert.Equal("13 1980", date.Content);
+        }
+
+        [Fact]
+        public void DateControlChangeStateFollowsEditAndUndo()
+        {
+            var culture = Converter.MyCultureInfo;
+            Converter.SetCulture(new CultureInfo("de-DE"));
+            try
+            {
+                var date = new DateControl { Description = "1980#5" };
+                var state = date.ChangeStates().Single();
+                Assert.True(state.IsEnabled);
+
+                date.Description = "1981";
+                Assert.False(state.IsEnabled);
+                state.Undo();
+                Assert.Equal("1980#5", date.Description);
+                Assert.True(state.IsEnabled);
+            }
+            finally
+            {
+                Converter.SetCulture(culture);
+            }
+        }
+
+        [Fact]
+        public void PageFindsServiceAndCommandOfItsMainDialog()
+        {
+            var hierarchy = new DefaultHierarchyManager();
+            var services = new DefaultDialogServiceManager(hierarchy);
+            var commands = new Commands(hierarchy);
+            var main = new DialogBase();
+            var page = new DialogBase();
+            main.Controls.Add(page);
+            hierarchy.AddRoot(main.Id);
+            hierarchy.AddChild(main.Id, page.Id);
+            var notepad = new Notepad();
+            services.RegisterService(main.Id, notepad);
+            var save = new Command("Speichern");
+            var saved = 0;
+            save.ExecuteAction += (sender, e) => saved++;
+            commands.RegisterCommand(main.Id, save);
+
+            Assert.Same(notepad, services.FindServiceInHierarchy<Notepad>(page.Id));
+            Assert.True(services.HasServiceInHierarchy<Notepad>(page.Id));
+            Assert.False(services.HasServiceDirect<Notepad>(page.Id));
+            new DialogManagerBase().CurrentDialog = page;
+            commands.GetCommandOfCurrentDialog("Speichern").Execute();
+            save.Status = CommandStatus.Disabled;
+            save.Execute();
+            Assert.Equal(1, saved);
+            Assert.Same(main, page.ComplexParent);
+        }
+
+        [Fact]
+        public void LookupsDoNotReachChildrenOrRemovedNodes()
+        {
+            var hierarchy = new DefaultHierarchyManager();
+            var services = new DefaultDialogServiceManager(hierarchy);
+            var commands = new Commands(hierarchy);
+            Id main = new Id(), page = new Id();
+            hierarchy.AddRoot(main);
+            hierarchy.AddChild(main, page);
+            services.RegisterService(page, new Notepad());
+            commands.RegisterCommand(page, new Command("Drucken"));
+
+            Assert.False(services.HasServiceInHierarchy<Notepad>(main));
+            Assert.Throws<ArgumentException>(() => commands.FindCommandInHierarchy(main, "Drucken"));
+            hierarchy.RemoveChild(main, page);
+            Assert.Throws<ArgumentException>(() => services.FindServiceInHierarchy<Notepad>(page));
+            Assert.Throws<ArgumentException>(() => services.RegisterService(page, new Notepad()));
+        }
+
+        [Fact]
+        public void RecentFilesKeepOrderLimitAndRegistry()
+        {
+            var key = @"Software\mivenia-tests\" + Guid.NewGuid().ToString("N");
+            MruStripMenuInline Menu(ToolStripMenuItem file, ToolStripMenuItem none) =>
+                new MruStripMenuInline(file, none, (number, name) => { }, key, 3);
+            var fileMenu = new ToolStripMenuItem();
+            var placeholder = new ToolStripMenuItem("(keine)");
+            fileMenu.DropDownItems.AddRange(new ToolStripItem[] { new ToolStripMenuItem("Öffnen"), placeholder });
+            var recent = Menu(fileMenu, placeholder);
+            foreach (var name in new[] { "a.pcp", "b.pcp", "c.pcp", "a.pcp", "d.pcp" }) recent.MakeMostRecent(name);
+
+            string[] Names(IRecentItems items) => items.GetMenuItems().Cast<MruStripMenu.MruMenuItem>().Select(i => i.Filename).ToArray();
+            Assert.Equal(new[] { "d.pcp", "a.pcp", "c.pcp" }, Names(recent));
+            Assert.False(fileMenu.DropDownItems.Contains(placeholder));
+            var otherMenu = new ToolStripMenuItem();
+            var otherPlaceholder = new ToolStripMenuItem("(keine)");
+            otherMenu.DropDownItems.Add(otherPlaceholder);
+            Assert.Equal(new[] { "d.pcp", "a.pcp", "c.pcp" }, Names(Menu(otherMenu, otherPlaceholder)));
+
+            foreach (var name in Names(recent)) recent.Remove(name);
+            Registry.CurrentUser.DeleteSubKeyTree(key);
+            Assert.Null(recent.MostRecent);
+            Assert.Equal(new ToolStripItem[] { fileMenu.DropDownItems[0], placeholder }, fileMenu.DropDownItems.Cast<ToolStripItem>());
+        }
+
+        [Fact]
+        public void TriStateTreeCascadesChecks()
+        {
+            var tree = new TriStateTreeview { CheckBoxes = true };
+            var group = tree.Nodes.Add(":KI-Natur");
+            var lake = group.Nodes.Add("See");
+            var forest = group.Nodes.Add("Wald");
+
+            lake.Checked = true;
+            Assert.False(group.Checked);
+            forest.Checked = true;
+            Assert.True(group.Checked);
+            group.Checked = false;
+            Assert.False(lake.Checked || forest.Checked);
+        }
+    }
+}
