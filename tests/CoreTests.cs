@@ -83,5 +83,51 @@ namespace Tests
       Assert.Equal(string.Empty, value);
       Assert.Equal(0u, Core.ExecuteRunFetch(out value));
     }
+
+    #region Core-Wrapper: Settings, Bäume, Backup-Medien
+
+    [Fact]
+    public void TypedSettingReadsGiveCallersDefaultAndKeepSelector()
+    {
+      string selector = "alt";
+      Assert.True(Core.CfgGetBool("admin", "mivenia-Classic", "Transfer", "_chkVariantenGruppieren", true));
+      Assert.Equal(150, Core.CfgGetInt("admin", "mivenia-Classic", "Transfer", "_txtDpiGross", 150));
+      Assert.Equal("vorgabe", Core.CfgGetStrings("admin", "mivenia-Classic", "Pfade", "_txtPapierkorb", 2, "vorgabe", ref selector));
+      Assert.True(Core.CfgGetBools("admin", "mivenia-Classic", "Pfade", "_chkX", 2, true, ref selector));
+      Assert.Equal("alt", selector);
+    }
+
+    [Fact]
+    public void SettingWritesNeedAUser()
+    {
+      Assert.False(Core.CfgWriteSetting("", "mivenia-Classic", "Pfade", "_txtPapierkorb", false, "c:\\papierkorb"));
+      Assert.False(Core.CfgUpdateSetting(null, "mivenia-Classic", "Pfade", "_txtPapierkorb", "c:\\papierkorb"));
+      Assert.True(Core.CfgWriteSetting("admin", "mivenia-Classic", "Pfade", "_txtPapierkorb", false, "c:\\papierkorb"));
+    }
+
+    [Fact]
+    public void OnlyAMoveInATreeNeedsReorganisation()
+    {
+      Core.ReorganisationAlleBaume();
+      Assert.True(Core.WortBaum("Rom", "Schlagworte", "Schlagworte"));
+      Assert.False(Core.NeedsReorganisation());
+      Assert.False(Core.KnotenLoeschen(Core.ItemType.Person, "Anna,Berg"));
+      Assert.False(Core.Rename(Core.ItemType.Sonderformat, "pdf", "PDF"));
+      Assert.True(Core.OrtBaum("Rom", "Italien", "Orte"));
+      Assert.True(Core.NeedsReorganisation());
+      Core.ReorganisationAlleBaume();
+      Assert.False(Core.NeedsReorganisation());
+    }
+
+    [Fact]
+    public void BackupMediumPastTheLastIsRefused()
+    {
+      com.mivenia.user.User.LoggedOnUser = "admin";
+      Assert.Equal(0, Core.MaxAnzahlBackupMedien);
+      Assert.False(Core.BackupMedienSchreiben(1, false));
+      Assert.Empty(Core.GetLexikonBegriffe());
+    }
+
+    #endregion
   }
 }
