@@ -38,7 +38,7 @@ namespace com.mivenia.video
                                                                                {"codec_time_base", "Codec Time Base"},
                                                                                {"width", "Width"},
                                                                                {"height", "Height"},
-                                                                               {"sample_aspec_ratio", "Sample Aspect Ratio"},
+                                                                               {"sample_aspect_ratio", "Sample Aspect Ratio"},
                                                                                {"display_aspect_ratio", "Display Aspect Ratio"},
                                                                                {"avg_frame_rate", "Avg Frame Rate"},
                                                                                {"duration", "Duration"},

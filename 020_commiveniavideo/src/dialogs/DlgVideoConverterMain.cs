@@ -12,6 +12,9 @@ using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.video;
 using com.mivenia.video.Properties;
+using com.mivenia.telvoBex.commondialog;
+using com.mivenia.telvoBex.settingpanel.admin.tools.video;
+using com.mivenia.telvoBex.settingpanel.admin.tools.video.dialogs;
 
 using Microsoft.Win32;
 
@@ -475,9 +478,10 @@ namespace com.mivenia.video.dialogs
         }
 
         /// <summary>
-        /// Runs on every close, including Escape and the Close() calls of the grep path. The three
-        /// checks run one after another, and each check that applies overwrites the exit code and
-        /// status file set by the one before. The last applicable check therefore decides the
+        /// Runs on every close, including Escape and the Close() calls of the grep path, unless the
+        /// result is already set (FinishConformToMode, exit code 2 and convert4web detach it). The
+        /// three checks run one after another, and each check that applies overwrites the exit code
+        /// and status file set by the one before. The last applicable check therefore decides the
         /// result. _operationsAllowed is also false while an operation is running, so closing at
         /// that moment counts as an abort.
         /// </summary>
@@ -739,6 +743,7 @@ namespace com.mivenia.video.dialogs
                             {
                                 // Exit code 2: a file was given but could not be opened.
                                 Environment.ExitCode = 2;
+                                Closing -= OnClosing;
                             }
                         }
                         else
@@ -829,6 +834,7 @@ namespace com.mivenia.video.dialogs
             {
                 SaveErrorFile(msg);
             }
+            Environment.ExitCode = string.IsNullOrEmpty(msg) ? 0 : 1;
             // OnClosing is detached first so that its exit-code and status-file rules do not run
             // for this close. The .err written above is the only status this path leaves.
             Closing -= OnClosing;
@@ -1653,6 +1659,7 @@ namespace com.mivenia.video.dialogs
         {
             using (LogManager.GetTracer(Logger))
             {
+                ShowOnlineHelp("elbeLio.htm");
             }
         }
 
@@ -2024,8 +2031,9 @@ namespace com.mivenia.video.dialogs
                     ClearErrorFile(true);
                 }
                 // Called after the status file is written, so the .err or .ok file exists once the
-                // process ends.
-                Application.Exit();
+                // process ends. OnClosing is detached so that it does not overwrite this result.
+                Closing -= OnClosing;
+                System.Windows.Forms.Application.Exit();
             }
         }
 
@@ -2625,7 +2633,7 @@ namespace com.mivenia.video.dialogs
             this.anfangUndEndeAbschneidenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.schneidenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.abbrechenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this._trackBar = new com.mivenia.video.SelectionRangeSlider();
+            this._trackBar = new SelectionRangeSlider();
             this.btnProperties = new System.Windows.Forms.Button();
             this._btnExplode = new System.Windows.Forms.Button();
             this.buttonRun = new System.Windows.Forms.Button();
