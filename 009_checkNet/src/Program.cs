@@ -39,8 +39,8 @@ namespace checkNet
     [STAThread]
     static void Main(string[] args)
     {
-      Application.EnableVisualStyles();
-      Application.SetCompatibleTextRenderingDefault(false);
+      System.Windows.Forms.Application.EnableVisualStyles();
+      System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
       // Any command-line argument only prints usage, and then the process exits with code 0.
       if (args.Length == 0)

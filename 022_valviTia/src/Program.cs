@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Engine;
+using com.mivenia.cmdline.parser;
 
 namespace valviTia
 {
@@ -53,7 +54,7 @@ namespace valviTia
             System.IO.Directory.SetCurrentDirectory(assemblyFolder);
             var currentdirectory = System.IO.Directory.GetCurrentDirectory();
             TaggingEngine tagger = null;
-            CommandLine.Parser.ICommandLineParser parser = new CommandLine.Parser.CommandLineParser(new CommandLine.Parser.CommandLineParserSettings(Console.Error));
+            ICommandLineParser parser = new CommandLineParser(new CommandLineParserSettings(Console.Error));
             if (parser.ParseArguments(args, options))
             {
                 var outputFile = options.Outputfile;

@@ -1,7 +1,6 @@
 using System;
-using CommandLine;
-using CommandLine.Attributes;
-using CommandLine.Text;
+using com.mivenia.cmdline.attributes;
+using com.mivenia.cmdline.text;
 
 namespace valviTia
 {
