@@ -88,6 +88,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ReturnAnswersTheDefaultButtonOfATwoButtonBox()
+        {
+            var shown = true;
+            var keys = new System.Threading.Thread(() =>
+            {
+                for (var i = 0; shown; i++)
+                {
+                    System.Threading.Thread.Sleep(700);
+                    // after some tries the box is answered with its "No" shortcut, so a box that ignores Return fails the test
+                    if (shown) System.Diagnostics.Process.Start("xdotool", i < 8 ? "key Return" : "key n").WaitForExit();
+                }
+            });
+            keys.Start();
+            var answer = XMessageBox.Show("Weiter?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            shown = false;
+            Assert.Equal(DialogResult.Yes, answer);
+        }
+
+        [Fact]
         public void DateControlReadsPartialDateAndKeepsWrongText()
         {
             var date = new DateControl();

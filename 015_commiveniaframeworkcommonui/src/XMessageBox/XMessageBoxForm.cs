@@ -538,10 +538,12 @@ namespace com.mivenia.framework.common.ui.XMessageBox
             Cursor.Current = Cursors.Default;
             System.Windows.Forms.Application.UseWaitCursor = false;
             // The index is clamped to the number of buttons. Button3 on a two-button dialog
-            // becomes 2, and one button gives 1.
+            // becomes 2, and one button gives 1. The visible buttons are the last ones
+            // (_button3 alone, _button2 and _button3 for two), so the index is shifted onto them.
             int defaultButtonIndex = _defaultButton == MessageBoxDefaultButton.Button2 ? 2 :
                                      (_defaultButton == MessageBoxDefaultButton.Button3 ? 3 : 1);
             if (defaultButtonIndex > _countButtons) defaultButtonIndex = _countButtons;
+            defaultButtonIndex += 3 - _countButtons;
             switch (defaultButtonIndex)
             {
                 case 2:
