@@ -1,4 +1,3 @@
-using com.mivenia.telvoBex.captions;
 using System;
 using System.ComponentModel;
 using System.Configuration;
@@ -13,10 +12,8 @@ using com.mivenia.framework.common.logging;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.framework.common.ui;
 using System.Diagnostics;
-using com.mivenia.telvoBex.settingpanel.admin.group;
 using com.mivenia.telvoBex.settingpanel.admin.licenses;
 using com.mivenia.telvoBex.validation;
-using com.mivenia.telvoBex.settingpanel.user;
 using com.mivenia.telvoBex.settingpanel;
 using System.Drawing;
 using System.Windows.Forms;

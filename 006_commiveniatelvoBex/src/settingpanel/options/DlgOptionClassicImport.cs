@@ -5,7 +5,6 @@ using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.date;
-using com.mivenia.telvoBex.generics;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.setting;
 using com.mivenia.telvoBex.validation;

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
-using com.mivenia.telvoBex.commons;
-using com.mivenia.telvoBex.constant;
-using com.mivenia.telvoBex.dialog;
 using com.mivenia.telvoBex.setting;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.validation;
@@ -30,7 +27,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
         /// </summary>
         public override void LoadSettingsFromDatabase(string user)
         {
-            using (ITracer tracer = LogManager.GetTracer(Logger))
+            using (LogManager.Tracer tracer = LogManager.GetTracer(Logger))
             {
                 // The recycle bin, backup, work and query folders default to fixed folders under
                 // c:\mivenia. Both backup boxes share the same default folder. The auto-update
@@ -119,7 +116,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
         /// </summary>
         public string GetPathOfEditorForExtension(string extension)
         {
-            using (ITracer tracer = LogManager.GetTracer(Logger))
+            using (LogManager.Tracer tracer = LogManager.GetTracer(Logger))
             {
                 // A slot counts only when its path is non-empty. Without this check a configured
                 // extension with no program would return an empty path before later slots could
@@ -149,7 +146,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
         /// </summary>
         public string GetPathOfEditorForSidecarExtension(string extension)
         {
-            using (ITracer tracer = LogManager.GetTracer(Logger))
+            using (LogManager.Tracer tracer = LogManager.GetTracer(Logger))
             {
                 if (_txtZusatzdatei_Side_Erweiterung_1.Enabled && !string.IsNullOrEmpty(_txtZusatzdatei_Side_Erweiterung_1.Text) && !string.IsNullOrEmpty(_txtZusatzdatei_SidePfad_1.Text) &&
                 String.Equals(_txtZusatzdatei_Side_Erweiterung_1.Text, extension, StringComparison.CurrentCultureIgnoreCase))

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.validation;
-using com.mivenia.telvoBex.gui.ctrls;
 using com.mivenia.telvoBex.setting;
 using com.mivenia.telvoBex.settingpanel.@base;
-using com.mivenia.telvoBex.settingpanel.general;
 using com.mivenia.settinginterface;
 
 #endregion

@@ -372,7 +372,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
             using (LogManager.GetTracer(Logger))
             {
                 // This is the only folder picker here that passes ";" as an extra argument.
-                this.SelectFolder(ref _txtDatenbankverzeichnis, "Datenbankverzeichnis", ";");
+                this.SelectFolder(ref _txtDatenbankverzeichnis, "Datenbankverzeichnis", ";", true);
 
                 Core.UpdateAssetFolders();
             }

@@ -1,5 +1,4 @@
 using com.mivenia.framework.common.logging;
-using com.mivenia.telvoBex.functions;
 using com.mivenia.telvoBex.settingpanel.@base;
 using System;
 using System.Windows.Forms;
@@ -9,8 +8,6 @@ namespace com.mivenia.telvoBex.settingpanel.options
     public partial class DlgOptionClassicPfade
         : SettingPanelBase
     {
-        private static readonly ILog Logger;
-
         #region Sidecar Sets
 
         /// <summary>

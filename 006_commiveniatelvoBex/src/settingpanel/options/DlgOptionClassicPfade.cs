@@ -2,13 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using com.mivenia.core;
-using com.mivenia.framework.common.linq;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.framework.states;
-using com.mivenia.telvoBex.aktDatenstruktur;
-using com.mivenia.telvoBex.aktDatenstruktur.settings;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.setting;
 using com.mivenia.telvoBex.validation;
@@ -335,10 +332,6 @@ namespace com.mivenia.telvoBex.settingpanel.options
         /// This counts from 1, not 0. It starts at the first sidecar set when the panel is built.
         /// </summary>
         private int _currentSidecarSet = 1;
-
-        #region Logging
-        private static readonly ILog Logger;
-        #endregion
 
         #region Konstruktor
         /// <summary>

@@ -12,6 +12,7 @@ using com.mivenia.telvoBex.Properties;
 using com.mivenia.telvoBex.setting;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.user;
+using com.mivenia.settinginterface;
 
 namespace com.mivenia.telvoBex.settingpanel.options
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
-using com.mivenia.telvoBex.management;
 using com.mivenia.telvoBex.setting;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.validation;

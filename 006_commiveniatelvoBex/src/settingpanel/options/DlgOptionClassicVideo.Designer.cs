@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.classes;
 using com.mivenia.framework.common.logging;
 using com.mivenia.settinginterface;
 using com.mivenia.telvoBex.setting;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using com.mivenia.framework.common.dataaccess;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.framework.common.ui;
@@ -10,7 +9,6 @@ using com.mivenia.framework.states;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.settinginterface;
 using com.mivenia.user;
-using com.mivenia.framework.common.classes;
 using com.mivenia.telvoBex.validation;
 using com.mivenia.core;
 

@@ -10,20 +10,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using com.mivenia.settinginterface;
-using com.mivenia.framework.common.ui.UserControls;
-using com.mivenia.telvoBex.setting.meta;
-using com.mivenia.framework.common.ui.dlgs;
-using com.mivenia.telvoBex.pibr;
-using com.mivenia.telvoBex.FormControl;
-using com.mivenia.telvoBex.Common.Helper;
-using com.mivenia.telvoBex.dialog;
-using com.mivenia.db;
-using com.mivenia.users;
-using System.Web.Services;
-using com.mivenia.metadata.dataaccessinterface;
-using com.mivenia.telvoBex.Options.settingpanel.options.@base;
-using com.mivenia.metadata.model;
-using com.mivenia.framework.common.ui.helper;
 
 namespace com.mivenia.telvoBex.settingpanel.options
 {
