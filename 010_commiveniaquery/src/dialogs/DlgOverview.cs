@@ -689,9 +689,9 @@ namespace com.mivenia.query.dialogs
                 }
                 else
                 {
-                    // Without clear, the first top entry is selected and shown right away. This
-                    // needs at least one entry, because index 1 must exist.
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    // Without clear, the first top entry is selected and shown right away; with no
+                    // top entry (an empty archive) the blank row stays selected.
+                    toolStripComboBoxFavoriten.SelectedIndex = toolStripComboBoxFavoriten.Items.Count > 1 ? 1 : 0;
                 }
                 return found > 0;
             }
@@ -731,7 +731,7 @@ namespace com.mivenia.query.dialogs
                 }
                 else
                 {
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    toolStripComboBoxFavoriten.SelectedIndex = toolStripComboBoxFavoriten.Items.Count > 1 ? 1 : 0;
                 }
                 return found > 0;
             }
@@ -771,7 +771,7 @@ namespace com.mivenia.query.dialogs
                 }
                 else
                 {
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    toolStripComboBoxFavoriten.SelectedIndex = toolStripComboBoxFavoriten.Items.Count > 1 ? 1 : 0;
                 }
                 return found > 0;
             }
@@ -811,7 +811,7 @@ namespace com.mivenia.query.dialogs
                 }
                 else
                 {
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    toolStripComboBoxFavoriten.SelectedIndex = toolStripComboBoxFavoriten.Items.Count > 1 ? 1 : 0;
                 }
                 return found > 0;
             }

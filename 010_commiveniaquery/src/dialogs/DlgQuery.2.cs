@@ -17,16 +17,10 @@ using System.Security.Cryptography.X509Certificates;
 
 using com.mivenia.core;
 using com.mivenia.core.query;
-using com.mivenia.core.queryBase;
-using com.mivenia.core.db;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.context;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.threading;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.connect;
-using com.mivenia.framework.connect.pool;
-using com.mivenia.query.classes;
 using com.mivenia.query.lorneRaService;
 
 namespace com.mivenia.query.dialogs
@@ -97,7 +91,7 @@ namespace com.mivenia.query.dialogs
                 if (e.KeyCode == Keys.Escape && ExitApplicationWithQuestion())
                 {
                     // User aborts close application
-                    Application.Exit();
+                    System.Windows.Forms.Application.Exit();
                 }
 
                 if (e.KeyCode == Keys.F1)

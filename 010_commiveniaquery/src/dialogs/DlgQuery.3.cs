@@ -11,19 +11,11 @@ using System.Web.Hosting;
 using System.Windows.Forms;
 using Lassalle.PrnFlow;
 using com.mivenia.core;
-using com.mivenia.framework.common.config;
-using com.mivenia.framework.common.extensions;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.util;
-using com.mivenia.framework.common.util.pixluv;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.query.Properties;
-using com.mivenia.framework.application;
-using com.mivenia.framework.common.ui.PictureBrowser;
 using ICSharpCode.SharpZipLib.Zip;
-using MiveniaFileExtension = com.mivenia.framework.common.launcher.MiveniaFileExtension;
-using com.mivenia.framework.common.program;
 
 // ReSharper disable once CheckNamespace
 namespace com.mivenia.query.dialogs {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.Mail;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.framework.common.logging;
@@ -251,7 +250,7 @@ namespace com.mivenia.query.dialogs
                     // Application.Exit does not return from this handler, so the rest of Load
                     // still runs after a cancelled sign-in. Code added below must tolerate running
                     // without authentication.
-                    Application.Exit();
+                    System.Windows.Forms.Application.Exit();
                 }
 
                 LogManager.CheckLogfiles();
@@ -761,7 +760,7 @@ namespace com.mivenia.query.dialogs
 
         private const string FileNameSuppressedMessages = "lorneRaSuppressedMessages";
 
-        private const string RemoteDownloadPath = "http://www.mivenia.example/downloads/Query/";
+        private static readonly string RemoteDownloadPath = Properties.Settings.Default.RemoteDownloadPath;
         private const string LocalDownloadedFile = "lorneRaSD.zip";
         private readonly ToolTip _toolTip1 = new ToolTip();
         private string _filenameToDownload;
