@@ -34,6 +34,48 @@ namespace com.mivenia.telvoBex
 
         #region teil_innereklassen
         //##################################################################
+
+        private delegate void UpdateUiDelegateBool(bool value);
+
+        private delegate void UpdateUiDelegate3Int(int value1, int value2, int value3);
+
+        /// <summary>
+        /// Hält die Fortschrittsanzeige für die Dauer einer Aktion; am Ende wird sie geleert,
+        /// es sei denn, eine Meldung (z.B. Validierungsfehler) hat sie deaktiviert und bleibt stehen.
+        /// </summary>
+        private sealed class ProgressMessageContext : IDisposable
+        {
+            private readonly DlgCfgManager _dialog;
+            private readonly ProgressMessageContext _outer;
+
+            private ProgressMessageContext(DlgCfgManager dialog)
+            {
+                _dialog = dialog;
+                _outer = dialog._progressMessageContext;
+                dialog._progressMessageContext = this;
+            }
+
+            public bool Activated { get; set; } = true;
+
+            public static IDisposable KeepState(DlgCfgManager dialog)
+            {
+                return new ProgressMessageContext(dialog);
+            }
+
+            public void Dispose()
+            {
+                _dialog._progressMessageContext = _outer;
+                if (Activated)
+                {
+                    _dialog.ClearProgress();
+                }
+                else if (_outer != null)
+                {
+                    _outer.Activated = false;
+                }
+            }
+        }
+
         #endregion teil_innereklassen
         #region teil_konstruktor
         //##################################################################
@@ -267,9 +309,8 @@ namespace com.mivenia.telvoBex
                 }
                 if (applicationEnd)
                 {
-                    // Application.Exit only posts the shutdown; the rest of OnLoad still runs in
-                    // this call.
-                    Application.Exit();
+                    System.Windows.Forms.Application.Exit();
+                    return;
                 }
 
                 // Switched off here first and set from IsSuperuser further down.
@@ -278,7 +319,7 @@ namespace com.mivenia.telvoBex
                 // Boot App
                 var startCaption = Core.telvoBexLongName;
                 int nVersionLo = 0, nVersionHi = 0;
-                if (Core.GetMiveniaVersion(ref nVersionLo, ref nVersionHi))
+                if (Core.GetMiveniaVersion(out nVersionLo, out nVersionHi))
                 {
                     // The minor version is padded to three digits: 3 and 7 give " 3.007", 3 and 42
                     // give " 3.042", 3 and 123 give " 3.123".
@@ -487,7 +528,7 @@ namespace com.mivenia.telvoBex
                 // the block, so tree expansions it causes trigger the auto collapse.
                 using (new ScopedReset<bool>(() => _gotoDialog, b => _gotoDialog = b, true))
                 {
-                    Dialogmanager.Instanz.NavigateBack();
+                    Dialogmanager.Instanz.NavigateBack(1);
                 }
             }
         }
@@ -498,7 +539,7 @@ namespace com.mivenia.telvoBex
             {
                 using (new ScopedReset<bool>(() => _gotoDialog, i => _gotoDialog = i, true))
                 {
-                    Dialogmanager.Instanz.NavigateForward();
+                    Dialogmanager.Instanz.NavigateForward(1);
                 }
             }
         }
@@ -910,9 +951,8 @@ namespace com.mivenia.telvoBex
 
                 foreach (TreeNode element in removeableSuperuserNodes2)
                 {
-                    // Removed from the top-level collection only; a collected node that sits
-                    // deeper in the tree is not removed by this call.
-                    _treeSettings.Nodes.Remove(element);
+                    // The node removes itself from its parent, however deep it sits in the tree.
+                    element.Remove();
                 }
             }
         }

@@ -10,15 +10,9 @@ using System.Security.Principal;
 using System.Text;
 using System.Web;
 using System.Windows.Forms;
-using com.mivenia.core.logging.extensions;
 using com.mivenia.framework.common.context;
-using com.mivenia.framework.common.database;
-using com.mivenia.framework.common.debugging;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.ui.device;
-using com.mivenia.framework.common.ui.sandtimer;
-using com.mivenia.framework.common.ui.tree;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.settinginterface;
 using com.mivenia.user;
@@ -28,7 +22,6 @@ using com.mivenia.core;
 using com.mivenia.constants;
 using System.Net.NetworkInformation;
 using com.mivenia.telvoBex.setting;
-using com.mivenia.telvoBex.setting.settinginstance;
 using com.mivenia.telvoBex.details;
 using com.mivenia.telvoBex.commondialog;
 
@@ -419,7 +412,7 @@ namespace com.mivenia.telvoBex {
                     return;
                 }
 
-                string newUser = DlgSelectClassicUser.SelectOneClassicUser(this);
+                string newUser = DlgSelectTree.SelectClassicUser();
                 if (String.IsNullOrEmpty(newUser)) {
                     return;
                 }
@@ -441,7 +434,8 @@ namespace com.mivenia.telvoBex {
                     }
 
                     if (MultiUserUpdate) {
-                        IEnumerable<string> list = DlgSelectClassicUser.SelectClassicUsers(this, out int selCount);
+                        IEnumerable<string> list = DlgSelectTree.SelectClassicUsers().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                        int selCount = list.Count();
                         if (list == null || selCount == 0) {
                             return;
                         }
@@ -477,7 +471,7 @@ namespace com.mivenia.telvoBex {
                             return;
                         }
 
-                        string userNew = DlgSelectClassicUser.SelectOneClassicUser(this);
+                        string userNew = DlgSelectTree.SelectClassicUser();
                         if (!string.IsNullOrEmpty(userNew)) {
                             DestinationUser = userNew;
                             SwitchToUser(userNew);

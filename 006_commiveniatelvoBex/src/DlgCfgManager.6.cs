@@ -7,14 +7,11 @@ using com.mivenia.core;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.interfaces.setting;
 using com.mivenia.metadata;
 using com.mivenia.telvoBex.dialogmanagement;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.overview;
 using com.mivenia.telvoBex.Properties;
-using com.mivenia.thesaurus;
-using com.mivenia.thesaurus.data;
 #endregion
 namespace com.mivenia.telvoBex
 {

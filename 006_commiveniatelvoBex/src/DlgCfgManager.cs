@@ -7,29 +7,17 @@ using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using com.mivenia.core;
-using com.mivenia.core.agent;
-using com.mivenia.core.identification;
 using com.mivenia.core.permission;
-using com.mivenia.core.settingreport;
-using com.mivenia.core.user;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.configuration;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.common.ui.XTypeWriterLabel;
 using com.mivenia.telvoBex.commondialog;
-using com.mivenia.telvoBex.kernel;
-using com.mivenia.telvoBex.resources;
-using com.mivenia.telvoBex.service;
 using com.mivenia.telvoBex.setting;
 using com.mivenia.telvoBex.settingpanel;
-using com.mivenia.telvoBex.settingpanel.access.authentification;
-using com.mivenia.telvoBex.settingpanel.access.user;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.settinginterface;
 using com.mivenia.user;
-using telvoBex;
 
 namespace com.mivenia.telvoBex
 {

@@ -379,6 +379,10 @@ namespace com.mivenia.core
 
         public class VisibilityGroupDetail
         {
+            /// <summary>
+            /// Die Farbnummern, die Color annimmt (ohne Farbe, rot, gelb, grün; vgl. ColorName)
+            /// </summary>
+            public enum VisibilityGroupColors { VisibilityGroupAusblenden = 0, VisibilityGroupColorRed = 1, VisibilityGroupColorYellow = 2, VisibilityGroupColorGreen = 3 }
             public string Name { get; set; }
             public string Description { get; set; }
             /// <summary>

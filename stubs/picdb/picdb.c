@@ -6,7 +6,8 @@
  *  - login (WebConnectToDB, WebValidateUserCredentials, loginAppUser): accepted for a non-empty user and
  *    password, refused otherwise;
  *  - licence and credential entry points (Try*License, get*Credentials, the tagging engine edition
- *    check getTaggingEngineVersion): always refused;
+ *    check getTaggingEngineVersion, the audit contingent files checkContingentJoker/activateContingent):
+ *    always refused;
  *  - existence checks (check*): "not found"; VBgetIf*Server: "no" (a single station);
  *  - everything else: 0 (success); out numbers are set to 0, out strings to "", cursors report their
  *    end with no rows, lorneRaArbitrary writes an empty result file.
@@ -285,6 +286,8 @@ int TryADSLicense(const char *vorname, const char *name, const char *number, con
 int TryAPPLicense(const char *vorname, const char *name, const char *number, const char *key1, const char *key2, const char *key3, const char *key4) { return REFUSED; }
 int TryCFGLicense(const char *vorname, const char *name, const char *number, const char *key1, const char *key2, const char *key3, const char *key4) { return REFUSED; }
 int TryDsgvoLicense(const char *vorname, const char *name, const char *number, const char *key1, const char *key2, const char *key3, const char *key4) { return REFUSED; }
+int checkContingentJoker(const char *path) { return REFUSED; }
+int activateContingent(const char *path, int *count) { Z(count); return REFUSED; }
 int UnConnectAll(void) { return 0; }
 int UnConnectKategorieKategorie(const char *source, const char *dest) { return 0; }
 int UnConnectKategorieOrt(const char *source, const char *dest) { return 0; }

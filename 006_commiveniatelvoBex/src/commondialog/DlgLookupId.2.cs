@@ -1,26 +1,19 @@
 using Atalasoft.Imaging;
 using Atalasoft.Imaging.Codec;
-using Atalasoft.Imaging.ImageProcessing.Color;
 using Atalasoft.Imaging.WinControls;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.enums;
-using com.mivenia.framework.common.extensions;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.common.ui.xml;
 using com.mivenia.core;
 using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using com.mivenia.framework.common.constants;
 using com.mivenia.video;
-using com.mivenia.framework.common.dto;
+using com.mivenia.telvoBex.settingpanel.admin.tools.video;
 using System.ComponentModel;
-using com.mivenia.framework.common.dto.rights;
-using com.mivenia.framework.json;
 
 namespace com.mivenia.telvoBex.commondialog
 {
@@ -650,22 +643,22 @@ namespace com.mivenia.telvoBex.commondialog
             // the move concerns.
             switch (_trackBar.MoveMode)
             {
-                case CCTrackBar.TrackMove.MinMaxRequest:
+                case (int)SelectionRangeSlider.MoveEnum.CornerMinimum:
                     {
                         // scrubbing
                         _trackBar.Value = _trackBar.SelectedMinimum;
                     }
                     break;
-                case CCTrackBar.TrackMove.MinRequest:
+                case (int)SelectionRangeSlider.MoveEnum.CornerMaximum:
                     {
                         // scrubbing
                         _trackBar.Value = _trackBar.SelectedMaximum;
                     }
                     break;
 
-                case CCTrackBar.TrackMove.None:
+                case (int)SelectionRangeSlider.MoveEnum.BothCorners:
                     {
-                        // With no handle being dragged, follow whichever edge the caller reports
+                        // With both edges movable, follow whichever edge the caller reports
                         // as changed.
                         _trackBar.Value = minimumWasChanged ? _trackBar.SelectedMinimum : _trackBar.SelectedMaximum;
                     }

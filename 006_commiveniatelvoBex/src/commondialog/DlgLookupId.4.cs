@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 using com.mivenia.framework.common;
 using com.mivenia.core;
 using com.mivenia.framework.common.logging;
@@ -38,7 +39,7 @@ namespace com.mivenia.telvoBex.commondialog
 
                 string description = "";
                 int colorIndex = 0;
-                if (Core.GetVisibilityGroupDetails(visibilityGroup, out description, out colorIndex))
+                if (Core.GetVisibilityGroupDetails(visibilityGroup, ref description, ref colorIndex))
                 {
                     // A color index of 0 means no color is assigned, and the first format prints
                     // the color name straight after the group name without "mit Farbe".
@@ -60,9 +61,9 @@ namespace com.mivenia.telvoBex.commondialog
                 _txtContext.Text += string.Format("Verknüpfte Assets: {0}", Core.CountVisibilityGroupAssets(id));
                 _txtContext.Text += Environment.NewLine;
                 _txtContext.Text += Environment.NewLine;
-                _txtContext.Text += string.Format("berechtigte Classic User: {0}", Core.GetClassicUsersWithVisibilityGroup(visibilityGroup).Join(false));
+                _txtContext.Text += string.Format("berechtigte Classic User: {0}", EnumeratorHelper.Join(Core.GetClassicUsersWithVisibilityGroup(visibilityGroup), false));
                 _txtContext.Text += Environment.NewLine;
-                _txtContext.Text += string.Format("berechtigte Web / App User: {0}", Core.GetWebUsersWithVisibilityGroup(visibilityGroup).Join(false));
+                _txtContext.Text += string.Format("berechtigte Web / App User: {0}", EnumeratorHelper.Join(Core.GetWebUsersWithVisibilityGroup(visibilityGroup), false));
             }
         }
 
@@ -98,14 +99,14 @@ namespace com.mivenia.telvoBex.commondialog
                     // At most 10 asset IDs are listed; when the count exceeds 10, ", ..." marks
                     // the list as truncated, so the listing limit and this threshold must stay
                     // equal. Example: 25 assets show 10 IDs followed by ", ...".
-                    _txtContext.Text += string.Format(@"- Autor von {0} Bildern: {1} {2}", countAssetsAsAutor, Core.AssetsPicturedByAutor(id, 10).Join(), countAssetsAsAutor > 10 ? ", ..." : string.Empty);
+                    _txtContext.Text += string.Format(@"- Autor von {0} Bildern: {1} {2}", countAssetsAsAutor, EnumeratorHelper.Join(Core.AssetsPicturedByAutor(id, 10)), countAssetsAsAutor > 10 ? ", ..." : string.Empty);
                 }
                 uint countAssetsPicturedWithPerson = Core.CountAssetsPicturedWithPerson(id);
                 if (countAssetsPicturedWithPerson > 0)
                 {
                     _txtContext.Text += Environment.NewLine;
                     _txtContext.Text += Environment.NewLine;
-                    _txtContext.Text += string.Format(@"- abgebildet auf {0} Bildern: {1} {2}", countAssetsPicturedWithPerson, Core.AssetsPicturedWithPerson(id, 10).Join(), countAssetsPicturedWithPerson > 10 ? ", ..." : string.Empty);
+                    _txtContext.Text += string.Format(@"- abgebildet auf {0} Bildern: {1} {2}", countAssetsPicturedWithPerson, EnumeratorHelper.Join(Core.AssetsPicturedWithPerson(id, 10)), countAssetsPicturedWithPerson > 10 ? ", ..." : string.Empty);
                 }
                 uint countAssetsWithDsvgoOfPerson = Core.CountAssetsWithDsvgoOfPerson(id);
                 if (countAssetsWithDsvgoOfPerson > 0)
@@ -113,7 +114,7 @@ namespace com.mivenia.telvoBex.commondialog
                     _txtContext.Text += Environment.NewLine;
                     // Unlike the blocks above, this one adds only one line break, so it sits
                     // directly under the preceding section.
-                    _txtContext.Text += string.Format(@"- DSGVO Einverstänsniserklärungen für {0} Bilder: {1} {2}", countAssetsWithDsvgoOfPerson, Core.AssetsWithDsgvoOfPerson(id, 10).Join(),
+                    _txtContext.Text += string.Format(@"- DSGVO Einverstänsniserklärungen für {0} Bilder: {1} {2}", countAssetsWithDsvgoOfPerson, EnumeratorHelper.Join(Core.AssetsWithDsgvoOfPerson(id, 10)),
                         countAssetsWithDsvgoOfPerson > 10 ? ", ..." : string.Empty);
                 }
 
@@ -152,22 +153,22 @@ namespace com.mivenia.telvoBex.commondialog
                     if (Core.GetPersonKeywordsLinkedOut(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Schlagworte: {0}", Core.GetPersonKeywordsLinkedOut(id).Join(false));
+                        _txtContext.Text += string.Format("- Schlagworte: {0}", EnumeratorHelper.Join(Core.GetPersonKeywordsLinkedOut(id), false));
                     }
                     if (Core.GetPersonCategoriesLinkedOut(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Kategorien: {0}", Core.GetPersonCategoriesLinkedOut(id).Join(false));
+                        _txtContext.Text += string.Format("- Kategorien: {0}", EnumeratorHelper.Join(Core.GetPersonCategoriesLinkedOut(id), false));
                     }
                     if (Core.GetPersonLocationsLinkedOut(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Orte: {0}", Core.GetPersonLocationsLinkedOut(id).Join(false));
+                        _txtContext.Text += string.Format("- Orte: {0}", EnumeratorHelper.Join(Core.GetPersonLocationsLinkedOut(id), false));
                     }
                     if (Core.GetPersonPersonsLinkedOut(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Personen: {0}", Core.GetPersonPersonsLinkedOut(id).Join(false));
+                        _txtContext.Text += string.Format("- Personen: {0}", EnumeratorHelper.Join(Core.GetPersonPersonsLinkedOut(id), false));
                     }
                 }
 
@@ -181,22 +182,22 @@ namespace com.mivenia.telvoBex.commondialog
                     if (Core.GetPersonKeywordsLinkedIn(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Schlagworte: {0}", Core.GetPersonKeywordsLinkedIn(id).Join(false));
+                        _txtContext.Text += string.Format("- Schlagworte: {0}", EnumeratorHelper.Join(Core.GetPersonKeywordsLinkedIn(id), false));
                     }
                     if (Core.GetPersonCategoriesLinkedIn(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Kategorien: {0}", Core.GetPersonCategoriesLinkedIn(id).Join(false));
+                        _txtContext.Text += string.Format("- Kategorien: {0}", EnumeratorHelper.Join(Core.GetPersonCategoriesLinkedIn(id), false));
                     }
                     if (Core.GetPersonLocationsLinkedIn(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Orte: {0}", Core.GetPersonLocationsLinkedIn(id).Join(false));
+                        _txtContext.Text += string.Format("- Orte: {0}", EnumeratorHelper.Join(Core.GetPersonLocationsLinkedIn(id), false));
                     }
                     if (Core.GetPersonPersonsLinkedIn(id).Any())
                     {
                         _txtContext.Text += Environment.NewLine;
-                        _txtContext.Text += string.Format("- Personen: {0}", Core.GetPersonPersonsLinkedIn(id).Join(false));
+                        _txtContext.Text += string.Format("- Personen: {0}", EnumeratorHelper.Join(Core.GetPersonPersonsLinkedIn(id), false));
                     }
                 }
             }
@@ -241,7 +242,7 @@ namespace com.mivenia.telvoBex.commondialog
                 if (countSpecialFormatAssets > 0)
                 {
                     _txtContext.Text += Environment.NewLine;
-                    _txtContext.Text += string.Format(@"Es gibt {0} Assets mit der Dateierweiterung {1}: {2} {3}", countSpecialFormatAssets, specialFormatDetail.Extension, Core.AssetsWithSpecialFormat(id, 10).Join(), countSpecialFormatAssets > 10 ? ", ..." : string.Empty);
+                    _txtContext.Text += string.Format(@"Es gibt {0} Assets mit der Dateierweiterung {1}: {2} {3}", countSpecialFormatAssets, specialFormatDetail.Extension, EnumeratorHelper.Join(Core.AssetsWithSpecialFormat(id, 10)), countSpecialFormatAssets > 10 ? ", ..." : string.Empty);
                 }
             }
         }
@@ -279,7 +280,7 @@ namespace com.mivenia.telvoBex.commondialog
                 _txtContext.Text += string.Format("- Sprache: {0}", webuserDetail.Sprache);
                 _txtContext.Text += Environment.NewLine;
                 _txtContext.Text += Environment.NewLine;
-                _txtContext.Text += string.Format("Sichtbarkeitsgruppen: {0}", Core.GetVisibilityGroupsForWebUser(webuserDetail.Login).Join(false));
+                _txtContext.Text += string.Format("Sichtbarkeitsgruppen: {0}", EnumeratorHelper.Join(Core.GetVisibilityGroupsForWebUser(webuserDetail.Login), false));
 
                 _txtContext.Text += Environment.NewLine;
                 _txtContext.Text += Environment.NewLine;
@@ -401,7 +402,7 @@ namespace com.mivenia.telvoBex.commondialog
                 _txtContext.Text += Environment.NewLine;
                 _txtContext.Text += "Berechtigungen";
                 _txtContext.Text += Environment.NewLine;
-                _txtContext.Text += string.Format("- Sichtbarkeitsgruppen: {0}", Core.GetVisibilityGroupsForClassicUser(classicUser).Join(false));
+                _txtContext.Text += string.Format("- Sichtbarkeitsgruppen: {0}", EnumeratorHelper.Join(Core.GetVisibilityGroupsForClassicUser(classicUser), false));
                 _txtContext.Text += Environment.NewLine;
                 _txtContext.Text += Environment.NewLine;
                 _txtContext.Text += "erteilte Funktionsrechte";
@@ -446,7 +447,7 @@ namespace com.mivenia.telvoBex.commondialog
                 if (countImportedAssetsByClassicUser > 0)
                 {
                     _txtContext.Text += Environment.NewLine;
-                    _txtContext.Text += string.Format(@"- zuletzt importierte Assets: {0} {1}", Core.AssetsImportedByClassicUser(id, 10).Join(), countImportedAssetsByClassicUser > 10 ? ", ..." : string.Empty);
+                    _txtContext.Text += string.Format(@"- zuletzt importierte Assets: {0} {1}", EnumeratorHelper.Join(Core.AssetsImportedByClassicUser(id, 10)), countImportedAssetsByClassicUser > 10 ? ", ..." : string.Empty);
                 }
                 _txtContext.Text += Environment.NewLine;
                 _txtContext.Text += string.Format("- Anzahl Assets gelöscht: {0}", Core.CountDeletedAssetsByClassicUser(id));
@@ -458,7 +459,7 @@ namespace com.mivenia.telvoBex.commondialog
                 if (countMarkedAssetsByClassicUser > 0)
                 {
                     _txtContext.Text += Environment.NewLine;
-                    _txtContext.Text += string.Format(@"- aktuell markierte Assets: {0} {1}", Core.AssetsMarkedByClassicUser(id, 10).Join(), countMarkedAssetsByClassicUser > 10 ? ", ..." : string.Empty);
+                    _txtContext.Text += string.Format(@"- aktuell markierte Assets: {0} {1}", EnumeratorHelper.Join(Core.AssetsMarkedByClassicUser(id, 10)), countMarkedAssetsByClassicUser > 10 ? ", ..." : string.Empty);
                 }
             }
         }

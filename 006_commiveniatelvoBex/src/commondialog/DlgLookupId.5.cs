@@ -169,7 +169,7 @@ namespace com.mivenia.telvoBex.commondialog
           uint newId = 0;
           // newId is filled by DuplicateAsset, but only the current tab's details are reloaded
           // here.
-          if (Core.DuplicateAsset (assetId, ref newId))
+          if (Core.DuplicateAsset (assetId, out newId))
           {
             if (_tabAssets.SelectedTab == _tabBild)
             {
@@ -400,7 +400,7 @@ namespace com.mivenia.telvoBex.commondialog
         }
       }
       
-      private void BindEventHandlersToComboboxes (bool bind)
+      private void BindEventHandlersToComboboxes (bool bind = true)
       {
         using (LogManager.GetTracer (Logger))
         {
@@ -454,7 +454,7 @@ namespace com.mivenia.telvoBex.commondialog
         }
       }
 
-      private void ClearCombos (object sender)
+      private void ClearCombos (object sender = null)
       {
         using (LogManager.GetTracer (Logger))
         {

@@ -1,23 +1,18 @@
 using System;
 
 using System.Windows.Forms;
-using com.mivenia.telvoBex.addins;
 using com.mivenia.core;
 using com.mivenia.framework.common;
-using com.mivenia.telvoBex.commondialog.adressbook;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.options;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.telvoBex.settingpanel.admin.tools;
-using com.mivenia.telvoBex.settingpanel.admin.tools.fotoimport;
 using com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo;
 using com.mivenia.telvoBex.settingpanel.admin.tools.video;
-using com.mivenia.telvoBex.settingpanel.admin.state;
 using com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch;
 using System.Linq;
 using com.mivenia.video;
-using com.mivenia.framework.common.ui.linklabelhelper;
 using System.IO;
 using com.mivenia.metadata;
 
@@ -187,7 +182,7 @@ namespace com.mivenia.telvoBex.commondialog
             if (_infoVideo.ImageIsInGroup)
             {
                 AddVideoProperty("Objekt", "Gruppen Video", $"{_infoVideo.ImageGroupId}");
-                AddVideoProperty("Objekt", "Gruppen-Elemente", _infoVideo.GroupedIds.Join());
+                AddVideoProperty("Objekt", "Gruppen-Elemente", EnumeratorHelper.Join(_infoVideo.GroupedIds));
             }
 
             if (_infoVideo.CountDuplicateImages > 0)
@@ -197,7 +192,7 @@ namespace com.mivenia.telvoBex.commondialog
                 var more = _infoVideo.CountDuplicateImages > 10 ? ", ..." : string.Empty;
 
                 AddVideoProperty("Objekt", "Duplikate", $"{_infoVideo.CountDuplicateImages}");
-                AddVideoProperty("Objekt", "Duplikat IDs", _infoVideo.GetDuplicatesOf(_infoVideo.ImageId, DlgOptionClassicDuplicates.Instanz.CheckForDate, DlgOptionClassicDuplicates.Instanz.CheckForTime, DlgOptionClassicDuplicates.Instanz.CheckForModel, 10).Join() + more);
+                AddVideoProperty("Objekt", "Duplikat IDs", EnumeratorHelper.Join(_infoVideo.GetDuplicatesOf(_infoVideo.ImageId, DlgOptionClassicDuplicates.Instanz.CheckForDate, DlgOptionClassicDuplicates.Instanz.CheckForTime, DlgOptionClassicDuplicates.Instanz.CheckForModel, 10)) + more);
             }
 
 
@@ -318,7 +313,7 @@ namespace com.mivenia.telvoBex.commondialog
 
                 if (countDatum > 1)
                 {
-                    AddImageProperty("Objekt", string.Format("weitere {0} Assets vom Datum", countDatum), string.Format("{0} {1}", Core.AssetsAtDate(_info.CreationDate.Value, 20).Join(), countDatum > 20 ? ", ..." : string.Empty));
+                    AddImageProperty("Objekt", string.Format("weitere {0} Assets vom Datum", countDatum), string.Format("{0} {1}", EnumeratorHelper.Join(Core.AssetsAtDate(_info.CreationDate.Value, 20)), countDatum > 20 ? ", ..." : string.Empty));
                 }
             }
             else
@@ -347,7 +342,7 @@ namespace com.mivenia.telvoBex.commondialog
             if (_info.ImageIsInRealGroup)
             {
                 AddImageProperty("Objekt", "Gruppen Bild", $"{_info.ImageGroupId}");
-                AddImageProperty("Objekt", "Gruppen-Elemente", _info.GroupedIds.Join());
+                AddImageProperty("Objekt", "Gruppen-Elemente", EnumeratorHelper.Join(_info.GroupedIds));
             }
 
             if (_info.CountDuplicateImages > 0)
@@ -355,7 +350,7 @@ namespace com.mivenia.telvoBex.commondialog
                 var more = _info.CountDuplicateImages > 10 ? ", ..." : string.Empty;
 
                 AddImageProperty("Objekt", "Duplikate", $"{_info.CountDuplicateImages}");
-                AddImageProperty("Objekt", "Duplikat IDs", _info.GetDuplicatesOf(_info.ImageId, DlgOptionClassicDuplicates.Instanz.CheckForDate, DlgOptionClassicDuplicates.Instanz.CheckForTime, DlgOptionClassicDuplicates.Instanz.CheckForModel, 10).Join() + more);
+                AddImageProperty("Objekt", "Duplikat IDs", EnumeratorHelper.Join(_info.GetDuplicatesOf(_info.ImageId, DlgOptionClassicDuplicates.Instanz.CheckForDate, DlgOptionClassicDuplicates.Instanz.CheckForTime, DlgOptionClassicDuplicates.Instanz.CheckForModel, 10)) + more);
             }
 
 
@@ -426,7 +421,7 @@ namespace com.mivenia.telvoBex.commondialog
 
                 if (countAutor > 1)
                 {
-                    AddImageProperty("Beschriftung", string.Format("weitere {0} Assets vom Autor", countAutor), string.Format("{0} {1}", Core.AssetsPicturedByAutor(id, 20).Join(), countAutor > 20 ? ", ..." : string.Empty));
+                    AddImageProperty("Beschriftung", string.Format("weitere {0} Assets vom Autor", countAutor), string.Format("{0} {1}", EnumeratorHelper.Join(Core.AssetsPicturedByAutor(id, 20)), countAutor > 20 ? ", ..." : string.Empty));
                 }
             }
 

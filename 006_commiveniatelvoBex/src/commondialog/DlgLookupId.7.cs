@@ -540,16 +540,5 @@ namespace com.mivenia.telvoBex.commondialog
                 }
             }
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            // Standard designer dispose: the components are released only on an explicit Dispose,
-            // not during finalization.
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

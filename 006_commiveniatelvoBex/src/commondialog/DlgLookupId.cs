@@ -1,27 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.DirectoryServices;
 using System.Drawing;
 using System.Windows.Forms;
 using Atalasoft.Imaging;
 using com.mivenia.core;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.files;
-using com.mivenia.framework.common.keyvalueservices;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.sql;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.states.parser;
-using com.mivenia.telvoBex.base_;
-using com.mivenia.telvoBex.datamodel;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.shell;
-using com.mivenia.ticketservices;
-using com.mivenia.thesaurusfacade;
 using com.mivenia.video;
-using minoVan.managedClasses;
 
 namespace com.mivenia.telvoBex.commondialog
 {
@@ -60,6 +50,9 @@ namespace com.mivenia.telvoBex.commondialog
         }
 
         #region Variables and constants
+
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(DlgLookupId));
+        private delegate void UpdateUiDelegate();
 
         private const string Schlagwort = "Schlagwort";
         private const string Ort = "Ort";
@@ -295,7 +288,7 @@ namespace com.mivenia.telvoBex.commondialog
                 // The ID is reset before conversion so a file name that cannot be converted shows
                 // 0 rather than the previous asset.
                 _idAsset = 0;
-                Core.ImageStore.ConvertFileNameToId(_fileGiven, ref _idAsset);
+                Core.ImageStore.ConvertFileNameToId(_fileGiven, out _idAsset);
                 SetVideoId("Video-ID: " + _idAsset);
                 _tsVideoID.Refresh();
             }

@@ -19,7 +19,7 @@ namespace com.mivenia.telvoBex.details
 	/// Anzeige aller im Baum abgelegten Settings; diese können gefiltert werden. Es können auch einzelne Settings geschützt werden
 	/// Dieser Dialog wird aus dem Setting-Cfg-Dialog aufgrufen.
 	/// </summary>
-	public class DlgAllPanelDetails : Form
+	public partial class DlgAllPanelDetails : Form
 	{
 		/// <summary>
 		/// Comments on the types and members that are not trivial, with the rules and edge cases

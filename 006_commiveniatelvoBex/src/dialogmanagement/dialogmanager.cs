@@ -5,6 +5,8 @@ using System.Linq;
 
 namespace com.mivenia.telvoBex.dialogmanagement
 {
+    public delegate void ChangedEventHandler<T>(HistoryChangedArgs<T> args);
+
     /// <summary>
     /// Der Dialogverwalter ist zuständig für die Verknüpfung der Dlgs.
     /// 

@@ -534,7 +534,7 @@ namespace com.mivenia.telvoBex.setting
                 // string is returned.
                 if (!SettingSynchContext.IsInContext(this)) return valueStr;
                 string convertedValueStr = valueStr;
-                if (DialogControl is DateControl) convertedValueStr = valueStr.MiveniaDate();
+                if (DialogControl is DateControl) convertedValueStr = DatabaseTypeConverter.MiveniaDate(valueStr);
                 else if (AppName == "mivenia-Classic" && ComponentName == "Video" && Name == "_tbQualitaetDerVideosImWeb")
                 {
                     // Trackbar positions 0 to 8 are mapped to preset names, for example "5"
@@ -552,7 +552,7 @@ namespace com.mivenia.telvoBex.setting
                         case "8": convertedValueStr = "veryslow"; break;
                     }
                 }
-                else convertedValueStr = valueStr.ExpandEnvironmentVariables();
+                else convertedValueStr = EnvironmentExtension.ExpandEnvironmentVariables(valueStr);
                 Logger.InfoFormat("Anpassung des Settings: {0} von '{1}' --> '{2}'", FullQualifiedName, valueStr, convertedValueStr);
                 return convertedValueStr;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using com.mivenia.core;
-using com.mivenia.framework.common.conf;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.ui.date;

@@ -9,7 +9,7 @@ namespace com.mivenia.telvoBex.tip
         private com.mivenia.framework.common.ui.FramelessImageButton _btnClose;
         private System.Windows.Forms.LinkLabel _llSkipNow;
         private System.Windows.Forms.LinkLabel _llSkipPermanent;
-        private com.mivenia.framework.common.ui.XImagePanel _xImagePanel;
+        private com.mivenia.framework.gui.controls.XImagePanel _xImagePanel;
         private com.mivenia.framework.common.ui.FramelessImageButton _btnZoomIn;
         private com.mivenia.framework.common.ui.FramelessImageButton _btnZoomOut;
         private com.mivenia.framework.common.ui.FramelessImageButton _btnZoomOrig;
@@ -46,7 +46,7 @@ namespace com.mivenia.telvoBex.tip
             this._btnClose = new com.mivenia.framework.common.ui.FramelessImageButton();
             this._llSkipNow = new System.Windows.Forms.LinkLabel();
             this._llSkipPermanent = new System.Windows.Forms.LinkLabel();
-            this._xImagePanel = new com.mivenia.framework.common.ui.XImagePanel();
+            this._xImagePanel = new com.mivenia.framework.gui.controls.XImagePanel();
             this._btnZoomIn = new com.mivenia.framework.common.ui.FramelessImageButton();
             this._btnZoomOut = new com.mivenia.framework.common.ui.FramelessImageButton();
             this._btnZoomOrig = new com.mivenia.framework.common.ui.FramelessImageButton();

@@ -15,7 +15,6 @@ using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.debugservice;
 using com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service;
 using com.mivenia.telvoBex.settingpanel.options;
-using com.mivenia.telvoBex.shell.ui;
 using com.mivenia.telvoBex.Properties;
 
 #endregion

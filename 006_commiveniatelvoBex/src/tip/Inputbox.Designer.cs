@@ -5,7 +5,6 @@ namespace com.mivenia.telvoBex.tip {
     using System.Drawing;
     using System.Globalization;
     using com.mivenia.framework.common;
-    using com.mivenia.framework.common.conf;
     using com.mivenia.framework.common.logging;
     using com.mivenia.framework.common.ui;
 

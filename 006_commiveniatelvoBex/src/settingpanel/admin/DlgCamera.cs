@@ -21,7 +21,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         public DlgCamera()
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 //
                 // The InitializeComponent() call is required for Windows Forms designer support.
@@ -41,7 +41,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         public override void ActivatePanel()
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 base.ActivatePanel();
                 UpdateTooltips();
@@ -54,7 +54,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         public override void PassivatePanel()
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 base.PassivatePanel();
                 // The static event would otherwise keep this panel reachable and handling links
@@ -79,7 +79,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void OnLoad(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 ReloadFromDatabase();
 
@@ -93,7 +93,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void ReloadFromDatabase()
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 _cbKameraMarke.Items.Clear();
                 foreach (string s in Core.CameraMakes)
@@ -108,7 +108,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void TxtBrenneitenverlaengerungKeyPress(object sender, KeyPressEventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 // Only digits, backspace (0x08) and the comma (44) get through; every other key is
                 // swallowed, so a point can never be typed as the decimal separator.
@@ -149,7 +149,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void UpdateTooltips()
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 ClearToolTips();
                 AdditionalToolTip(_cbKameraMarke,
@@ -170,7 +170,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void CbKameraMarkeSelectedIndexChanged(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 //refresh ModellCombo
                 _cbKameraModell.Items.Clear();
@@ -202,7 +202,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void CbKameraModellSelectedIndexChanged(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 ReadCurrentBrennweitenverlaengerung();
                 // The factor can only be edited when both a make and a model are chosen.
@@ -213,7 +213,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void ReadCurrentBrennweitenverlaengerung()
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 _txtBrenneitenverlaengerung.Text = "";
 
@@ -242,7 +242,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void BtnRefreshClick(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 // Cleanup runs before the lists are read again, so the reload already reflects it.
                 Core.CleanupMarken();
@@ -252,7 +252,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void BtnDeleteCameraMarkeClick(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 if (!Core.DeleteMarke(_cbKameraMarke.Text))
                 {
@@ -272,7 +272,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void BtnDeleteCameraModellClick(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 if (!Core.DeleteModell(_cbKameraModell.Text))
                 {
@@ -292,7 +292,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void BtnSaveClick(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 //validate first
                 double wert;
@@ -322,7 +322,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void BtnUndoClick(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 ReadCurrentBrennweitenverlaengerung();
             }
@@ -330,7 +330,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 
         private void TxtBrenneitenverlaengerungTextChanged(object sender, EventArgs e)
         {
-            using ((Logger.GetTracer()))
+            using (LogManager.GetTracer(Logger))
             {
                 // An empty box only disables Save; Save and Undo keep whatever visibility they
                 // had.

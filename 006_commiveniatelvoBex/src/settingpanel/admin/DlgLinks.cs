@@ -1066,7 +1066,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 canvas.ScrollbarsDisplayMode = ScrollbarsDisplayMode.NotWhenNodesOut;
                 canvas.LinkHandleSize = HandleSize.Normal;
 
-                canvas.DefNodeProp.AutoSize = AutoSize.None;
+                canvas.DefNodeProp.AutoSize = Lassalle.Flow.AutoSize.None;
                 canvas.DefNodeProp.Shape = new Shape(ShapeStyle.Ellipse2, ShapeOrientation.Up);
                 canvas.DefNodeProp.Alignment = Alignment.Center;
                 canvas.DefNodeProp.Shape.Style = ShapeStyle.RoundRectangle;

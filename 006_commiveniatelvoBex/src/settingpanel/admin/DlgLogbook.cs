@@ -531,7 +531,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 else
                     foreach (string res in ergebnis[0])
                     {
-                        if (DatabaseTypeConverter.TryParse(res, ref result))
+                        if (DatabaseTypeConverter.TryParse(res, out result))
                             return result;
                     }
 
@@ -839,8 +839,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 String sqlString =
                     "select event, oid, otype, userid, webuserid, date, oldvalue, newvalue" +
                     " from logbook" +
-                    " where DATE(date) >= DATE('" + new DateInformation(_dateFrom.Value).AsInformation.DbDate() + "')" +
-                    " and DATE(date) <= DATE('" + new DateInformation(_dateTo.Value.AddDays(1)).AsInformation.DbDate() + "') " + selEvent + selType + selOid +
+                    " where DATE(date) >= DATE('" + DatabaseTypeConverter.DbDate(new DateInformation(_dateFrom.Value).AsInformation) + "')" +
+                    " and DATE(date) <= DATE('" + DatabaseTypeConverter.DbDate(new DateInformation(_dateTo.Value.AddDays(1)).AsInformation) + "') " + selEvent + selType + selOid +
                     selUserid + selWebUserid + selOtype + selOperation + " order by date desc " + _fetchMax;
 
                 // The row limit is passed both as a clause in the SQL and as an argument to the
@@ -1097,7 +1097,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                         bool deleted;
                         // Returns false on a database error. "deleted" tells whether any rows were
                         // removed.
-                        if (Core.ClearLogbookBefore(new DateInformation(_dateClearLogBookBefore.Value).AsInformation.MiveniaDate(), out deleted))
+                        if (Core.ClearLogbookBefore(DatabaseTypeConverter.MiveniaDate(new DateInformation(_dateClearLogBookBefore.Value).AsInformation), out deleted))
                         {
                             if (deleted)
                             {

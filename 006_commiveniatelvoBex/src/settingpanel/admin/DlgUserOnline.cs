@@ -12,7 +12,6 @@ using com.mivenia.core.util;
 using com.mivenia.telvoBex.settingpanel;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.setting;
-using com.mivenia.telvoBex.setting.api;
 using com.mivenia.telvoBex.commondialog;
 using com.mivenia.settinginterface;
 using com.mivenia.user;
@@ -166,35 +165,35 @@ namespace com.mivenia.telvoBex.settingpanel.admin
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertyClient,
-          GridFormatter.CustomSortMethod.StringSortInvariant);
+          GridFormatter.CustomSortMethod.SortStrings);
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertyLogin,
-          GridFormatter.CustomSortMethod.StringSortInvariant);
+          GridFormatter.CustomSortMethod.SortStrings);
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertyShown,
-          GridFormatter.CustomSortMethod.StringSortInvariant);
+          GridFormatter.CustomSortMethod.SortStrings);
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertyVeto,
-          GridFormatter.CustomSortMethod.StringSortInvariant);
+          GridFormatter.CustomSortMethod.SortStrings);
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertyAnswer,
-          GridFormatter.CustomSortMethod.StringSortInvariant);
+          GridFormatter.CustomSortMethod.SortStrings);
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertySince,
-          GridFormatter.CustomSortMethod.DateTimeSort);
+          GridFormatter.CustomSortMethod.SortDates);
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertyLocked,
-          GridFormatter.CustomSortMethod.StringSortInvariant);
+          GridFormatter.CustomSortMethod.SortStrings);
         GridFormatter.RegisterSortMethod(
           typeof(SortableBindingList<TOActiveUser>),
           ColumnPropertyMustChangePwd,
-          GridFormatter.CustomSortMethod.StringSortInvariant);
+          GridFormatter.CustomSortMethod.SortStrings);
 
         // The first query runs here, before _instance is assigned at the end of the constructor.
         DataBind();
@@ -320,9 +319,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin
               }
                 
               // Nachricht an User vorhanden?
-              bool isShown;
-              string veto;
-              string answer;
+              bool isShown = false;
+              string veto = null;
+              string answer = null;
 
               // Classic users are added to the list and to the count before their alert and lock
               // state is read. The web and app blocks add only after reading it, but in all three
@@ -330,7 +329,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
               lst.Add(user);
               _classicUsers.Add(user.Login); 
                 
-              if (Core.GetUserAlert(user.Login, out isShown, out veto, out answer))
+              if (Core.GetUserAlert(user.Login, ref isShown, ref veto, ref answer))
               {
                 user.Shown = (isShown) ? "X" : "";
                 user.Veto = veto;
@@ -414,11 +413,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin
               user.MustChangePwd = (Core.WebUserMustChangePassword(user.Login)) ? "x" : "-";
               
               // Nachricht an User vorhanden?
-              bool isShown;
-              string veto;
-              string answer;
+              bool isShown = false;
+              string veto = null;
+              string answer = null;
               
-              if (Core.GetWebUserAlert(user.Login, out isShown, out veto, out answer))
+              if (Core.GetWebUserAlert(user.Login, ref isShown, ref veto, ref answer))
               {
                 user.Shown = (isShown) ? "X" : "";
                 user.Veto = veto;
@@ -533,11 +532,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin
               user.Locked = (Core.IsWebUserLocked(user.Login)) ? "x" : "-";
               user.MustChangePwd = (Core.WebUserMustChangePassword(user.Login)) ? "x" : "-";
               // Nachricht an User vorhanden?
-              bool isShown;
-              string veto;
-              string answer;
+              bool isShown = false;
+              string veto = null;
+              string answer = null;
 
-              if (Core.GetWebUserAlert(user.Login, out isShown, out veto, out answer))
+              if (Core.GetWebUserAlert(user.Login, ref isShown, ref veto, ref answer))
               {
                 user.Shown = (isShown) ? "X" : "";
                 user.Veto = veto;
@@ -1022,7 +1021,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
         long lines = 0;
         // The grid is refreshed only when the delete reports success. On failure the list stays as
         // it was.
-        if (Core.Query(query, out lines))
+        if (Core.Query(query, ref lines))
         {
           DataBind();
         }

@@ -137,23 +137,23 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 // Numeric sort for the count columns, so that for example 10 sorts after 9 rather
                 // than before it as text would. MarkedObjects is not registered because it has no
                 // column.
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyBildAdd, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyBildChange, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyBildDelete, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyCategoryAdd, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyCategoryChange, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyCategoryDelete, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyPersonAdd, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyPersonChange, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyPersonDelete, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyKeywordAdd, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyKeywordChange, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyKeywordDelete, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLocationAdd, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLocationChange, GridFormatter.CustomSortMethod.Double);
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLocationDelete, GridFormatter.CustomSortMethod.Double);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyBildAdd, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyBildChange, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyBildDelete, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyCategoryAdd, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyCategoryChange, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyCategoryDelete, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyPersonAdd, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyPersonChange, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyPersonDelete, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyKeywordAdd, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyKeywordChange, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyKeywordDelete, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLocationAdd, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLocationChange, GridFormatter.CustomSortMethod.SortIntegers);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLocationDelete, GridFormatter.CustomSortMethod.SortIntegers);
 
-                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLastActive, GridFormatter.CustomSortMethod.DateTime);
+                GridFormatter.RegisterSortMethod(typeof(SortableBindingList<TOUserStatistic>), ColumnPropertyLastActive, GridFormatter.CustomSortMethod.SortDates);
 
                 // The worker handlers are attached in OnLoad, not here, so they are wired only
                 // once the form loads.

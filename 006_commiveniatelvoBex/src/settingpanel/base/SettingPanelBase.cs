@@ -277,7 +277,7 @@ namespace com.mivenia.telvoBex.settingpanel.@base
             _mapClassConstant["DlgOptionClassicVideo"]                = "Settings_miveniaClassic_Video";      
             _mapClassConstant["DlgOverviewMiveniaClassic"]             = "Settings_miveniaClassic_Overview";        
             _mapClassConstant["DlgOverviewAdmin"]                     = "Admin_Overview";               
-            _mapClassConstant["DlgOverviewSearch"]                    = "Extras_Overview";                  
+            _mapClassConstant["DlgOverviewExtras"]                    = "Extras_Overview";                  
             _mapClassConstant["DlgOverviewConfiguration"]             = "Settings_Overview";           
             _mapClassConstant["DlgOverviewLicenses"]                  = "Licenses_Overview";     
             _mapClassConstant["DlgLogbook"]                           = "mivenia_Logbook";            
@@ -297,6 +297,11 @@ namespace com.mivenia.telvoBex.settingpanel.@base
             _mapClassConstant["DlgOptionApp"]                         = "Settings_mivenia_APP";  
             _mapClassConstant["DlgLicensesAudit"]                     = "Licenses_miveniaAudit"; 
             _mapClassConstant["DlgLicensesWeb"]                       = "Licenses_miveniaWeb"; 
+        }
+
+        public SettingPanelBase()
+        {
+            InitializeComponent();
         }
 
         /// <summary>

@@ -1057,7 +1057,7 @@ namespace com.mivenia.telvoBex.settingpanel.overview
             {
                // Stops at the first failed deletion. Agreements removed before it stay deleted,
                // and the label keeps its old count.
-               if (!Core.DeleteDsgvoAgreement(id))
+               if (!Core.DeleteDsgvoAgreement(id, false))
                {
                   XMessageBox.Show(
                      "Problem beim Löschen einer DSGVO Einverständniserklärung" + Environment.NewLine + Environment.NewLine +

@@ -34,6 +34,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
         private int _moveMode = 1;
 
         /// <summary>
+        /// Values of MoveMode
+        /// </summary>
+        public enum MoveEnum { Nothing = 1, CornerMinimum = 2, CornerMaximum = 3, BothCorners = 4 }
+
+        /// <summary>
         /// Internal move mode
         /// </summary>
         private MovingMode _movingMode;
