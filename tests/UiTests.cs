@@ -107,6 +107,24 @@ namespace Tests
         }
 
         [Fact]
+        public void SuspensionKeepsOnlyTheCancelButtonUsable()
+        {
+            var form = new Form();
+            var group = new GroupBox();
+            var cancel = new Button();
+            var text = new TextBox();
+            group.Controls.Add(cancel);
+            group.Controls.Add(text);
+            form.Controls.Add(group);
+            using (Suspender.ShowSandTimerAndSuspend(form, cancel))
+            {
+                Assert.True(cancel.Enabled);
+                Assert.False(text.Enabled);
+            }
+            Assert.True(text.Enabled);
+        }
+
+        [Fact]
         public void DateControlReadsPartialDateAndKeepsWrongText()
         {
             var date = new DateControl();

@@ -31,6 +31,12 @@ namespace com.mivenia.framework.common.ui
         private bool _layoutIsSuspended;
 
         /// <summary>
+        /// A control (e.g. a cancel button) that stays usable during the suspension; its parents stay
+        /// enabled too, their other children are disabled.
+        /// </summary>
+        private Control _keepEnabled;
+
+        /// <summary>
         /// Shared by all factories; cleared by Dispose and EndSuspension, so disposing any returned
         /// reference ends the suspension for every holder.
         /// </summary>
@@ -42,8 +48,9 @@ namespace com.mivenia.framework.common.ui
         /// <param name="form">Form to suspend layout operations for.</param>
         /// <param name="sandtimer"> </param>
         /// <param name="disable"></param>
-        private Suspender(Control form, bool sandtimer, bool disable)
+        private Suspender(Control form, bool sandtimer, bool disable, Control keepEnabled = null)
         {
+            _keepEnabled = keepEnabled;
             // Set before collecting controls so the wait cursor shows even when the walk over a
             // large form takes time; Dispose always resets it to false.
             Application.UseWaitCursor = sandtimer;
@@ -82,12 +89,20 @@ namespace com.mivenia.framework.common.ui
         /// <returns></returns>
         public static Suspender ShowSandTimerAndSuspend(Form form)
         {
+            return ShowSandTimerAndSuspend(form, null);
+        }
+
+        /// <summary>
+        /// As <see cref="ShowSandTimerAndSuspend(Form)"/>, but keepEnabled (e.g. a cancel button) stays usable.
+        /// </summary>
+        public static Suspender ShowSandTimerAndSuspend(Form form, Control keepEnabled)
+        {
             // A second call while a suspension is active is logged and returns the existing
             // instance unchanged, even if it was created for another form or without a wait
             // cursor.
             if (_currentSuspender == null)
             {
-                _currentSuspender = new Suspender(form, true, true);
+                _currentSuspender = new Suspender(form, true, true, keepEnabled);
             }
             else
             {
@@ -105,11 +120,19 @@ namespace com.mivenia.framework.common.ui
         /// <returns></returns>
         public static Suspender ShowNoSandTimerAndSuspend(Form form)
         {
+            return ShowNoSandTimerAndSuspend(form, null);
+        }
+
+        /// <summary>
+        /// As <see cref="ShowNoSandTimerAndSuspend(Form)"/>, but keepEnabled (e.g. a cancel button) stays usable.
+        /// </summary>
+        public static Suspender ShowNoSandTimerAndSuspend(Form form, Control keepEnabled)
+        {
             // Passes disable as true, so controls are disabled here as well; only the wait cursor
             // is left out.
             if (_currentSuspender == null)
             {
-                _currentSuspender = new Suspender(form, false, true);
+                _currentSuspender = new Suspender(form, false, true, keepEnabled);
             }
             else
             {
@@ -252,6 +275,21 @@ namespace com.mivenia.framework.common.ui
         {
             using (LogManager.GetTracer(Logger))
             {
+                if (c == _keepEnabled)
+                {
+                    return;
+                }
+
+                if (_keepEnabled != null && c.Contains(_keepEnabled))
+                {
+                    foreach (Control subc in c.Controls)
+                    {
+                        CollectControls(subc, disable);
+                    }
+
+                    return;
+                }
+
                 // Children are visited after the parent is disabled; a child reports Enabled false
                 // once its parent is disabled, so only the top-level enabled controls are listed
                 // and restored.
