@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using com.mivenia.core;
 using com.mivenia.core.permission;
@@ -1646,10 +1647,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads
         {
             using (LogManager.GetTracer(Logger))
             {
-                _lstGroups.SelectkNone();
+                ListboxHelper.SelectkNone(_lstGroups);
                 _llSelectGroupForPrefix.Enabled = !string.IsNullOrEmpty(_txtGroupName.Text);
                 // Adding is disabled when the typed name is already listed.
-                _btnAddNewGroup.Enabled = !_lstGroups.Contains(_txtGroupName.Text, true);
+                _btnAddNewGroup.Enabled = !ListboxHelper.Contains(_lstGroups, _txtGroupName.Text, true);
             }
         }
         #endregion 

@@ -6,13 +6,11 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.io;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.core;
 using com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog;
-using com.mivenia.userConstants;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 {

@@ -98,7 +98,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
         _currentEveIdsOfImage.Clear();
         _mapPersonToAgreement.Clear();
 
-        string[] personen = Core.GetPersonsOnImage(_currentImageId);
+        var personen = Core.GetPersonsOnImage(_currentImageId);
 
         foreach (string person in personen)
         {
@@ -125,7 +125,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
         InitDefaultValues();
         UpdateLinkLabel();
 
-        uint[] eveIds = Core.GetAgreementsForImage(_currentImageId);
+        var eveIds = Core.GetAgreementsForImage(_currentImageId);
 
         foreach (uint newId in eveIds)
         {

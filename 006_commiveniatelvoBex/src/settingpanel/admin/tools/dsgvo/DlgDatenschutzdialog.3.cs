@@ -4,10 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Atalasoft.Imaging;
-using Atalasoft.Imaging.ImageProcessing.Transforms;
 using com.mivenia.constants;
 using com.mivenia.core;
-using com.mivenia.framework.common.licensemanager;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.@base;
@@ -249,7 +247,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 					return false;
 				}
 
-				if (!Core.Core.CurrentUserMayEditDsgvoAgreements)
+				if (!Core.CurrentUserMayEditDsgvoAgreements)
 				{
 					_lstMissingInput.Add("Es fehlt die Berechtigung, DSGVO Einverständnbisse zu pflegen");
 					return false;
@@ -309,12 +307,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 					foreach (string s in _lstBetroffenePersonen)
 					{
 						_comboBetroffenePerson.Items.Add(s);
-						Core.Core.SetIfPersonIsDsgvoRelevantForImage(s, CurrentImageId, true);
+						Core.SetIfPersonIsDsgvoRelevantForImage(s, CurrentImageId, true);
 					}
 
 					foreach (string s in _lstIrrelevantePersonen)
 					{
-						Core.Core.SetIfPersonIsDsgvoRelevantForImage(s, CurrentImageId, false);
+						Core.SetIfPersonIsDsgvoRelevantForImage(s, CurrentImageId, false);
 					}
 				}
 
@@ -706,7 +704,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 						return;
 					}
 
-					if (Core.Core.AddAgreement(_comboBetroffenePerson.Text, _txtFormularDateiname.Text, ref idEinverstaendniserklaerung))
+					if (Core.AddAgreement(_comboBetroffenePerson.Text, _txtFormularDateiname.Text, ref idEinverstaendniserklaerung))
 					{
 						CurrentAgreementId = idEinverstaendniserklaerung;
 						isNewAgreement = true;
@@ -734,7 +732,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 					_mapPersonToAgreement.Remove(_comboBetroffenePerson.Text);
 					_currentEveIdsOfImage.Remove(CurrentAgreementId);
 
-					if (Core.Core.DeleteDsgvoAgreement(CurrentAgreementId, true))
+					if (Core.DeleteDsgvoAgreement(CurrentAgreementId, true))
 					{
 						// The stored PDF is removed only after the database record was deleted, so
 						// a failed delete keeps the file.
@@ -762,7 +760,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 
 				// The update runs for a new agreement and for an edit alike, with the final
 				// argument false so the write is not a trial.
-				if (Core.Core.UpdateAgreement(CurrentAgreementId, _dateFrom.Value, dateToForDB,
+				if (Core.UpdateAgreement(CurrentAgreementId, _dateFrom.Value, dateToForDB,
 											  _chkSpeicherungUndVerarbeitung.Checked,
 											  _chkWeitergabeAnDritte.Checked,
 											  _chkPublishSocialMedia.Checked,
@@ -776,7 +774,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 											  false))
 				{
 					// A failed link to the image is only logged; the agreement stays saved.
-					if (!Core.Core.ConnectAgreementImage(CurrentAgreementId, CurrentImageId, false))
+					if (!Core.ConnectAgreementImage(CurrentAgreementId, CurrentImageId, false))
 					{
 						Logger.WarnFormat("Probleme beim Verbinden der Einverständniserklärung {0} mit dem Bild {1}", CurrentAgreementId, CurrentImageId);
 					}
@@ -873,12 +871,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 				GetUrheber();
 				foreach (string personName in lstBetroffenePersonen)
 				{
-					if (!Core.Core.AddAgreement(personName, _txtFormularDateiname.Text, ref idEinverstaendniserklaerung))
+					if (!Core.AddAgreement(personName, _txtFormularDateiname.Text, ref idEinverstaendniserklaerung))
 					{
 						continue;
 					}
 
-					if (!Core.Core.UpdateAgreement(idEinverstaendniserklaerung, _dateFrom.Value,
+					if (!Core.UpdateAgreement(idEinverstaendniserklaerung, _dateFrom.Value,
 															   dateTo,
 															   _chkSpeicherungUndVerarbeitung.Checked,
 															   _chkWeitergabeAnDritte.Checked,
@@ -892,15 +890,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 															   _txtComment.Text,
 															   tryItOnly))
 					{
-						Core.Core.DeleteDsgvoAgreement(idEinverstaendniserklaerung, true);
+						Core.DeleteDsgvoAgreement(idEinverstaendniserklaerung, true);
 						idEinverstaendniserklaerung = 0;
 						continue;
 					}
 
-					if (!Core.Core.ConnectAgreementImage(idEinverstaendniserklaerung, currentImageId, tryItOnly))
+					if (!Core.ConnectAgreementImage(idEinverstaendniserklaerung, currentImageId, tryItOnly))
 					{
 						Logger.WarnFormat("Problem beim Verbinden der Einverständniserklärung {0} mit dem Bild {1}", idEinverstaendniserklaerung, currentImageId);
-						Core.Core.DeleteDsgvoAgreement(idEinverstaendniserklaerung, true);
+						Core.DeleteDsgvoAgreement(idEinverstaendniserklaerung, true);
 						idEinverstaendniserklaerung = 0;
 						continue;
 					}

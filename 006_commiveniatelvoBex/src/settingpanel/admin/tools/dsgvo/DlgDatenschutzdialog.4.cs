@@ -4,18 +4,14 @@ using System.IO;
 using System.Collections.Generic;
 using System.Globalization;
 
-using com.mivenia.animalCfg.common;
 
 using com.mivenia.constants;
 using com.mivenia.core;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.common.util;
 using com.mivenia.framework.states;
-using com.mivenia.framework.common.resource;
 using com.mivenia.telvoBex.settingpanel.@base;
-using com.mivenia.telvoBex.settingpanel.picture;
 using com.mivenia.settinginterface;
 using com.mivenia.user;
 using System.ServiceProcess;
@@ -809,7 +805,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo {
 
                         int idCreated;
 
-                        CurrentAgreementId = CreateAgreementForPersonsOnImage(lstBetroffenePersonenBild, id, _dateToProcessed, out idCreated);
+                        CurrentAgreementId = CreateAgreementForPersonsOnImage(lstBetroffenePersonenBild, id, _dateToProcessed, out idCreated, true);
                         if (CurrentAgreementId == 0)
                             _currentEveId = countCurrent;
 

@@ -11,19 +11,15 @@ using System.Globalization;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.constants;
-using com.mivenia.framework.user;
 
 using com.mivenia.telvoBex.settingpanel.@base;
 using Atalasoft.Imaging.WinControls;
 using com.mivenia.core;
 using Atalasoft.Imaging;
 using Atalasoft.Imaging.Codec;
-using com.mivenia.framework.metadata;
 using com.mivenia.telvoBex.settingpanel.admin.licenses;
 using com.mivenia.telvoBex.settingpanel.options;
 using com.mivenia.framework.states;
-using com.mivenia.framework.common.ui.DsgvoConfig;
 
 public partial class DlgDatenschutzdialog : SettingPanelBase
 {
@@ -81,6 +77,7 @@ public partial class DlgDatenschutzdialog : SettingPanelBase
     private List<string> _lstBetroffenePersonen = new List<string>();
     private List<string> _lstIrrelevantePersonen = new List<string>();
     private readonly List<uint> _currentEveIdsOfImage = new List<uint>();
+    private int _currentEveId;
 
     private readonly Dictionary<string, uint> _mapPersonToAgreement = new Dictionary<string, uint>();
     #endregion helpers

@@ -259,21 +259,21 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.filemgr
 
                 GridFormatter.BusinessObjectOperationExcuted += GridFormatterBusinessObjectOperationExecuted;
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"FileName",
-                                                        GridFormatter.CustomSortMethod.String);
+                                                        GridFormatter.CustomSortMethod.SortStrings);
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"FileType",
-                                                      GridFormatter.CustomSortMethod.String);
+                                                      GridFormatter.CustomSortMethod.SortStrings);
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"SizeBytes",
-                                                        GridFormatter.CustomSortMethod.Int);
+                                                        GridFormatter.CustomSortMethod.SortLongs);
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"LastChanged",
-                                                        GridFormatter.CustomSortMethod.Date);
+                                                        GridFormatter.CustomSortMethod.SortDates);
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"Width",
-                                                      GridFormatter.CustomSortMethod.Numeric);
+                                                      GridFormatter.CustomSortMethod.SortLongs);
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"Height",
-                                                        GridFormatter.CustomSortMethod.Numeric);
+                                                        GridFormatter.CustomSortMethod.SortLongs);
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"Duration",
-                                                        GridFormatter.CustomSortMethod.Numeric);
+                                                        GridFormatter.CustomSortMethod.SortLongs);
                 GridFormatter.RegisterSortMethod(typeof(SortableBindingList<GridToFileInformation>), @"FilePath",
-                                                        GridFormatter.CustomSortMethod.String);
+                                                        GridFormatter.CustomSortMethod.SortStrings);
 
                 // An empty setting still yields one empty entry, which is passed to Exclude.
                 foreach (var f in PropertiesExcludedPaths.Split(new char[] { ',' }))

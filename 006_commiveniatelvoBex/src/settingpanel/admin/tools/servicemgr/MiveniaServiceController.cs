@@ -6,6 +6,7 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
+using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.admin.tools.servicemgr.dialog;
 

@@ -5,7 +5,6 @@ using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.telvoBex.dialog;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
 {

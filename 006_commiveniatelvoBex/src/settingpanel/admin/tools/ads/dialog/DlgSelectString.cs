@@ -1,4 +1,3 @@
-using com.mivenia.telvoBex.dialog;
 using System;
 using System.Collections;
 using System.Collections.Generic;

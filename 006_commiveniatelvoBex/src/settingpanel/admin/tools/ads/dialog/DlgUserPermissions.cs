@@ -5,7 +5,6 @@ using com.mivenia.core.permission;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.telvoBex.settingpanel.admin.permission;
-using com.mivenia.telvoBex.settingpanel.acl;
 using System.ServiceProcess;
 using System.Drawing;
 

@@ -260,21 +260,20 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
 				foreach (
                     uint id in Core.DsgvoAgreements)
 				{
-                    string pfad, filename, md5sum, person, urheber, identifier, personJson;
+                    string person, validFrom, validTo, urheber, filename, shareComment, comment;
 					int count;
-					bool hasFormulardeckblatt, hasImagesInCloud, hasHotFoldersInCloud;
-					bool wasScaled, hotfoldersUploaded, formSheetPrintedFromHotfolder;
-					bool needsNetworkToAccessPicture;
-					pfad = filename = md5sum = person = urheber = identifier = personJson = string.Empty;
+					bool store = false, share = false, socialMedia = false, newsletter = false;
+					bool onlineMedia = false, printMedia = false, intern = false;
+					person = validFrom = validTo = urheber = filename = shareComment = comment = string.Empty;
 					count = 0;
 
-					if (Core.GetAgreement(id, out pfad, out filename, out md5sum,
-                                          out hasFormulardeckblatt, out hasImagesInCloud, out hasHotFoldersInCloud,
-                                          out wasScaled, out hotfoldersUploaded, out formSheetPrintedFromHotfolder,
-                                          out needsNetworkToAccessPicture, out person, out urheber, out identifier,
-                                          out personJson, out count))
+					if (Core.GetAgreement(id, ref person, ref validFrom, ref validTo,
+                                          ref store, ref share, ref socialMedia, ref newsletter,
+                                          ref onlineMedia, ref printMedia, ref intern,
+                                          ref urheber, ref filename, ref shareComment,
+                                          ref comment, ref count))
 					{
-						_lstAll.Add(new TOEinverstaendniserklaerung(id, filename, pfad, person, urheber, count));
+						_lstAll.Add(new TOEinverstaendniserklaerung(id, filename, person, urheber, validFrom, validTo, count));
 						// Only declarations that GetAgreement returns true for are listed. Failed
 						// ids still advance the progress counter.
 						if (!_mapNames.ContainsKey(filename))
@@ -324,21 +323,20 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
 				foreach (
 					uint id in Core.GetAgreementsForPerson(personName))
 				{
-                    string pfad, filename, md5sum, person, urheber, identifier, personJson;
+                    string person, validFrom, validTo, urheber, filename, shareComment, comment;
                     int count;
-					bool hasFormulardeckblatt, hasImagesInCloud, hasHotFoldersInCloud;
-					bool wasScaled, hotfoldersUploaded, formSheetPrintedFromHotfolder;
-					bool needsNetworkToAccessPicture;
-					pfad = filename = md5sum = person = urheber = identifier = personJson = string.Empty;
+					bool store = false, share = false, socialMedia = false, newsletter = false;
+					bool onlineMedia = false, printMedia = false, intern = false;
+					person = validFrom = validTo = urheber = filename = shareComment = comment = string.Empty;
 					count = 0;
 
-					if (Core.GetAgreement(id, out pfad, out filename, out md5sum,
-                                          out hasFormulardeckblatt, out hasImagesInCloud, out hasHotFoldersInCloud,
-                                          out wasScaled, out hotfoldersUploaded, out formSheetPrintedFromHotfolder,
-                                          out needsNetworkToAccessPicture, out person, out urheber, out identifier,
-                                          out personJson, out count))
+					if (Core.GetAgreement(id, ref person, ref validFrom, ref validTo,
+                                          ref store, ref share, ref socialMedia, ref newsletter,
+                                          ref onlineMedia, ref printMedia, ref intern,
+                                          ref urheber, ref filename, ref shareComment,
+                                          ref comment, ref count))
 					{
-						_lstAll.Add(new TOEinverstaendniserklaerung(id, filename, pfad, person, urheber, count));
+						_lstAll.Add(new TOEinverstaendniserklaerung(id, filename, person, urheber, validFrom, validTo, count));
 						if (!_mapNames.ContainsKey(filename))
 						{
 							_mapNames[filename] = true;
@@ -536,9 +534,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
 
 				// Dates and counts are registered with their own sort methods, so clicking their
 				// headers sorts by date or by number, not by the displayed text.
-				GridFormatter.RegisterSortMethod(typeof (SortableBindingList<TOEinverstaendniserklaerung>), "ValidFrom", GridFormatter.CustomSortMethod.SortByDate);
-				GridFormatter.RegisterSortMethod(typeof (SortableBindingList<TOEinverstaendniserklaerung>), "ValidTo", GridFormatter.CustomSortMethod.SortByDate);
-				GridFormatter.RegisterSortMethod(typeof (SortableBindingList<TOEinverstaendniserklaerung>), "CountImages", GridFormatter.CustomSortMethod.SortByInteger);
+				GridFormatter.RegisterSortMethod(typeof (SortableBindingList<TOEinverstaendniserklaerung>), "ValidFrom", GridFormatter.CustomSortMethod.SortDates);
+				GridFormatter.RegisterSortMethod(typeof (SortableBindingList<TOEinverstaendniserklaerung>), "ValidTo", GridFormatter.CustomSortMethod.SortDates);
+				GridFormatter.RegisterSortMethod(typeof (SortableBindingList<TOEinverstaendniserklaerung>), "CountImages", GridFormatter.CustomSortMethod.SortIntegers);
 			}
 		}
 

@@ -3,6 +3,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using com.mivenia.framework.common.ui;
 
     public partial class DlgReportResult
     {
