@@ -1082,8 +1082,15 @@ namespace com.mivenia.core
             using (new MaxListCountIgnorer())
             {
                 // An empty filter string is passed, and the full list is fetched without the
-                // maximum count.
-                listFunction(ref list, "");
+                // maximum count. A failing native read gives an empty list, as in the other wrappers.
+                try
+                {
+                    listFunction(ref list, "");
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("GetItems " + domain + ": " + ex.Message);
+                }
             }
             foreach (string entry in list.Split(new char[] { '~' }))
             {

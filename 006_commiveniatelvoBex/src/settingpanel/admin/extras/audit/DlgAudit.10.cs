@@ -2,6 +2,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 {
     using com.mivenia.core;
     using com.mivenia.framework.common;
+    using com.mivenia.framework.common.extensions;
     using com.mivenia.framework.common.logging;
     using com.mivenia.framework.common.ui.XMessageBox;
     using com.mivenia.telvoBex.settingpanel.@base;
@@ -415,7 +416,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 {
                     // Saved right away, so the words added above persist even if the user declines
                     // the correction step that follows.
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
 
                     // If every flagged category was added to the dictionary, nothing is left to
                     // correct. Only the counters are refreshed.
@@ -446,7 +447,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 // on this path.
                 if (TypoCorrectCategories())
                 {
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
                     UpdateInfosAfterTypoChange();
                 }
             }
@@ -509,7 +510,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 }
                 else
                 {
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
 
                     if (_locationsWithTypo.Count == 0)
                     {
@@ -538,7 +539,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 // renamed.
                 if (TypoCorrectLocations())
                 {
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
                     UpdateInfosAfterTypoChange();
                 }
             }
@@ -601,7 +602,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 }
                 else
                 {
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
 
                     if (_keywordsWithTypo.Count == 0)
                     {
@@ -630,7 +631,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 // renamed.
                 if (TypoCorrectKeywords())
                 {
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
                     UpdateInfosAfterTypoChange();
                 }
             }
@@ -782,7 +783,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                     Core.Commit();
                     // Must stay after the commit, so the saved dictionary includes the state the
                     // commit passes on.
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
 
                     if (_preNamesWithTypo.Count == 0)
                     {
@@ -810,7 +811,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 // or a first name was accepted unchanged.
                 if (TypoCorrectPreNames())
                 {
-                    _thesaurus.SaveUserDictionary();
+                    _thesaurus.SaveUserDictionary(_thesaurus.UserDictionaryEntries.ToList());
                     UpdateInfosAfterTypoChange();
                 }
             }

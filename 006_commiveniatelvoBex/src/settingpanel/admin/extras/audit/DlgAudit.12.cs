@@ -3,24 +3,15 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
 using System.Windows.Forms;
-using Microsoft.Web.Administration;
 
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.pendingtasks;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.ui.dialog;
-using com.mivenia.framework.common.users;
-using com.mivenia.framework.common.util;
 using com.mivenia.framework.states;
-using com.mivenia.framework.states.persistors;
-using com.mivenia.framework.states.util;
 using com.mivenia.telvoBex.commondialog;
 using com.mivenia.telvoBex.settingpanel.@base;
-using com.mivenia.telvoBex.settingpanel.admin.extras.audit.persistors;
 using com.mivenia.telvoBex.settingpanel.admin.licenses;
 using com.mivenia.telvoBex.Properties;
-using com.mivenia.telvoBex.util;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 {
@@ -28,10 +19,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
     {
         /// <summary>
         /// The delegates below have the shapes needed to pass UI updates through Control.Invoke
-        /// from a non-UI thread.
+        /// from a non-UI thread (UpdateDelegate/UpdateDelegate2 stand beside their users in .3).
         /// </summary>
-        private delegate void UpdateDelegate(Control c, string text);
-        private delegate void UpdateDelegate2(Control c, uint count);
         private delegate void UpdateUiDelegate(string text);
         private delegate void UpdateUiDelegateString(string s);
 

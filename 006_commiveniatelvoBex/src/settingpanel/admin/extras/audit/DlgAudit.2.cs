@@ -7,7 +7,6 @@ using com.mivenia.framework.common.extensions;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.core;
-using com.mivenia.core.services;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.minoVan;
 using com.mivenia.settinginterface;
@@ -276,7 +275,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
             }
         }
 
-        private void StatusUpdate(string message, bool newline = true)
+        private void StatusUpdate(string message = null, bool newline = true)
         {
             using (LogManager.GetTracer(Logger))
             {

@@ -1,15 +1,9 @@
 using com.mivenia.core;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.multilang;
-using com.mivenia.framework.common.network.xml;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.ui.progress;
-using com.mivenia.framework.common.ui.validation.InputValidation;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.common.Utils;
 using com.mivenia.telvoBex.settingpanel.@base;
-using com.mivenia.user.Groups;
 using Lassalle.Flow.Layout.Tree;
 using System;
 using System.ComponentModel;
@@ -17,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static com.mivenia.framework.common.multilang.LanguageConfig ;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 {
@@ -182,7 +175,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                     "Datenbank-Optimierung", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // The application exits only after the message box has been confirmed, because
                 // Show blocks until then.
-                Application.Exit();
+                System.Windows.Forms.Application.Exit();
             }
         }
 

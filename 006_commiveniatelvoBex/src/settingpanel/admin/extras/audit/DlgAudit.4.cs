@@ -8,14 +8,12 @@ using System.Windows.Forms;
 using com.mivenia.core;
 using com.mivenia.constants;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.usercontrols;
 using com.mivenia.framework.states;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.framework.common;
 using com.mivenia.telvoBex.commondialog;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.overview;
-using com.mivenia.telvoBex.structure;
 using Image = System.Drawing.Image;
 
 #endregion

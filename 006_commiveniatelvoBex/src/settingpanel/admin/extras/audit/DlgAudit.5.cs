@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using com.mivenia.core;
-using com.mivenia.framework.common.ToolTipUtility;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.commondialog;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog;
-using com.mivenia.framework.common.ui.XCollapsePanel;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.ui.Controls;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using com.mivenia.core;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.threading;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.framework.states;

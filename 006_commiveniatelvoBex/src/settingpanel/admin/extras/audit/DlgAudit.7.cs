@@ -6,12 +6,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 	using System.IO;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
-	using Atalasoft.dotImage.Lib;
 	using com.mivenia.constants;
-	using com.mivenia.constants.settings;
-	using com.mivenia.constants.sql;
 	using com.mivenia.core;
 	using com.mivenia.framework.common;
+	using com.mivenia.framework.common.extensions;
 	using com.mivenia.framework.common.logging;
 	using com.mivenia.framework.common.ui;
 	using com.mivenia.framework.common.ui.XMessageBox;
@@ -36,7 +34,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 				if (DlgCfgManager.Instanz.UnsavedChanges)
 				{
 					//then show error
-					XMessageBox.XMessageBox.Show($"Aktuell gibt es ungespeicherte Einstellungen.{Environment.NewLine}Zur Optimierung der Datenbank müssen zunächst alle Einstellungen gespeichert sein.{Environment.NewLine}{Environment.NewLine}Bitte speichern oder widerrufen Sie Ihre Änderungen in den Cockpit-Einstellungen{Environment.NewLine}und versuchen es anschließend erneut.",
+					XMessageBox.Show($"Aktuell gibt es ungespeicherte Einstellungen.{Environment.NewLine}Zur Optimierung der Datenbank müssen zunächst alle Einstellungen gespeichert sein.{Environment.NewLine}{Environment.NewLine}Bitte speichern oder widerrufen Sie Ihre Änderungen in den Cockpit-Einstellungen{Environment.NewLine}und versuchen es anschließend erneut.",
 						"Ungespeicherte Einstellungen",
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Asterisk);
@@ -57,7 +55,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 					    DlgUserOnline.Instanz.CountWebUsersOnline > 0 ||
 					    DlgUserOnline.Instanz.CountAppUsersOnline > 0)
 					{
-						XMessageBox.XMessageBox.Show(
+						XMessageBox.Show(
 							"Die Datenbank kann nicht optimiert werden," + Environment.NewLine +
 							"da derzeit noch weitere Anwender mit der Datenbank verbunden sind." +
 							Environment.NewLine + Environment.NewLine +
@@ -71,7 +69,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
 					// Yes continues to the rights checks. No opens the user-online panel so users
 					// can be disconnected. Cancel only clears the status line.
-					DialogResult result = XMessageBox.XMessageBox.Show(
+					DialogResult result = XMessageBox.Show(
 						"Möchten Sie die Datenbank optimieren?" + Environment.NewLine + Environment.NewLine +
 						"Bitte beachten Sie, dass dazu alle aktiven Anwender von der Datenbank getrennt werden müssen." +
 						Environment.NewLine + Environment.NewLine +
@@ -100,7 +98,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 					// The online counts were not gathered from the user tab in this branch. Any
 					// answer other than No, including closing the box, opens the user-online panel
 					// and aborts. On No, execution goes on to the count check below.
-					if (XMessageBox.XMessageBox.Show(
+					if (XMessageBox.Show(
 							    "Voraussetzungen zum Optimieren der Datenbank" + Environment.NewLine +
 							    Environment.NewLine +
 							    "Bitte beachten Sie, dass zum Optimieren der Datenbank," + Environment.NewLine +
@@ -121,7 +119,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 				// any rights are checked.
 				if (DlgUserOnline.Instanz.CountClassicUsersOnline > 1 || DlgUserOnline.Instanz.CountWebUsersOnline > 0 || DlgUserOnline.Instanz.CountAppUsersOnline > 0)
 				{
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Die Datenbank kann nicht optimiert werden," + Environment.NewLine +
 						"da derzeit noch weitere Anwender mit der Datenbank verbunden sind." +
 							Environment.NewLine + Environment.NewLine +
@@ -143,7 +141,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
 				if (!Core.CurrentUserMayReorgDb)
 				{
-					XMessageBox.XMessageBox.Show(this,
+					XMessageBox.Show(this,
 						"Sie verfügen derzeit nicht über das erforderliche mivenia Recht," + Environment.NewLine +
 						"um die Datenbank zu optimieren." + Environment.NewLine + Environment.NewLine +
 						"Es fehlt: das Recht: CLASSIC-ADM-DBReorg" + Environment.NewLine + Environment.NewLine +
@@ -155,7 +153,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
 				if (!Core.CurrentUserMayRestoreDatabaseBackup)
 				{
-					XMessageBox.XMessageBox.Show(this,
+					XMessageBox.Show(this,
 						"Sie verfügen derzeit nicht über das erforderliche mivenia Recht," + Environment.NewLine +
 						"um die Datenbank zu optimieren." + Environment.NewLine + Environment.NewLine +
 						"Es fehlt: das Recht: CLASSIC-ADM-BackupEinspielen" + Environment.NewLine + Environment.NewLine +
@@ -169,7 +167,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 				// message points to the menu-bar icon that restarts the cockpit elevated.
 				if (!com.mivenia.user.User.IsSuperuser)
 				{
-					XMessageBox.XMessageBox.Show(this,
+					XMessageBox.Show(this,
 						"Sie verfügen derzeit nicht über das erforderliche WINDOWS Recht," + Environment.NewLine +
 						"um die Datenbank zu stoppen und neu zu starten." + Environment.NewLine + Environment.NewLine +
 						"Bitte starten Sie mivenia Cockpit mit erhöhten Privilegien" + Environment.NewLine +
@@ -212,7 +210,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 				// relaunch itself elevated.
 				if (!Core.RestartDatabase())
 				{
-					XMessageBox.XMessageBox.Show(this,
+					XMessageBox.Show(this,
 						"Sie verfügen derzeit nicht über das erforderliche administrative WINDOWS Recht," + Environment.NewLine +
 						"um die Datenbank zu stoppen und neu zu starten." + Environment.NewLine + Environment.NewLine +
 						"Es wird versucht, mivenia Cockpit mit erhöhten Privilegien zu starten...",
@@ -221,7 +219,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 					// instance simply returns and leaves the optimization undone.
 					if (!Program.RunElevated())
 					{
-						XMessageBox.XMessageBox.Show("mivenia Cockpit wird nun beendet.", "Cockpit",
+						XMessageBox.Show("mivenia Cockpit wird nun beendet.", "Cockpit",
 							MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						DlgCfgManager.Instanz.EndApplication();
 					}
@@ -245,7 +243,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 						DlgUserOnline.Instanz.CountWebUsersOnline > 0 ||
 						DlgUserOnline.Instanz.CountAppUsersOnline > 0)
 					{
-						XMessageBox.XMessageBox.Show(
+						XMessageBox.Show(
 							"Die Datenbank kann nicht optimiert werden," + Environment.NewLine +
 							"da derzeit noch weitere Anwender mit der Datenbank verbunden sind." +
 							Environment.NewLine + Environment.NewLine +
@@ -271,7 +269,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 					// method stops before input is blocked or the worker is started.
 					if (!Io.WriteToFile(dbOptimizeFile, "Datenbank-Optimieren...", false, true))
 					{
-						XMessageBox.XMessageBox.Show(
+						XMessageBox.Show(
 							"In die Protokolldatei " + dbOptimizeFile + Environment.NewLine +
 							"kann nicht geschrieben werden." + Environment.NewLine +
 							Environment.NewLine +
@@ -309,7 +307,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 				{
 					// Same prompt as in CheckPreconditions. Whatever the answer, the optimization
 					// is not started on this path.
-					if (XMessageBox.XMessageBox.Show(
+					if (XMessageBox.Show(
 							    "Voraussetzungen zum Optimieren der Datenbank" + Environment.NewLine +
 							    Environment.NewLine +
 							    "Bitte beachten Sie, dass zum Optimieren der Datenbank," + Environment.NewLine +
@@ -337,7 +335,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Kategorien genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Kategorien, die bisher keinem Asset zugeordnet sind:" +
@@ -382,7 +380,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			{
 				//only categories with children
                 DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Kategorien genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine + $"Kategorien mit Selektivität unter {_minSelectivityUser} ‰ :" +
 						Environment.NewLine + Environment.NewLine + Core.GetCategoriesTooLowSelectivity(_minSelectivityCount, false).Join(maxLineCount: 4) +
@@ -423,7 +421,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			{
 				//right click selects all 
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show("IDs der abgelaufenen Einverständniserklärungen" + Environment.NewLine +
+					XMessageBox.Show("IDs der abgelaufenen Einverständniserklärungen" + Environment.NewLine +
 					                             Environment.NewLine +
 					                             (Core.GetAbgelaufeneAgreements(e.Button == MouseButtons.Right
 						                             ? 0
@@ -440,7 +438,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Orte genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Orte, die bisher keinem Asset zugeordnet sind:" +
@@ -477,7 +475,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Schlagworte genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Schlagworte, die bisher keinem Asset zugeordnet sind:" +
@@ -515,7 +513,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Schlagworte genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Schlagworte, die exakt so in Kategorien vorkommen:" +
@@ -552,7 +550,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Schlagworte genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Schlagworte, die exakt so in Orten vorkommen:" +
@@ -589,7 +587,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Schlagworte genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Schlagworte, die exakt so in Vornamen vorkommen:" +
@@ -626,7 +624,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Schlagworte genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Schlagworte, die exakt so in Nachnamen vorkommen:" +
@@ -664,7 +662,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Sie können Schlagworte genehmigen, um sie bei der Konistenzprüfung auszuschließen. " +
 						Environment.NewLine + Environment.NewLine +
 						"Schlagworte, die Kalenderdaten benennen und eher als Bilddatum vergeben sein sollten:" +
@@ -701,7 +699,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 			using (LogManager.GetTracer(Logger))
 			{
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Personen, die bisher auf keinem Asset abgebildet sind:" + Environment.NewLine +
 						Environment.NewLine + Core.GetPersonsNotAssigned().Join(maxLineCount: 2),
 						"Nicht referenzierte Personen");
@@ -721,7 +719,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 				int countProblem = Core.CountWebusersInvalidEmail;
 
 				DialogResult dialogResult =
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Es wurden Webuser mit ungültiger Email-Adresse gefunden. " +
 						Environment.NewLine + string.Format("{0} Problematische Accounts erkannt", countProblem) +
 						Environment.NewLine + Environment.NewLine +
@@ -746,7 +744,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 				}
 				else
 				{
-					XMessageBox.XMessageBox.Show(
+					XMessageBox.Show(
 						"Die Bereinigung konnte nicht vollständig durchgeführt werden." + Environment.NewLine +
 						"Bitte überprüfen Sie die Diagnosedatei und versuchen es erneut.",
 						"Bereinigung nicht erfolgreich.");

@@ -113,7 +113,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
         {
             // Pumps the message queue so that a click on the cancel button is handled and sets
             // _optimizeStepCancelled before the duplicate loop checks the flag again.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             _lblProgressStepCaption.Text = stepDescription;
             _lblProgressStepCaption.Refresh();
             if (_progressbar.Value > 0)

@@ -20,7 +20,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
     {
         private void BtnOptimizeClick(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             _viewAuditResults.Visible = false;
             if (this.CountOptimizersChecked == 0)
             {
@@ -106,7 +106,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
         /// </summary>
         private void CreateAdditionalCategories()
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             if (CountCategoriesChecked > 0)
             {
                 StatusUpdate("Erzeuge die Erweiterungskategorien ...", true);
@@ -239,10 +239,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnBtnCheckAllOptimizerClick(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             foreach (CheckBox cbox in _allCheckBoxes)
             {
-                if (this.IsParent(cbox, _tabAuditOptimize))
+                if (IsParent(cbox, _tabAuditOptimize))
                 {
                     cbox.Checked = true;
                 }
@@ -251,10 +251,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnBtnCheckNoneOptimizerClick(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             foreach (CheckBox cbox in _allCheckBoxes)
             {
-                if (this.IsParent(cbox, _tabAuditOptimize))
+                if (IsParent(cbox, _tabAuditOptimize))
                 {
                     cbox.Checked = false;
                 }
@@ -263,19 +263,19 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnLlAdjustParamsLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             tabAuditSteps.SelectedIndex = 0;
         }
 
         private void OnViewAuditResultsLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             tabAuditSteps.SelectedIndex = 1;
         }
 
         private void OnBtnSelectExportverzeichnisClick(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             FormExtension.SelectFolder(this, ref _txtExportFolder, "Exportverzeichnis", false, false);
             // Choosing a folder also selects duplicate removal, because that option depends on the
             // folder. A cancelled dialog that leaves the text empty changes nothing.
@@ -287,7 +287,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnChkOptDuplikatEntfernungCheckedChanged(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             if (_chkOptDuplikatEntfernung.Checked)
             {
                 _txtExportFolder.Focus();
@@ -296,7 +296,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnLlMarkDuplicatesLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             // Existing marks are removed first, so the count reported afterwards covers only the
             // duplicates and their originals marked by this run.
             if (Core.Core.AnzahlMarkiert > 0)
@@ -317,7 +317,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
         /// </summary>
         private bool ReadDataFromDatabase(int daysBack = 0)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             DateTime? startDate = null;
             DateTime? endDate = null;
             if (daysBack > 0)
@@ -369,7 +369,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
         /// </summary>
         private void ShowChart()
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             // Cached results are reused. The database is read only when the list is empty, so a
             // changed period takes effect only through a caller that runs ReadDataFromDatabase
             // first, as BtnRefreshChartClick and OnDatePeriodsChanged do.
@@ -559,14 +559,14 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void BtnRefreshChartClick(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             ReadDataFromDatabase();
             ShowChart();
         }
 
         private void OnOptionChanged(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             _chkShowTrend.Enabled = !_chkShowDatum.Checked;
             if (_chkShowDatum.Checked)
             {
@@ -582,7 +582,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnDatePeriodsChanged(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             RadioButton radioButton = sender as RadioButton;
             // Both the unchecked and the checked radio button raise CheckedChanged. Only the newly
             // checked one reloads, so the data is read once per change.
@@ -594,13 +594,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnLlShowTrendLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             tabAuditSteps.SelectedIndex = 4;
         }
 
         private void OnBtnExportResultClick(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
                 return;
             // A fixed file name is used, so an export overwrites the previous one in that folder
@@ -619,13 +619,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void OnBtnClearLogClick(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             _txtLog.Text = string.Empty;
         }
 
         private void OnTxtLogTextChanged(object sender, EventArgs e)
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             // Export and clearing are offered only while the log holds text. Clearing it disables
             // both buttons through this handler.
             _btnExportResult.Enabled = _btnClearLog.Enabled = !String.IsNullOrEmpty(_txtLog.Text);
@@ -633,7 +633,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void UpdateInfosAfterTypoChange()
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             if(XMessageBox.XMessageBox.Show("Nach der Aktualisierung des Lexikons stehen neue Bewertungsdaten zur Verfügung." + Environment.NewLine + Environment.NewLine + "Möchten Sie die Daten jetzt aktualisieren?", "Typografie - Audit Daten aktualisieren", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // The analysis is refreshed without reducing the contingent, since this refresh
@@ -645,7 +645,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 
         private void UpdateInfosAfterApproval()
         {
-            using var tracer = LogManager.GetTracer(this.Logger);
+            using var tracer = LogManager.GetTracer(Logger);
             if (XMessageBox.XMessageBox.Show("Nach (Entfernen) der Genehmigung stehen neue Bewertungsdaten zur Verfügung." + Environment.NewLine + Environment.NewLine + "Möchten Sie die Daten jetzt aktualisieren?", "Audit Daten aktualisieren", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 _decreaseContingent = false;

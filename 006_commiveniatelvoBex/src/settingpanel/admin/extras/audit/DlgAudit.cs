@@ -7,7 +7,6 @@ using com.mivenia.framework.common.ui;
 using com.mivenia.telvoBex.settingpanel.admin.licenses;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.minoVan;
-using Throbber = com.mivenia.framework.common.Throbber;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 {

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using com.mivenia.framework.common.logging;
 
 using com.mivenia.framework.common;
-using com.mivenia.shell.core;
 using com.mivenia.telvoBex.settingpanel.@base;
 
-using com.mivenia.core.database;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
 {

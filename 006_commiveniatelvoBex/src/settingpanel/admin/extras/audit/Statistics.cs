@@ -26,15 +26,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
             _xValues.Clear();
         }
 
-        public Trendline CalculateLinearRegression()
+        public LinearRegressionResults CalculateLinearRegression()
         {
-            return new Trendline(_yValues, _xValues );
+            return new LinearRegressionResults(_yValues, _xValues );
         }
 
         /// <summary>
         /// Uses only the given array, not the stored samples; {4, 7, 9} pairs with x = 1, 2, 3.
         /// </summary>
-        public Trendline CalculateLinearRegression(double[] values)
+        public LinearRegressionResults CalculateLinearRegression(double[] values)
         {
             var list1 = new List<double>();
             var list2 = new List<int>();
@@ -45,7 +45,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 list2.Add(index + 1);
             }
 
-            return new Trendline(list1, list2);
+            return new LinearRegressionResults(list1, list2);
         }
     }
 }

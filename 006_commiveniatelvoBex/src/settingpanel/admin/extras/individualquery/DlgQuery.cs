@@ -11,10 +11,7 @@ using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.common.xml;
-using com.mivenia.framework.states.delegates;
 using com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog;
-using com.mivenia.telvoBex.settingpanel.tools.dlgconfigkeywords;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Net.FtpClient;
 using System.Security;
@@ -22,7 +19,6 @@ using System.Security.Cryptography;
 using System.Xml.Serialization;
 using com.mivenia.telvoBex.queryservice;
 using com.mivenia.telvoBex.settingpanel.@base;
-using com.mivenia.telvoBex.settingpanel.tools.dlgthesaurusconfig;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
 {
@@ -237,7 +233,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
         private bool _downloadCanceled = false;
         private bool _unzipCanceled = false;
 
-        private const string RemoteDownloadPath = "http://www.query-downloads.example/downloads/Query/";
+        /// <summary>
+        /// Download site of the query files; can be set in the application's config (appSettings
+        /// QueryDownloadPath), e.g. to a stand-in on this machine.
+        /// </summary>
+        private static readonly string RemoteDownloadPath =
+            System.Configuration.ConfigurationManager.AppSettings["QueryDownloadPath"] ?? "http://www.query-downloads.example/downloads/Query/";
         private const string LocalDownloadedFile = "lorneRaSD.zip";
         private string _filenameToDownload;
 

@@ -8,15 +8,10 @@ using System.Linq;
 using System.Windows.Forms;
 using com.mivenia.core;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.configuration;
 using com.mivenia.framework.common.geo;
-using com.mivenia.framework.common.larm;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.speicherung;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.telvoBex.functions;
-using com.mivenia.telvoBex.functions.browser_dialogs;
 using com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.dialog;
 using com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.interfaces;
 using com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.location;
@@ -384,7 +379,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch
 		{
 			// DoEvents lets the Cancel button's click run during the long map build. That click
 			// sets the flag that the loop and OnLocationMapCreatedStep check.
-			Application.DoEvents();
+			System.Windows.Forms.Application.DoEvents();
 			_lblProgressStepCaption.Text = stepDescription;
 			_lblProgressStepCaption.Refresh();
 			// Stepping the value down and back up makes the bar draw the current value at once
@@ -709,7 +704,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch
 				IList<Location> locations;
 				using (Suspender.ShowSandTimerAndSuspend(this))
 				{
-					Location location = Location.FromUser(_txtAddressName.Text);
+					Location location = radiussearch.location.Location.FromUser(_txtAddressName.Text);
 					location.StreetHnr = _txtStreetAndHnr.Text;
 					location.PostCode = _txtPostcode.Text;
 					location.City = _txtCity.Text;

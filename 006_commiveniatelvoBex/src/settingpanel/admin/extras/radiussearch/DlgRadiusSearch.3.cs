@@ -37,7 +37,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch
                 // even if geocoding throws.
                 using (Suspender.ShowSandTimerAndSuspend(this))
                 {
-                    var localAddress = Location.FromUser(address);
+                    var localAddress = location.Location.FromUser(address);
                     // The separate address fields overwrite the matching parts of the parsed
                     // free-text address.
                     localAddress.StreetHnr = _txtStreetAndHnr.Text;

@@ -6,17 +6,13 @@ using System.Globalization;
 using System.Windows.Forms;
 using com.mivenia.core;
 using com.mivenia.framework.common.geo;
-using com.mivenia.framework.common.geo.GeoService;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.@base;
-using com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.gui;
 using com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.image;
 using com.mivenia.telvoBex.settingpanel.admin.licenses;
-using com.mivenia.telvoBex.settingpanel.defaultpages.sitemap.action.actionutils;
 using com.mivenia.settinginterface;
 using System.Linq;
-using Atalasoft.dotImage.Lib;
 using Container = System.ComponentModel.Container;
 using com.mivenia.framework.common.ui;
 

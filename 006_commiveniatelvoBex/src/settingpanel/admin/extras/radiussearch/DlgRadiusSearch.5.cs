@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.states;
 using com.mivenia.telvoBex.settingpanel.@base;
-using Lassalle.Flow;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch
 {

@@ -8,21 +8,15 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using com.mivenia.core;
-using com.mivenia.core.enums;
-using com.mivenia.framework.common.helper;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.ui.Atoms;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.settinginterface;
 using Lassalle.Flow;
-using Lassalle.Flow.Cells;
-using Lassalle.Flow.Controls;
 using Lassalle.Flow.Layout.Hierarchic;
 using Lassalle.Flow.Layout.Tree;
 using Lassalle.Flow.SVG;
 using Lassalle.PrnFlow;
-using Lassalle.PrnFlow.Export;
 using Orientation = Lassalle.Flow.Layout.Tree.Orientation;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
@@ -1071,7 +1065,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
 
                 var completionList = new List<string>();
                 _currentTreeViewInContext.GetList(ref completionList);
-                var wizard = new DlgNew(completionList, _currentTreeViewInContext.Nodes[0].Text, "Bitte wählen Sie den übergeordneten Knoten.");
+                var wizard = new DlgNew(completionList, _currentTreeViewInContext.Nodes[0].Text, "Bitte wählen Sie den übergeordneten Knoten.", true);
 
                 DialogResult r = wizard.ShowDialog();
 

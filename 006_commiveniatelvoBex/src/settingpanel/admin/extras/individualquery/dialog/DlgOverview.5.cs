@@ -9,7 +9,6 @@ using com.mivenia.core;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.telvoBex.Properties;
-using com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog.report;
 using com.mivenia.user;
 using Lassalle.Flow;
 

@@ -2,14 +2,14 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.dialog
 {
     partial class DlgDisplayItemImage
     {
-        private com.mivenia.framework.common.ui.ZoomPictureBox pbImage;
+        private com.mivenia.framework.gui.controls.ZoomPictureBox pbImage;
         private com.mivenia.framework.common.ui.FramelessImageButton _btnNextImage;
         private com.mivenia.framework.common.ui.FramelessImageButton _btnPreviousImage;
 
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DlgDisplayItemImage));
-            this.pbImage = new com.mivenia.framework.common.ui.ZoomPictureBox();
+            this.pbImage = new com.mivenia.framework.gui.controls.ZoomPictureBox();
             this._btnNextImage = new com.mivenia.framework.common.ui.FramelessImageButton();
             this._btnPreviousImage = new com.mivenia.framework.common.ui.FramelessImageButton();
             ((System.ComponentModel.ISupportInitialize)(this.pbImage)).BeginInit();

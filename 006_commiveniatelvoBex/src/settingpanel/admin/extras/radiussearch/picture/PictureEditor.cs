@@ -30,7 +30,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         protected PictureEditor(PictureChangeState state, IImageProvider provider)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 _state = state;
                 _provider = provider;
@@ -56,7 +56,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void RemoveAllPictures()
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 if (IsNull()) { return; }
                 // Each removal shortens the list, so the loop stops once HasImages turns false.
@@ -69,7 +69,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void AddPicture(string fileName, bool deleteAfterUsage)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 if (!IsNull()) { _state.AddPicture(fileName, deleteAfterUsage); }
             }
@@ -77,7 +77,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public bool OnImageMouseClick(MouseEventArgs e)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 if (IsNull() || e.Button != MouseButtons.Left) { return false; }
                 // The magnifier is tried before the arrows, so a click in both areas only
@@ -89,7 +89,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void RotateImageRight(string caption)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 // These handlers do not check IsNull and require a state.
                 if (!_state.RotatePicture(Rotation.ToTheRight))
@@ -101,7 +101,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void RotateImageLeft(string caption)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 if (!_state.RotatePicture(Rotation.ToTheLeft))
                 {
@@ -112,7 +112,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void ImageCutToSize(string caption)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 var origin = IsNull() ? null : _state.PictureOrigin();
                 if (origin == null) { return; }
@@ -127,7 +127,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void ImageRemoveCut(string caption)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 var origin = IsNull() ? null : _state.PictureOrigin();
                 if (origin == null || !PictureLoader.CheckImage(origin))
@@ -143,7 +143,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void ImageZoom(string caption)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 var origin = IsNull() ? null : _state.PictureOrigin();
                 if (origin == null || !PictureLoader.CheckImage(origin))
@@ -157,7 +157,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void GotoImage(string caption, bool previous)
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 var origin = IsNull() ? null : _state.PictureOrigin();
                 if (origin == null || !PictureLoader.CheckImage(origin)) { return; }
@@ -178,7 +178,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void ImageRemove()
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 // Unlike RemoveAllPictures, these require a non-null state.
                 _state.RemovePicture();
@@ -187,7 +187,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void BringToFront()
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 _state.BringToFront();
             }
@@ -195,7 +195,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
 
         public void BringToBack()
         {
-            using (Logger.GetTracer())
+            using (LogManager.GetTracer(Logger))
             {
                 _state.BringToBack();
             }

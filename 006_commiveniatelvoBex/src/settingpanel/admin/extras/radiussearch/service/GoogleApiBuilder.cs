@@ -47,7 +47,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             stream.AppendLine(@"</style>");
             // The Maps API script must come before the two local scripts, since
             // map.enableKeyDragZoom and MarkerClusterer are called on map objects of that API.
-            stream.AppendLine(string.Format(@"<script type=""text/javascript"" src=""https://maps.googleapis.com/maps/api/js?v=3.45&key={0}""></script>", ApiKey));
+            stream.AppendLine(string.Format(@"<script type=""text/javascript"" src=""{1}/maps/api/js?v=3.45&key={0}""></script>", ApiKey, GoogleMapCommon.BaseAddress));
             stream.AppendLine(@"<script src=""js/kdz.js"" type=""text/javascript""></script>");
             stream.AppendLine(@"<script src=""js/markerclusterer.js"" type=""text/javascript""></script>");
             // This script tag is left open on purpose. BuildMapTail writes the closing tag, so

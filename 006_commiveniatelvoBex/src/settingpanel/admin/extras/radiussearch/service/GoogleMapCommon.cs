@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Xml;
 using com.mivenia.framework.common.geo;
@@ -12,6 +13,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
     /// </summary>
     internal static class GoogleMapCommon
     {
+        /// <summary>
+        /// Basisadresse der Google-Maps-Dienste (Geokodierung, Street View, Karten); in der
+        /// Anwendungskonfiguration umstellbar (appSettings "GoogleMapsBaseAddress"), z.B. auf einen
+        /// Ersatzdienst auf diesem Rechner.
+        /// </summary>
+        internal static string BaseAddress
+        {
+            get { return ConfigurationManager.AppSettings["GoogleMapsBaseAddress"] ?? "https://maps.googleapis.com"; }
+        }
 
         #region Allgemeines
 

@@ -70,7 +70,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             // address parts go into the query as they are.
             return
                string.Format(
-                   "https://maps.googleapis.com/maps/api/geocode/xml?address={0}&sensor=false&language=de&key={1}",
+                   GoogleMapCommon.BaseAddress + "/maps/api/geocode/xml?address={0}&sensor=false&language=de&key={1}",
                    string.Join(",", items.ToArray()), ApiKey);
         }
 

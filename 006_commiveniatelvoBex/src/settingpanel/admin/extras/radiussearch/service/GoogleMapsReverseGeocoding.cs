@@ -43,7 +43,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             // its format has to use a dot as the decimal separator for the service to read it.
             return
                 string.Format(
-                    "https://maps.googleapis.com/maps/api/geocode/xml?latlng={0},{1}&language=de&key={2}",
+                    GoogleMapCommon.BaseAddress + "/maps/api/geocode/xml?latlng={0},{1}&language=de&key={2}",
                     coordinate.LatitudeAsString, coordinate.LongitudeAsString, ApiKey);
         }
 

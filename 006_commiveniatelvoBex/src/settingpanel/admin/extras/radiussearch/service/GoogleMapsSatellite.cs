@@ -32,7 +32,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             // werte: zentrieren, Zoom/Größe der Darstellung.
             return
                 string.Format(
-                    "https://maps.googleapis.com/maps/api/staticmap?language=de&center={0},{1}&zoom={2}&size=640x480&scale=2&markers=color:red%7C{0},{1}&maptype=hybrid&format=jpg",
+                    GoogleMapCommon.BaseAddress + "/maps/api/staticmap?language=de&center={0},{1}&zoom={2}&size=640x480&scale=2&markers=color:red%7C{0},{1}&maptype=hybrid&format=jpg",
                     coordinate.LatitudeAsString, coordinate.LongitudeAsString, zoom);
         }
     }

@@ -55,7 +55,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             if(!string.IsNullOrEmpty(joinable))
                 return
                     string.Format(
-                        "https://maps.googleapis.com/maps/api/streetview{0}?size=640x480&location={1}&key={2}",
+                        GoogleMapCommon.BaseAddress + "/maps/api/streetview{0}?size=640x480&location={1}&key={2}",
                         meta ? "/metadata" : "", System.Uri.EscapeDataString(joinable), ApiKey);
             // An empty string means no request could be formed from either the address parts or
             // the name.
@@ -73,7 +73,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
         {
             // Werte: Ansichtsmodus, Panorama-Id, Blickrichtung, API-Schlüssel.
             return string.Format(
-                "https://maps.googleapis.com/maps/api/streetview{0}?size=640x480&pano={1}&heading={2}&key={3}", meta ? "/metadata" : "",
+                GoogleMapCommon.BaseAddress + "/maps/api/streetview{0}?size=640x480&pano={1}&heading={2}&key={3}", meta ? "/metadata" : "",
                 panoId, heading, ApiKey);
         }
 
@@ -92,7 +92,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             // Werte: Ansichtsmodus, Breiten/Längengrad der Lokation, ApiSchlüssel.
                 return
                     string.Format(
-                        "https://maps.googleapis.com/maps/api/streetview{0}?size=640x480&location={1},{2}&key={3}",
+                        GoogleMapCommon.BaseAddress + "/maps/api/streetview{0}?size=640x480&location={1},{2}&key={3}",
                         meta ? "/metadata" : "", coordinate.LatitudeAsString, coordinate.LongitudeAsString, ApiKey);
             return string.Empty;
         }
