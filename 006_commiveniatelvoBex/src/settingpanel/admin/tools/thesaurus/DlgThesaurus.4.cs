@@ -8,8 +8,6 @@ using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.common.utils;
-using com.mivenia.framework.states.Status;
 using com.mivenia.telvoBex.commondialog;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog;

@@ -8,18 +8,14 @@ using System.Net.FtpClient;
 using System.Text;
 using System.Windows.Forms;
 
-using com.mivenia.framework.common.lib;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.telvoBex.core.data;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog;
-using com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.resources;
 using com.mivenia.telvoBex.thesaurusservice;
 using com.mivenia.framework.common.ui;
 using com.mivenia.minoVan;
 
-using telvoBex.Properties;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 {
@@ -694,7 +690,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 
 
         //--------------------------------------------------------------------------------------------------------------
-        private void Spellcheck(object sender, DoWorkEventArgs e, TreeNode node, MinoVan pT, DlgProgress p)
+        private void Spellcheck(object sender, DoWorkEventArgs e, TreeNode node, minoVan.MinoVan pT, DlgProgress p)
         {
             using (LogManager.GetTracer(Logger))
             {

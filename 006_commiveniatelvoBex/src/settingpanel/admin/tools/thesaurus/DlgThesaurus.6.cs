@@ -9,15 +9,9 @@ using System.Windows.Forms;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.framework.common.xml;
-using com.mivenia.telvoBex.settingpanel.basis.order;
-using com.mivenia.telvoBex.settings.autocategorization;
 using com.mivenia.telvoBex.thesaurusservice;
 using com.mivenia.settinginterface;
-using telvoBex.settings.category;
-using telvoBex.settingtree;
 
-using minoVan;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 {
@@ -408,13 +402,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 // A type id outside the three known trees adds no target name after "Ziel des
                 // Imports: ".
                 switch (IdStrukturdefinitionsTyp) {
-                    case (int)StrukturdefinitionsTyp.Schlagwortbaum:
+                    case (int)StructureType.SchlagwortBaum:
                         _lblZusammenfassung.Text += "Schlagwortbaum";
                         break;
-                    case (int)StrukturdefinitionsTyp.Ortbaum:
+                    case (int)StructureType.OrtBaum:
                         _lblZusammenfassung.Text += "Ortbaum";
                         break;
-                    case (int)StrukturdefinitionsTyp.Kategoriebaum:
+                    case (int)StructureType.KategorieBaum:
                         _lblZusammenfassung.Text += "Kategoriebaum";
                         break;
                 }

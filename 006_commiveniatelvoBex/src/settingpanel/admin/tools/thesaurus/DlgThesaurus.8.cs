@@ -4,12 +4,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using com.mivenia.framework.common.logging;
-using com.mivenia.telvoBex.ExternalTools;
 using com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus;
 using com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.thesaurusservice;
-using telvoBex;
 using com.mivenia.framework.common.ui;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus

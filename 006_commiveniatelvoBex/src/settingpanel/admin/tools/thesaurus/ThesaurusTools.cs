@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.thesaurusservice;
-using telvoBex;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 {

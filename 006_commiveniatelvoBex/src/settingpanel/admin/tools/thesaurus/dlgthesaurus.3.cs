@@ -5,10 +5,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Atalasoft.dotImage.Lib;
 using com.mivenia.core;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
+using XMessageBox = com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog;
 using com.mivenia.telvoBex.settingpanel.@base;
 
@@ -702,7 +702,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 
 		void BtnSucheBegriffClick(object sender, EventArgs e)
 		{
-			var suchbegriffDlg = new DlgSucheBegriff();
+			var suchbegriffDlg = new extras.individualquery.dialog.DlgNewNode { Text = "Begriff in Strukturdefinitionen suchen" };
 			if (suchbegriffDlg.ShowDialog() != DialogResult.OK)
 			{
 				return;

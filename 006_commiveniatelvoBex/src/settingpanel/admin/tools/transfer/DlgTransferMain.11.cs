@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
-using com.mivenia.framework.common.properties;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.@interface;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
-using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools.ftp;
-using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools.mail;
 using com.mivenia.telvoBex.settingpanel.@base;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer

@@ -1,4 +1,3 @@
-using Atalasoft.Imaging.ImageProcessing.Channels;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Collections.Generic;
@@ -13,14 +12,11 @@ using System.Threading;
 using System.Windows.Forms;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.ui.Dialog;
-using com.mivenia.framework.common.ui.Theme;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.@interface;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.dialog;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
-using WinImage = Atalasoft.Imaging.Image;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 {

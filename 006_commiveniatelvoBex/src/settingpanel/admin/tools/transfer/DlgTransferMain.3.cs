@@ -5,15 +5,12 @@ using System.Globalization;
 using System.Timers;
 using System.Windows.Forms;
 using com.mivenia.core;
-using com.mivenia.core.database;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.CommonTools;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.@interface;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
 using com.mivenia.telvoBex.settingpanel.@base;
-using log4net;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 {

@@ -10,20 +10,12 @@ using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.exception;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
-using Atalasoft.dotImage;
-using com.mivenia.telvoBex.settingpanel.admin.tools.xml;
 using com.mivenia.settinginterface;
-using com.mivenia.core.data.images;
 using System.Xml.XPath;
-using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools.connection;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.@interface;
-using com.mivenia.core.data.user;
 using com.mivenia.framework.common.ui;
 using com.mivenia.video;
-using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.images;
-using com.mivenia.core.data.configuration;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 {

@@ -10,6 +10,7 @@ using Atalasoft.Imaging.WinControls;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
+using XMessageBox = com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.@interface;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
 using com.mivenia.telvoBex.settingpanel.@base;
@@ -526,7 +527,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                     // Entries are separated by ';' and commas inside an entry become spaces.
                     // Example: "Doe,Jane;Roe,Max" gives "Doe Jane" and "Roe Max".
                     foreach (string item in tag.Split(';'))
-                        lstProperties.Add(new ImageProperty("mivenia", "Person",
+                        lstProperties.Add(new tools.ImageProperty("mivenia", "Person",
                                                                 item.Replace(',', ' ')));
                 }
 
@@ -576,7 +577,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                 {
                     // Entries in the ExifTool group are skipped; the comparison ignores case.
                     if (!item.Group.Equals("ExifTool", StringComparison.OrdinalIgnoreCase))
-                        lstProperties.Add(new ImageProperty(item.Group, item.Name, item.Value));
+                        lstProperties.Add(new tools.ImageProperty(item.Group, item.Name, item.Value));
                 }
             }
         }
@@ -639,7 +640,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
             string erg = item.Trim();
             if (replace)
                 erg = item.Replace(toReplace, ' ').Trim();
-            lst.Add(new ImageProperty("mivenia", name, erg));
+            lst.Add(new tools.ImageProperty("mivenia", name, erg));
         }
 
         /// <summary>
@@ -655,7 +656,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
             // Items are not trimmed, so "a, b" gives "a" and " b"; an empty item between two
             // commas is added as an empty row.
             foreach (string item in collection.Split(','))
-                lst.Add(new ImageProperty("mivenia", collectionName, item));
+                lst.Add(new tools.ImageProperty("mivenia", collectionName, item));
         }
 
         #endregion

@@ -8,6 +8,7 @@ using Atalasoft.Imaging.Codec;
 
 using com.mivenia.core;
 using com.mivenia.framework.common.ui;
+using XMessageBox = com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.metadata;
 using com.mivenia.telvoBex.settingpanel.@base;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
@@ -15,12 +16,7 @@ using System.Text;
 using com.mivenia.telvoBex.settingpanel.options;
 using System.Windows.Forms.DataVisualization.Charting;
 using com.mivenia.framework.common.logging;
-using com.mivenia.telvoBex.settingpanel.administration.administration.tsmgmt.Maintenance;
-using com.mivenia.framework.states.scarecrow.viewer;
 using System.Collections;
-using com.mivenia.telvoBex.settingpanel.administration.administration.Creator;
-using com.mivenia.framework.common.io;
-using Atalasoft.Imaging.Codec.Metadata;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 {

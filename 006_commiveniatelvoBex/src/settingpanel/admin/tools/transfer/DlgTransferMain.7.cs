@@ -11,21 +11,14 @@ using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui;
 using com.mivenia.framework.common.ui.XMessageBox;
-using com.mivenia.shell.WebApp;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.@interface;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.dialog;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
 using com.mivenia.telvoBex.settingpanel.@base;
-using com.mivenia.telvoBex.settingpanel.common.tools;
-using com.mivenia.telvoBex.settingpanel.indexing.dialog;
 using com.mivenia.core;
 using com.mivenia.metadata;
 using com.mivenia.settinginterface;
 using Lassalle.Flow;
-using com.mivenia.framework.common.settings;
-using com.mivenia.framework.states.library;
-using com.mivenia.shell.admin.administrators;
-using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.model;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
     public partial class DlgTransferMain : SettingPanelBase  {

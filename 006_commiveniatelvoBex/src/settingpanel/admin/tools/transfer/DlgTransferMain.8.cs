@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Collections.Generic;
-using System.DirectoryServices;
-using System.DirectoryServices.AccountManagement;
 using System.Globalization;
 using System.IO.Compression;
 using System.Security.Principal;
@@ -14,7 +12,7 @@ using com.mivenia.framework.common;
 using System.ServiceProcess;
 using Atalasoft.Imaging.WinControls;
 using com.mivenia.framework.common.ui;
-using com.mivenia.framework.common.ui.status;
+using XMessageBox = com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.dialog;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
 using com.mivenia.telvoBex.settingpanel.@base;
@@ -27,7 +25,6 @@ using Atalasoft.Imaging.ColorManagement;
 using System.Net.FtpClient;
 
 
-using com.mivenia.framework.common.crypto;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 {
@@ -237,7 +234,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                     WriteIptcData = chkWriteIPTC.Checked;
                     UseEncryption = chkCrypt.Checked;
 
-                    if (!ZusammenfassendeMeldung("FTP Upload Bilder", checkShouldWritePaiExport: false, paiExport: false))
+                    if (!ZusammenfassendeMeldung("FTP Upload Bilder", false, false))
                     {
                         return;
                     }
@@ -274,7 +271,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                     WriteIptcData = chkWriteIPTC.Checked;
                     UseEncryption = chkCrypt.Checked;
 
-                    if (!ZusammenfassendeMeldung("FTP Upload Datenbankexport", checkShouldWritePaiExport: true, paiExport: false))
+                    if (!ZusammenfassendeMeldung("FTP Upload Datenbankexport", true, false))
                     {
                         return;
                     }
@@ -424,7 +421,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                         {
                             return;
                         }
-                        if (XMessageBox.XMessageBox.Show("Möchten Sie die Datei auf dem FTP Server löschen?" + Environment.NewLine + "Zu löschende Datei: " + selectedFile, "FTP Datei löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, showHelpLink: true, "hauptmas.htm#Meldungen") != DialogResult.Yes)
+                        if (XMessageBox.XMessageBox.Show("Möchten Sie die Datei auf dem FTP Server löschen?" + Environment.NewLine + "Zu löschende Datei: " + selectedFile, "FTP Datei löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, true, "hauptmas.htm#Meldungen") != DialogResult.Yes)
                         {
                             return;
                         }
@@ -434,7 +431,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                     else
                     {
 
-                        if (XMessageBox.XMessageBox.Show("Möchten Sie die selektierten Dateien auf dem FTP Server löschen?" + Environment.NewLine + "Anzahl zu löschender Dateien: " + filesCount.ToString(), "FTP Dateien löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, showHelpLink: true, "hauptmas.htm#Meldungen") != DialogResult.Yes)
+                        if (XMessageBox.XMessageBox.Show("Möchten Sie die selektierten Dateien auf dem FTP Server löschen?" + Environment.NewLine + "Anzahl zu löschender Dateien: " + filesCount.ToString(), "FTP Dateien löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, true, "hauptmas.htm#Meldungen") != DialogResult.Yes)
                         {
                             return;
                         }
@@ -473,7 +470,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                     {
                         return;
                     }
-                    if (XMessageBox.XMessageBox.Show("Möchten Sie den Ordner auf dem FTP Server löschen?" + Environment.NewLine + "Zu löschender Ordner: " + selectedFolder, "FTP Ordner löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, showHelpLink: true, "hauptmas.htm#Meldungen") != DialogResult.Yes)
+                    if (XMessageBox.XMessageBox.Show("Möchten Sie den Ordner auf dem FTP Server löschen?" + Environment.NewLine + "Zu löschender Ordner: " + selectedFolder, "FTP Ordner löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, true, "hauptmas.htm#Meldungen") != DialogResult.Yes)
                     {
                         return;
                     }

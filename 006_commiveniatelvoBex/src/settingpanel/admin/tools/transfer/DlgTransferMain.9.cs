@@ -1002,7 +1002,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                 DisconnectFtpServer();
                 _txtFtpServer.Text = Core.CfgGetString(User, AppName, "Transfer", "_txtServerName");
                 _txtFtpUserKennung.Text = Core.CfgGetString(User, AppName, "Transfer", "_txtBenutzerName");
-                _txtFtpUserPasswort.Text = Core.CfgGetString(User, AppName, "Transfer", "_txtBenutzerName");
+                _txtFtpUserPasswort.Text = Core.CfgGetString(User, AppName, "Transfer", "_txtPasswort");
                 _ftpPort = Core.CfgGetInt(User, AppName, "Transfer", "_txtPort");
                 _ftpTimeout = Core.CfgGetInt(User, AppName, "Transfer", "_txtTimeOut");
 

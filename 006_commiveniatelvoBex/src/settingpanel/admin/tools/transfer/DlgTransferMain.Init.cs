@@ -2,14 +2,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Atalasoft.Imaging.Codec;
 using com.mivenia.core;
-using com.mivenia.core.service.variant;
 using com.mivenia.framework.common;
-using com.mivenia.framework.common.driveprovider;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.@interface;
 using com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools;
-using log4net;
 using static com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools.MiveniaTransferSettings;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer

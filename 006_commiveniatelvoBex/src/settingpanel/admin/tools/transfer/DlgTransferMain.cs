@@ -36,7 +36,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 
 		private const string NowWebAccessWarning = "Diese Funktion steht derzeit nicht zur Verfügung, da keine Verbindung zum Internet besteht.";
 
-		private const string MiveniaTransferMailPrefix = "miveniaTransfer_AdressbuchMail";
+		internal const string MiveniaTransferMailPrefix = "miveniaTransfer_AdressbuchMail";
 		private const string Klein = "klein";
 		private const string Mittel = "mittel";
 		private const string Gross = "groß";
@@ -73,7 +73,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
         private int _dateiGroesseMittelProzent;
         private int _dateiGroesseGrossProzent;
 
-        private const string MiveniaRegistryKey = "Software\\VB and VBA Program Settings\\PictureDB\\picdb";
+        internal const string MiveniaRegistryKey = "Software\\VB and VBA Program Settings\\PictureDB\\picdb";
 
         private string _currentCloudProblem;
         private string _currentSocialMediaProblem;

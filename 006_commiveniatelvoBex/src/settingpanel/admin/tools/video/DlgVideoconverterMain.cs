@@ -490,7 +490,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
                 }
                 else
                 {
-                    Core.Core.ImageStore.ConvertFileNameToId(_fileGiven, ref _idAsset);
+                    Core.Core.ImageStore.ConvertFileNameToId(_fileGiven, out _idAsset);
                     _tsVideoID.Text = "Video-ID: " + _idAsset;
                 }
 				_tsVideoID.Refresh();
@@ -1305,7 +1305,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
 		{
 			using (LogManager.GetTracer(Logger))
 			{
-				DlgMetaData.ShowMetaData(_videoConverter.GetMetaDataInfo());
+				new com.mivenia.video.dialogs.DlgMetaData(_videoConverter.GetMetaDataInfo()).ShowDialog();
 			}
 		}
 
@@ -1626,7 +1626,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
 					int count = 1;
 					foreach (var fileName in lstExploded)
 					{
-						Core.Core.DuplicateImage(_idAsset, ref thumbId, fileName);
+						Core.Core.DuplicateImage(_idAsset, out thumbId, fileName);
 						Io.SafeDeleteFile(fileName);
 						Core.Core.UpdateImageExtension(thumbId, fileName);
 						Core.Core.AddCommentImage(thumbId, "Szenenbild Nr. " +count);
@@ -1664,7 +1664,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
 					int count = 1;
 					foreach (var fileName in lstExploded)
 					{
-						Core.Core.DuplicateImage(_idAsset, ref thumbId, fileName);
+						Core.Core.DuplicateImage(_idAsset, out thumbId, fileName);
 						Io.SafeDeleteFile(fileName);
 						Core.Core.UpdateImageExtension(thumbId, fileName);
 						Core.Core.AddCommentImage(thumbId, "Szenenbild Nr. " + count);

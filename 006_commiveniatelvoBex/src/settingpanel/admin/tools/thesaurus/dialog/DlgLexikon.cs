@@ -173,7 +173,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog {
             using (LogManager.GetTracer(Logger)) {
                 // Closing still saves the thesaurus's current user dictionary before the dialog
                 // ends.
-                _thesaurus.SaveUserDictionary();
+                _thesaurus.SaveUserDictionary(new List<string>(_thesaurus.UserDictionaryEntries));
                 SelectNone();
                 DialogResult = _wasRemoved ? DialogResult.OK : DialogResult.Cancel;
                 Close();
@@ -186,14 +186,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog {
 
                 foreach (String begriff in lexikonBegriffe) {
                     // Contains compares the strings, so terms already listed are skipped and
-                    // QuickAdd is called only for new ones.
+                    // only new ones are added to the user dictionary.
                     if (_lstItems.Items.Contains(begriff) == false) {
                         _lstItems.Items.Add(begriff);
-                        _thesaurus.QuickAdd(begriff);
+                        _thesaurus.CurrentWord = begriff;
+                        _thesaurus.Add();
                     }
                 }
                 // One save after the loop covers all terms added above.
-                _thesaurus.SaveUserDictionary();
+                _thesaurus.SaveUserDictionary(new List<string>(_thesaurus.UserDictionaryEntries));
                 _lblCountItems.Text = String.Format("{0}/{1} gewählt", 0, _lstItems.Items.Count);
             }
         }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.lexikon;
 using com.mivenia.minoVan;
 using com.mivenia.framework.common.ui.XMessageBox;
 
@@ -21,7 +20,7 @@ public class DlgNewNode : Form
 	private bool _begriffExistiert;
 	private bool _begriffFalsch;
 	private IContainer components;
-	private TextBox textBox1;
+	protected TextBox textBox1;
 	private Button _btnOK;
 	private ListBox listBox1;
 	private Label label1;
@@ -142,7 +141,7 @@ public class DlgNewNode : Form
 			text = text + " der Begriff im Baum bereits vergeben ist " + Environment.NewLine;
 		}
 		text = text + Environment.NewLine + "Korrigieren Sie den Begriff oder nehmen ihn in das Benutzerlexikon auf." + Environment.NewLine + "Bitte versuchen Sie es anschließend erneut.";
-		XMessageBox.Show(this, text, "Begriff umbenennen", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, topMost: false);
+		XMessageBox.Show(this, text, "Begriff umbenennen", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 	}
 
 	private void ApplyToolTips()

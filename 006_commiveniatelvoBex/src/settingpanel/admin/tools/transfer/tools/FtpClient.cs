@@ -7,12 +7,6 @@ using com.mivenia.framework.common.logging;
 
 namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
 {
-    #region Delegates & Events
-
-    public delegate void RemoteFileSystemConnectionResetEvent();
-
-    #endregion
-
     /// <summary>
     /// Eine FTP-Klasse
     /// </summary>

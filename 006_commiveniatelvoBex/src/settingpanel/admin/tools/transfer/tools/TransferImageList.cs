@@ -687,7 +687,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                     // IsRawImage sets name to the raw file name that belongs to this standard
                     // image. Only a raw file with exactly that file name (case-sensitive) is
                     // paired.
-                    if (com.mivenia.core.Core.IsRawImage(standardImage, ref name))
+                    if (com.mivenia.core.Core.IsRawImage(standardImage, out name))
                     {
                         //enthält die Namensbildung des Raw-Files zur Original-Datei, wenn nicht, nicht verarbeiten
                         foreach (var rawImage in _lstRawImagesForTransfer)
