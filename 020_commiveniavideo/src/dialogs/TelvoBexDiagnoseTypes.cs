@@ -1,8 +1,6 @@
 // elbeLio's side of the telvoBex types that the shared DlgDiagnose (006 commondialog/, linked into elbeLio) reads.
 // elbeLio has no cockpit options panel: the contact data entered in the dialog are kept for the run.
-// The upload goes to elbeLio's own debug service URL (Properties.Settings).
-using System.Net;
-using com.mivenia.video.Properties;
+// The upload goes through telvoBex's debug service client (linked) to elbeLio's own debug service URL.
 
 namespace com.mivenia.telvoBex.settingpanel.options
 {
@@ -16,33 +14,15 @@ namespace com.mivenia.telvoBex.settingpanel.options
     }
 }
 
-namespace com.mivenia.telvoBex.debugservice
+namespace com.mivenia.telvoBex.Properties
 {
-    public class DebugInfo
+    /// <summary>
+    /// The debug service client linked from telvoBex (debugservice/Reference.cs) reads its URL here: elbeLio's own setting.
+    /// </summary>
+    internal sealed class Settings
     {
-        public string Author;
-        public string AuthorMail;
-        public string Description;
-        public string ModuleName;
-        public bool InformAuthorOnProcessing;
-        public bool ErrorIsReproducable;
-    }
+        public static Settings Default { get; } = new Settings();
 
-    public class MiveniaDebugService
-    {
-        /// <summary>Sends the diagnose ZIP; a server that can't be reached gives a WebException.</summary>
-        public void Upload(byte[] data, DebugInfo info)
-        {
-            using (var client = new WebClient())
-            {
-                client.QueryString["author"] = info.Author;
-                client.QueryString["mail"] = info.AuthorMail;
-                client.QueryString["description"] = info.Description;
-                client.QueryString["module"] = info.ModuleName;
-                client.QueryString["inform"] = info.InformAuthorOnProcessing.ToString();
-                client.QueryString["reproducable"] = info.ErrorIsReproducable.ToString();
-                client.UploadData(Settings.Default.elbeLio_com_mivenia_debugservice_MiveniaDebugService, data);
-            }
-        }
+        public string telvoBex_debugservice_MiveniaDebugService => com.mivenia.video.Properties.Settings.Default.elbeLio_com_mivenia_debugservice_MiveniaDebugService;
     }
 }
