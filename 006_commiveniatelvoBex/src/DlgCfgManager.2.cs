@@ -804,6 +804,9 @@ namespace com.mivenia.telvoBex
                 // Restored in OnShown because the form must exist on screen before its bounds and
                 // window state can be set.
                 this.RestoreLastWindowPosition();
+                // The first size change opens the start panel (OnSizeChanged, once); a window
+                // that keeps its size raises none, so it is raised here.
+                base.OnSizeChanged(EventArgs.Empty);
 
                 if (DlgApplicationTipp.IsActive)
                 {

@@ -230,12 +230,13 @@ namespace com.mivenia.telvoBex {
                     var ret = FindNodeByName(_treeSettings.Nodes, name);
                     if (ret != null) {
                         _treeSettings.SelectedNode = ret;
+                        // AfterSelect shows the panel without a tab, so the tab asked for is switched to here.
+                        if (CurrentDialog is ISettingPanelTabBase tab && CurrentDialog.Constant == name && tabNumber > -1) tab.SwitchToTabNumber(tabNumber);
                         return;
                     }
                 }
 
                 Logger.DebugFormat("Wechsel zu Dialog: '{0}'", name);
-                Dialogmanager.Instanz.ShowDialog(name);
                 _lblPanelCountChanges.Text = string.Empty;
                 // The outgoing panel is passivated and removed before the new one is added, so
                 // only one panel is ever docked in the left area.
@@ -260,6 +261,9 @@ namespace com.mivenia.telvoBex {
                 SuspendLayout();
                 cUser.SuspendLayout();
                 CurrentDialog = cUser;
+                // Recorded in the history only now: its change event (OnDialogManagerDialogChanged)
+                // then finds this panel current and does not show it a second time.
+                Dialogmanager.Instanz.ShowDialog(name);
                 // The tab is switched before activation, so the panel activates on the requested
                 // tab.
                 if (CurrentDialog is ISettingPanelTabBase iTab && tabNumber > -1) {

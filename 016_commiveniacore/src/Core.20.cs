@@ -169,7 +169,14 @@ namespace com.mivenia.core
       get
       {
         string buf = "";
-        _getIdsOfMarkedImages( ref buf, "" );
+        try
+        {
+          _getIdsOfMarkedImages( ref buf, "" );
+        }
+        catch( Exception ex )
+        {
+          Logger.Error( "Fehler bei _getIdsOfMarkedImages: " + ex.Message );
+        }
         // The ids arrive as one '~'-separated string; empty or non-numeric pieces are dropped, so
         // an empty buffer yields nothing.
         string[] splittemp = buf.Split( new char[] { '~' } );

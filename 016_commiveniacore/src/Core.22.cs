@@ -22,7 +22,16 @@ namespace com.mivenia.core
                 string agreementList = "";
                 // A non-zero return code means failure, and the sequence is then empty rather than
                 // throwing.
-                if (_getDsgvoAgreementList(ref agreementList, null) == 0)
+                int result = -1;
+                try
+                {
+                    result = _getDsgvoAgreementList(ref agreementList, null);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Fehler bei _getDsgvoAgreementList: " + ex.Message);
+                }
+                if (result == 0)
                 {
                     // The list arrives as ids joined by '-', e.g. "3-17-42" yields 3, 17, 42.
                     // Empty pieces from leading, trailing or doubled dashes are skipped, as are

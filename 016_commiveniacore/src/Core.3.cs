@@ -81,8 +81,15 @@ namespace com.mivenia.core
         public static void FillKeywords(Node<string> node)
         {
             string children = string.Empty;
-            _getKeywordTree(ref children, node.Data);
-            // An empty or null answer means a leaf, which ends the recursion.
+            try
+            {
+                _getKeywordTree(ref children, node.Data);
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorFormat("Problem bei FillKeywords: {0}", ex.Message);
+            }
+            // An empty or null answer (also after a failed read) means a leaf, which ends the recursion.
             if (string.IsNullOrEmpty(children))
             {
                 return;
@@ -259,13 +266,20 @@ namespace com.mivenia.core
             // comes back without any count limit.
             using (new MaxListCountIgnorer())
             {
-                if (verknuepft)
+                try
                 {
-                    listFunction(ref list, "NurKI");
+                    if (verknuepft)
+                    {
+                        listFunction(ref list, "NurKI");
+                    }
+                    else
+                    {
+                        listFunction(ref list, "NurKINurUnverknüpft");
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    listFunction(ref list, "NurKINurUnverknüpft");
+                    Logger.ErrorFormat("Problem bei GetKIItems: {0}", ex.Message);
                 }
             }
             // Entries are separated by "~". Anything from the first "#" onward is cut off, so only

@@ -63,7 +63,11 @@ namespace com.mivenia.core {
 
             var listString = string.Empty;
             using (new MaxListCountIgnorer()) {
-                listfunktion(ref listString, prefix, idWebUser, idGuest);
+                try {
+                    listfunktion(ref listString, prefix, idWebUser, idGuest);
+                } catch (Exception ex) {
+                    Logger.Error("GetItems " + domain + ": " + ex.Message);
+                }
             }
 
             foreach (var item in listString.Split('~')) {

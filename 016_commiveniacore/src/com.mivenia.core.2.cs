@@ -1002,10 +1002,20 @@ namespace com.mivenia.core
         string rating1 = string.Empty;
         string rating2 = string.Empty;
         string additional = string.Empty;
-        // Set 1 is always appended, even when the read fails. Each set adds nine entries in the
+        // Set 1 is always appended, even when the read fails (a call that can't be made leaves the
+        // list empty). Each set adds nine entries in the
         // fixed order headline, keywords, description and rating pairs, then additional. Callers
         // index by multiples of nine: 9, 18 or 27 entries.
-        int result = _readSideCars(1, ref headline1, ref headline2, ref keywords1, ref keywords2, ref description1, ref description2, ref rating1, ref rating2, ref additional);
+        int result;
+        try
+        {
+          result = _readSideCars(1, ref headline1, ref headline2, ref keywords1, ref keywords2, ref description1, ref description2, ref rating1, ref rating2, ref additional);
+        }
+        catch (Exception ex)
+        {
+          Logger.Error("Fehler bei _readSideCars: " + ex.Message);
+          return;
+        }
         lstItems.Add(headline1);
         lstItems.Add(headline2);
         lstItems.Add(keywords1);

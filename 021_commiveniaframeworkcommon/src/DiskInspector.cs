@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 namespace com.mivenia.framework.common {
@@ -59,10 +60,15 @@ namespace com.mivenia.framework.common {
         }
 
         /// <summary>
-        ///     Freier Speicher des Laufwerks, auf dem path liegt
+        ///     Freier Speicher des Laufwerks, auf dem path liegt; -1, wenn er nicht ermittelt werden kann
         /// </summary>
         public static long GetTotalFreeSpace(string path, DataUnit unit) {
-            long free = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(path))).TotalFreeSpace;
+            long free;
+            try {
+                free = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(path))).TotalFreeSpace;
+            } catch (Exception) {
+                return -1;
+            }
             for (var i = 0; i < (int)unit; i++) {
                 free /= 1000;
             }

@@ -1,8 +1,9 @@
 // Stands in for the two outside servers of the telvoBex thesaurus tool (DlgThesaurus): the SOAP web service "MinoVan"
-// (GetVersions, GetVersionsForKeyword, CountDownload) and the download site of structure definition files
+// (GetVersions, GetVersionsForKeyword, CountDownload, Upload) and the download site of structure definition files
 // (.../downloads/Thesaurus/<file>). It listens on this machine only and serves the *.csv files of one folder: each file
 // is one StructureFileInfo (its tree type from the file name: "Ort..." places, "Kategorie..." categories, else
-// keywords; approved unless its .info says otherwise), a download is the file zipped as SD.csv.
+// keywords; approved unless its .info says otherwise), a download is the file zipped as SD.csv, an upload is stored
+// there with its info as .info.
 // usage: mono ThesaurusService.exe [folder] [prefix]   (default: . and http://127.0.0.1:18733/)
 using System;
 using System.Collections.Generic;
@@ -88,6 +89,9 @@ namespace ThesaurusService
                     Console.WriteLine(downloaded + ": " + Downloads[downloaded] + " downloads");
                     result = null;
                     break;
+                case "Upload":
+                    result = Upload(Convert.FromBase64String((string)operation.Element(Tns + "theFile") ?? ""), operation.Element(Tns + "info"));
+                    break;
                 default:
                     response.StatusCode = 500;
                     Write(response, new XElement(Soap + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "unknown operation " + name)));
@@ -137,6 +141,24 @@ namespace ThesaurusService
                     new XElement(Tns + "InformAuthor", "false"),
                     new XElement(Tns + "CountDownloads", downloads));
             }
+        }
+
+        /// <summary>
+        /// Stores an uploaded structure definition file and its info; it is listed as not approved until the .info
+        /// says otherwise.
+        /// </summary>
+        private static bool Upload(byte[] content, XElement info)
+        {
+            string fileName = Path.GetFileName((string)info?.Element(Tns + "DateiName") ?? "");
+            if (content.Length == 0 || !fileName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
+            string file = Path.Combine(_folder, fileName);
+            File.WriteAllBytes(file, content);
+            info.Save(file + ".info");
+            Console.WriteLine("Upload " + fileName);
+            return true;
         }
 
         private static byte[] Zip(byte[] content)

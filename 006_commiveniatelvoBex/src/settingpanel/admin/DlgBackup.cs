@@ -656,6 +656,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 		{
 			using (LogManager.GetTracer(Logger))
 			{
+				// Load comes again each time the panel is shown again; the handlers are attached once.
+				Load -= OnLoad;
 				_workerTailFile.WorkerSupportsCancellation = false;
 				_workerTailFile.WorkerReportsProgress = false;
 				_workerTailFile.DoWork += WorkerThreadTailFile;

@@ -136,6 +136,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin
         {
             using (LogManager.GetTracer(Logger))
             {
+                // Load comes again each time the panel is shown again; the handlers are attached once.
+                Load -= OnLoad;
                 _txtEnterImageId.KeyDown += OnTakeImageId;
                 _txtEnterImageId.KeyPress += OnAllowNumbersOnly;
 

@@ -320,6 +320,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin
         {
             using (LogManager.GetTracer(Logger))
             {
+                // Load comes again each time the panel is shown again; the lists and handlers are set up once.
+                Load -= OnLoad;
                 // Default purge date is five years back; the default query window is the last
                 // seven days.
                 _dateClearLogBookBefore.Value = System.DateTime.Now.AddYears(-5);

@@ -382,7 +382,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
 
                 SettingRegistry.Instanz.Register(_txtDatenbankSchema,
                                                  string.Empty,
-                                                 SettingType.int_type,
+                                                 SettingType.String,
                                                  "Name des Datenbankschemas das in der Cient Server Installation  \n" +
                                                  "am Client eingegeben werden muss, um sich mit dem der \n" +
                                                  "gewünschten Datenbank am Server zu verbinden",

@@ -1443,7 +1443,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.filemgr
                 // The +1 skips the backslash after the root. completeSource must lie under
                 // rootPath, otherwise Substring cuts the wrong part or throws.
                 string source = completeSource.Substring(rootPath.Length + 1);
-                string[] arr = source.Split(new char[] { '\\' });
+                string[] arr = source.Split(new char[] { '\\', Path.DirectorySeparatorChar });
                 string dest = destinationPath;
                 foreach (string s in arr)
                 {

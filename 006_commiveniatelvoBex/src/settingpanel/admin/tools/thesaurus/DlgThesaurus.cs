@@ -147,7 +147,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
         private bool _downloadCanceled;
         private bool _unzipCanceled;
 
-        private const string RemoteDownloadPath = "http://www.mivenia.example/downloads/Thesaurus/";
+        /// <summary>
+        /// Download site of the structure definition files; can be set in the application's config (appSettings
+        /// ThesaurusDownloadPath), e.g. to a stand-in on this machine.
+        /// </summary>
+        private static readonly string RemoteDownloadPath =
+            System.Configuration.ConfigurationManager.AppSettings["ThesaurusDownloadPath"] ?? "http://www.mivenia.example/downloads/Thesaurus/";
 
         private const string MiveniaWrongChars = ",#'\"~^";
 

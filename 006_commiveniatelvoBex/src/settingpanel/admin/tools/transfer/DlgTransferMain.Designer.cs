@@ -959,6 +959,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 			this.btnRefresh.Name = "btnRefresh";
 			this.btnRefresh.Text = "Markierungen neu laden";
 			this.btnRefresh.AutoSize = true;
+			this.btnRefresh.Dock = global::System.Windows.Forms.DockStyle.Right;
 			this.btnRefresh.Click += new global::System.EventHandler(this.BtnRefreshClick);
 			this.btnCancelConnectionCloud.Name = "btnCancelConnectionCloud";
 			this.btnCancelConnectionCloud.Text = "Trennen";
@@ -1291,6 +1292,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 			this.panel1.Controls.Add(this.lblHeader);
 			this.panel1.Controls.Add(this._tsTipp);
 			this.panel1.Controls.Add(this._btnSettings);
+			this.panel1.Controls.Add(this.btnRefresh);
 			flowStatus.Controls.Add(this.tsLabelInfo);
 			flowStatus.Controls.Add(this.tsLabelInfo2);
 			flowStatus.Controls.Add(this._sbProgress);
@@ -1330,7 +1332,6 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 			flowDatenButtons.Controls.Add(this.btnLast);
 			flowDatenButtons.Controls.Add(this.btnDelete);
 			flowDatenButtons.Controls.Add(this.btnRefreshImages);
-			flowDatenButtons.Controls.Add(this.btnRefresh);
 			flowDatenButtons.Controls.Add(this.btnFilter);
 			flowDatenButtons.Controls.Add(this.chkDetails);
 			this.tableLayoutPanel2.Controls.Add(this.label1);
