@@ -6,39 +6,21 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Xml.Linq;
+using StandIns;
 
 namespace DebugService
 {
     internal static class Program
     {
-        private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
-        private static readonly XNamespace Tns = "http://tempuri.org/";
+        private static readonly XNamespace Tns = SoapHost.Tns;
         private static string _folder;
 
         private static void Main(string[] args)
         {
             _folder = Path.GetFullPath(args.Length > 0 ? args[0] : ".");
             Directory.CreateDirectory(_folder);
-            var listener = new HttpListener();
-            listener.Prefixes.Add(args.Length > 1 ? args[1] : "http://127.0.0.1:18732/");
-            listener.Start();
-            Console.WriteLine("DebugService: " + string.Join(" ", listener.Prefixes) + " stores into " + _folder);
-            while (true)
-            {
-                HttpListenerContext context = listener.GetContext();
-                try
-                {
-                    Handle(context.Request, context.Response);
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine(ex.Message);
-                    context.Response.StatusCode = 500;
-                }
-                context.Response.Close();
-            }
+            SoapHost.Serve(args.Length > 1 ? args[1] : "http://127.0.0.1:18732/", "DebugService", "stores into " + _folder, Handle);
         }
 
         private static void Handle(HttpListenerRequest request, HttpListenerResponse response)
@@ -48,25 +30,15 @@ namespace DebugService
                 response.StatusCode = 404;
                 return;
             }
-            XElement operation = XDocument.Load(request.InputStream).Root.Element(Soap + "Body").Elements().First();
+            XElement operation = SoapHost.Operation(request);
             string name = operation.Name.LocalName;
-            Console.WriteLine("SOAP " + name);
             if (name != "Upload")
             {
-                response.StatusCode = 500;
-                Write(response, new XElement(Soap + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "unknown operation " + name)));
+                SoapHost.Fault(response, name);
                 return;
             }
             bool stored = Upload(Convert.FromBase64String((string)operation.Element(Tns + "theFile") ?? ""), operation.Element(Tns + "info"));
-            Write(response, new XElement(Tns + "UploadResponse", new XElement(Tns + "UploadResult", stored)));
-        }
-
-        private static void Write(HttpListenerResponse response, XElement content)
-        {
-            var envelope = new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body", content));
-            byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>" + envelope);
-            response.ContentType = "text/xml; charset=utf-8";
-            response.OutputStream.Write(bytes, 0, bytes.Length);
+            SoapHost.Write(response, new XElement(Tns + "UploadResponse", new XElement(Tns + "UploadResult", stored)));
         }
 
         /// <summary>
