@@ -271,9 +271,9 @@ namespace Tests
       (BackgroundWorker)typeof(DlgBackup).GetField("_workerBackup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Panel());
 
     // the panel shown in the main window
-    static SettingPanelBase Panel() => All(TelvoBexHost.Main).OfType<SettingPanelBase>().First(p => p.Visible);
+    static SettingPanelBase Panel() => TelvoBexHost.All(TelvoBexHost.Main).OfType<SettingPanelBase>().First(p => p.Visible);
 
-    static Control Ctl(string name) => All(Panel()).First(c => c.Name == name);
+    static Control Ctl(string name) => TelvoBexHost.All(Panel()).First(c => c.Name == name);
 
     static void Link(string name)
     {
@@ -295,7 +295,5 @@ namespace Tests
       }
       Application.DoEvents();
     }
-
-    static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
   }
 }

@@ -86,12 +86,12 @@ namespace Tests
     public void EveryHubTileOpensItsPage(string hub, int tiles)
     {
       Open(hub);
-      var names = TelvoBexHost.Get(() => All(Panel()).Where(c => c.Name.StartsWith("_btn")).Select(c => c.Name).ToList());
+      var names = TelvoBexHost.Get(() => TelvoBexHost.All(Panel()).Where(c => c.Name.StartsWith("_btn")).Select(c => c.Name).ToList());
       var reached = new HashSet<string>();
       foreach (var name in names)
       {
         Open(hub);
-        TelvoBexHost.Answering(() => Click(All(Panel()).Single(c => c.Name == name)));
+        TelvoBexHost.Answering(() => Click(TelvoBexHost.All(Panel()).Single(c => c.Name == name)));
         reached.Add(Dialogmanager.Instanz.Current);
       }
       Assert.Equal(tiles, reached.Count);
@@ -107,7 +107,7 @@ namespace Tests
       Open("Settings_miveniaClassic_Dubletten");
       TelvoBexHost.Get(() =>
       {
-        var chk = (CheckBox)All(Panel()).Single(c => c.Name == "_chkUhrzeit");
+        var chk = (CheckBox)TelvoBexHost.All(Panel()).Single(c => c.Name == "_chkUhrzeit");
         chk.Checked = !chk.Checked;
         try
         {
@@ -128,7 +128,7 @@ namespace Tests
       bool was = DlgCfgManager.HighlightChanges, saved = false, now = was;
       var seen = TelvoBexHost.Answering(() =>
       {
-        var chk = (CheckBox)All(Panel()).Single(c => c.Name == "_chkAenderungenFarblichMarkieren");
+        var chk = (CheckBox)TelvoBexHost.All(Panel()).Single(c => c.Name == "_chkAenderungenFarblichMarkieren");
         chk.Checked = !was;
         saved = Panel().SaveDataForUser(DlgCfgManager.Instanz.CurrentUser, true);
         now = DlgCfgManager.HighlightChanges;
@@ -197,9 +197,9 @@ namespace Tests
     {
       Open("Settings_miveniaClassic_Autotagging");
       int errors = TelvoBexHost.Errors.Count;
-      TelvoBexHost.Answering(() => Click(All(Panel()).Single(c => c.Name == "_btnReloadKIItems")));
+      TelvoBexHost.Answering(() => Click(TelvoBexHost.All(Panel()).Single(c => c.Name == "_btnReloadKIItems")));
       Assert.Equal(errors, TelvoBexHost.Errors.Count);
-      Assert.Empty(TelvoBexHost.Get(() => ((TreeView)All(Panel()).Single(c => c.Name == "_treeKI")).Nodes.Cast<TreeNode>().ToList()));
+      Assert.Empty(TelvoBexHost.Get(() => ((TreeView)TelvoBexHost.All(Panel()).Single(c => c.Name == "_treeKI")).Nodes.Cast<TreeNode>().ToList()));
     }
 
     // Accepting the page with the tagging engine off offers to remove the KI terms; Yes removes them through Core.
@@ -209,7 +209,7 @@ namespace Tests
       Open("Settings_miveniaClassic_Autotagging");
       var seen = TelvoBexHost.Answering(() =>
       {
-        var chk = (CheckBox)All(Panel()).Single(c => c.Name == "_chkTaggingEngineVerwenden");
+        var chk = (CheckBox)TelvoBexHost.All(Panel()).Single(c => c.Name == "_chkTaggingEngineVerwenden");
         var was = chk.Checked;
         chk.Checked = false;
         Panel().AcceptChanges();
@@ -226,7 +226,7 @@ namespace Tests
       Open("Settings_miveniaClassic_Allgemein");
       var set = TelvoBexHost.Get(() =>
       {
-        var chk = (CheckBox)All(Panel()).Single(c => c.Name == "_chkSichtbarkeitVonBildernBeschraenken");
+        var chk = (CheckBox)TelvoBexHost.All(Panel()).Single(c => c.Name == "_chkSichtbarkeitVonBildernBeschraenken");
         var seen = new List<bool>();
         foreach (var on in new[] { !chk.Checked, chk.Checked })
         {
@@ -247,7 +247,7 @@ namespace Tests
       Open("Settings_miveniaClassic_Transfer", 0);
       Open("Settings_miveniaClassic_Query");
       Open("Settings_miveniaClassic_Transfer", 2);
-      Func<int> tab = () => TelvoBexHost.Get(() => All(Panel()).OfType<TabControl>().Single(t => t.Name == "_tabControl").SelectedIndex);
+      Func<int> tab = () => TelvoBexHost.Get(() => TelvoBexHost.All(Panel()).OfType<TabControl>().Single(t => t.Name == "_tabControl").SelectedIndex);
       Assert.Equal(2, tab());
       Open("Settings_miveniaClassic_Transfer", 99);
       Assert.Equal(2, tab());
@@ -273,7 +273,5 @@ namespace Tests
       else c.Text = value;
       return 0;
     }
-
-    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
   }
 }

@@ -74,8 +74,7 @@ namespace Tests
     static List<string> Run(Action job, params DialogResult[] answers) => Run(job, null, null, answers);
     static bool Came(List<string> seen, string caption) => seen.Any(s => s.StartsWith(caption + ": "));
 
-    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-    static IEnumerable<string> Texts(Control c) => All(c).Select(x => x.Text).Where(t => !string.IsNullOrWhiteSpace(t));
+    static IEnumerable<string> Texts(Control c) => TelvoBexHost.All(c).Select(x => x.Text).Where(t => !string.IsNullOrWhiteSpace(t));
 
     [Theory]
     [InlineData("mivenia_adsmgr", "DlgAdsManager")]
