@@ -93,6 +93,9 @@ namespace Tests
             var shown = true;
             var keys = new System.Threading.Thread(() =>
             {
+                // keys only count once the box is on screen (a busy machine may take a while to show it)
+                using (var box = System.Diagnostics.Process.Start("xdotool", "search --sync --onlyvisible --name Frage"))
+                    if (!box.WaitForExit(30000)) box.Kill();
                 for (var i = 0; shown; i++)
                 {
                     System.Threading.Thread.Sleep(700);
