@@ -127,6 +127,8 @@ namespace Tests
       DlgCfgManager.IsSuperuser = Core.IsCurrentUserSuperUser;
       var main = new DlgCfgManager();
       main.InitialTab(tab);
+      // the pointer rests outside the window, so no control's tooltip pops up while the tests work
+      Cursor.Position = new System.Drawing.Point(0, Screen.PrimaryScreen.Bounds.Bottom - 1);
       StartMessages = Answer(() => { main.Show(); Application.DoEvents(); }, null);
       return main;
     }

@@ -47,7 +47,7 @@ namespace Tests
         start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(home, "machine");
       }
       using (var process = Process.Start(start))
-      using (var xdotool = answerYes ? Process.Start(new ProcessStartInfo("xdotool", "search --sync --onlyvisible --name rforderlich key --window %1 y") { UseShellExecute = false, RedirectStandardError = true }) : null)
+      using (var xdotool = answerYes ? Process.Start(new ProcessStartInfo("sh", "-c \"while sleep 1; do xdotool search --onlyvisible --name rforderlich key --window %1 y; done\"") { UseShellExecute = false, RedirectStandardError = true }) : null)
       {
         var output = process.StandardOutput.ReadToEndAsync();
         bool ended = process.WaitForExit(60000);

@@ -11,6 +11,15 @@ namespace NHunspell
     {
         private WordList _wordList;
 
+        // Hunspell bounds its suggestion search by processor time, the port by the clock: on a busy machine its
+        // quarter-second default ends the search before the usual suggestions are found, so the bounds are wider here.
+        private static readonly QueryOptions SuggestOptions = new QueryOptions
+        {
+            TimeLimitSuggestGlobal = TimeSpan.FromSeconds(5),
+            TimeLimitSuggestStep = TimeSpan.FromSeconds(1),
+            TimeLimitCompoundSuggest = TimeSpan.FromSeconds(1),
+        };
+
         public Hunspell(string affFile, string dictFile)
         {
             _wordList = WordList.CreateFromFiles(dictFile, affFile);
@@ -23,7 +32,7 @@ namespace NHunspell
 
         public List<string> Suggest(string word)
         {
-            return _wordList.Suggest(word).ToList();
+            return _wordList.Suggest(word, SuggestOptions).ToList();
         }
 
         /// <summary>
