@@ -346,10 +346,9 @@ namespace Tests
         domain.SetData("seen", seen.Concat(TelvoBexHost.Errors.Select(e => e.ToString())).ToArray());
       }
 
+      // The domain stays loaded (see TelvoBexHost.StartApart).
       public void Dispose()
       {
-        if (_domain != null)
-          AppDomain.Unload(_domain);
         foreach (var service in _services)
         {
           service.Kill();

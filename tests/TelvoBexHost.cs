@@ -88,19 +88,14 @@ namespace Tests
 
     // Starts the main window once more in an application domain of its own (own statics) with the command-line index tab,
     // as Program.Main hands it on; returns the start's messages, then the panel shown, then the tree's keys.
+    // Such domains stay loaded: under Mono, after an unload the main window's next native calls can end the test process
+    // at a runtime assertion (mono_class_from_mono_type_internal).
     public static List<string> StartApart(int tab)
     {
       var domain = AppDomain.CreateDomain("telvoBex " + tab, null, AppDomain.CurrentDomain.SetupInformation);
-      try
-      {
-        domain.SetData("tab", tab);
-        domain.DoCallBack(Apart);
-        return (List<string>)domain.GetData("seen");
-      }
-      finally
-      {
-        AppDomain.Unload(domain);
-      }
+      domain.SetData("tab", tab);
+      domain.DoCallBack(Apart);
+      return (List<string>)domain.GetData("seen");
     }
 
     static void Apart()

@@ -55,13 +55,10 @@ namespace Tests
     [Fact]
     public void FreshStartShowsTheLoadedValues()
     {
+      // the domain stays loaded (see TelvoBexHost.StartApart)
       var domain = AppDomain.CreateDomain("telvoBex options", null, AppDomain.CurrentDomain.SetupInformation);
-      try
-      {
-        domain.DoCallBack(CollectValuesDifferingFromDefault);
-        Assert.Equal("", (string)domain.GetData("differ"));
-      }
-      finally { AppDomain.Unload(domain); }
+      domain.DoCallBack(CollectValuesDifferingFromDefault);
+      Assert.Equal("", (string)domain.GetData("differ"));
     }
 
     static void CollectValuesDifferingFromDefault()

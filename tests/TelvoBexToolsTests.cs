@@ -416,19 +416,13 @@ namespace Tests
 
     static List<string> StartWith(string key, string param, params string[] controls)
     {
+      // the domain stays loaded (see TelvoBexHost.StartApart)
       var domain = AppDomain.CreateDomain("telvoBex " + key, null, AppDomain.CurrentDomain.SetupInformation);
-      try
-      {
-        domain.SetData("key", key);
-        domain.SetData("param", param);
-        domain.SetData("controls", controls);
-        domain.DoCallBack(Apart);
-        return (List<string>)domain.GetData("seen");
-      }
-      finally
-      {
-        AppDomain.Unload(domain);
-      }
+      domain.SetData("key", key);
+      domain.SetData("param", param);
+      domain.SetData("controls", controls);
+      domain.DoCallBack(Apart);
+      return (List<string>)domain.GetData("seen");
     }
 
     // In its own application domain: logged in as TelvoBexHost does, started with the panel's index and the parameter, shown
