@@ -35,6 +35,9 @@ namespace Tests
     // exceptions that reached the message loop (Program.Main ends the program on them)
     public static readonly List<Exception> Errors = new List<Exception>();
 
+    // when set, sees each modal window before Answering answers it
+    public static Action<Form> Look;
+
     public static DlgCfgManager Main
     {
       get
@@ -138,6 +141,7 @@ namespace Tests
         {
           foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && answered.Add(f)).ToList())
           {
+            Look?.Invoke(form);
             seen.Add(form.Text + ": " + string.Join(" ", All(form).Select(c => c.Text).Where(t => !string.IsNullOrWhiteSpace(t))));
             var name = All(form).LastOrDefault(c => c.GetType() == typeof(ComboBox));
             if (fileName != null && name != null && form.AcceptButton is Button accept)

@@ -117,6 +117,28 @@ namespace Tests
       });
     }
 
+    // The settings search lists the APP page's settings (of a class of their own) with the other pages' settings, in the
+    // columns of ISetting, and its grid lays out and paints them.
+    [Fact]
+    public void FindSettingListsTheAppPagesSettingsWithTheOthers()
+    {
+      Open("Settings_mivenia_APP");
+      int errors = TelvoBexHost.Errors.Count;
+      var app = TelvoBexHost.Get(() => Panel().Settings.Select(s => s.Dialogname + ": " + s.Caption).ToList());
+      var rows = new List<string>();
+      TelvoBexHost.Look = form =>
+      {
+        var grid = TelvoBexHost.All(form).OfType<DataGridView>().Single();
+        grid.Refresh();
+        rows.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Dialog"].FormattedValue + ": " + r.Cells["Caption"].FormattedValue));
+      };
+      try { TelvoBexHost.Answering(() => TelvoBexHost.Click("_tsGlobalFindSetting")); }
+      finally { TelvoBexHost.Look = null; }
+      Assert.Equal(errors, TelvoBexHost.Errors.Count);
+      Assert.Subset(new HashSet<string>(rows), new HashSet<string>(app));
+      Assert.True(rows.Count > app.Count + 400, rows.Count + " rows");
+    }
+
     // The cockpit page hands its switches on to the main window when it saves.
     [Fact]
     public void CockpitPageSavesAndSetsTheMainWindowsSwitches()

@@ -9,8 +9,9 @@ namespace com.mivenia.framework.common.ui
     /// Binding list that a DataGridView can sort by clicking a column header. Columns registered
     /// with AddCustomSortedColumn are compared through SortEvent first; a comparison no handler
     /// marks as handled, and every other column, compares the property values.
+    /// The columns are those of the item type T, also when the items are of several classes.
     /// </summary>
-    public class SortableBindingList<T> : BindingList<T>
+    public class SortableBindingList<T> : BindingList<T>, ITypedList
     {
         /// <summary>
         /// Static, so it applies to every list of this item type; SortResult is taken as the final
@@ -44,6 +45,10 @@ namespace com.mivenia.framework.common.ui
                 CustomSortedColumns.Add(columnName);
             }
         }
+
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) => TypeDescriptor.GetProperties(typeof(T));
+
+        public string GetListName(PropertyDescriptor[] listAccessors) => typeof(T).Name;
 
         protected override bool SupportsSortingCore => true;
 

@@ -3108,7 +3108,7 @@ namespace com.mivenia.telvoBex.Properties {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die Program_EndApplicationWithMessage_Unerwarteter_Anwendungsfehler ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die Unerwarteter Anwendungsfehler ähnelt.
         /// </summary>
         internal static string Program_EndApplicationWithMessage_Unerwarteter_Anwendungsfehler {
             get {
