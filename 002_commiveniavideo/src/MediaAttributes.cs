@@ -260,9 +260,10 @@ namespace com.mivenia.video
                     sb += FormatAttrLine(item.Value, GetFormatAttributeValue(item.Key));
                 }
 
-                // Appended only when the container reports at least one format tag. Only the first
+                // Appended only when the container reports a creation_time format tag. Only that
                 // tag's value is used.
-                sb += _videoInfo.FormatTags.Length != 0 ? FormatAttrLine("Creation Time", _videoInfo.FormatTags[0].Value) : string.Empty;
+                var creationTag = Array.Find(_videoInfo.FormatTags, t => t.Key == "creation_time");
+                sb += creationTag.Key != null ? FormatAttrLine("Creation Time", creationTag.Value) : string.Empty;
                 
                 return sb;
             }
