@@ -340,7 +340,7 @@ namespace com.mivenia.video
                 // Only the first split step chains to the second here. The second split step and a
                 // trim finish through StopConversion inside SplitVideo instead. Firing completion
                 // for them here would start the worker again.
-                if (_currentStepSplit != 0)
+                if (_currentStepSplit != 0 || ErrorOccured)
                     return;
                 _currentStepSplit = 1;
                 SplitVideo();
@@ -678,6 +678,12 @@ namespace com.mivenia.video
                     _threadWorkerSplit.CancelAsync();
                     _videoConverter.Abort();
                 }
+                if (_threadWorkerSceneChangeDetection.IsBusy)
+                {
+                    WasCancelled = true;
+                    _threadWorkerSceneChangeDetection.CancelAsync();
+                    _videoConverter.Abort();
+                }
             }
         }
 
@@ -728,6 +734,7 @@ namespace com.mivenia.video
                         string tmp = "SplitVideo " + _currentVideoFileName + " schlug fehl: " + exception.Message;
                         ErrorMessage = tmp;
                         Logger.Error(tmp);
+                        StopConversion(true);
                     }
                 }
                 catch (Exception ex)
@@ -1076,6 +1083,7 @@ namespace com.mivenia.video
             using (LogManager.GetTracer(Logger))
             {
                 NumParts = numParts;
+                WasCancelled = false;
                 // Runs on the caller's thread, and the result event fires when it returns.
                 Explode();
                 OnVideoExploded(_currentVideoFileName, _explodedFiles);
@@ -1307,6 +1315,8 @@ namespace com.mivenia.video
                 // The threshold must be between 1 and 99.
                 Assert.AssertTrue(Threshold > 0 && Threshold < 100, "Threshold muss zwischen 1 und 99 sein");
                 _currentStepConversion = 0;
+                _sceneChangeNumber = 1;
+                _explodedFiles.Clear();
                 try
                 {
                     var destination = String.IsNullOrEmpty(ExplodeDesPath)
