@@ -284,7 +284,8 @@ namespace com.mivenia.telvoBex.commondialog
 
         /// <summary>
         /// Checks the e-mail input, compresses the report into a temporary file and uploads it.
-        /// Returns false only when the e-mail checks stop the send. Runs under the sand-timer
+        /// Returns false when the e-mail checks stop the send, or when a failed upload could not
+        /// be saved by the fallback either. Runs under the sand-timer
         /// suspender, so the form stays blocked for the whole upload and for any fallback save
         /// dialog.
         /// </summary>
@@ -369,6 +370,8 @@ namespace com.mivenia.telvoBex.commondialog
                         // leaves nothing at the temp path.
                         if (SaveData(pathTempFile))
                             File.Delete(pathTempFile);
+                        else
+                            return false;
                     }
                     catch (Exception ex)
                     {
@@ -381,6 +384,8 @@ namespace com.mivenia.telvoBex.commondialog
 
                         if (SaveData(pathTempFile))
                             File.Delete(pathTempFile);
+                        else
+                            return false;
                     }
 
                     return true;
