@@ -63,7 +63,7 @@ namespace com.mivenia.telvoBex.commondialog
     public static string Encrypt()
     {
       var dlg = new DlgEncryptText();
-      if (dlg.ShowDialog() == DialogResult.OK)
+      if (dlg.ShowDialog() == DialogResult.OK && dlg._lblCopyToClipboard.Enabled)
       {
         return dlg._txtCrypted.Text;
       }
