@@ -587,10 +587,9 @@ namespace com.mivenia.telvoBex.commondialog
                     // stale path falls through to the next lookup or to the error message.
                     if (!string.IsNullOrEmpty(programm) && File.Exists(programm))
                     {
-                        // The video path is passed unquoted as the argument string, so a path
-                        // containing spaces reaches the player as several arguments unless the
-                        // player joins them.
-                        System.Diagnostics.Process.Start(programm, _currentVideoFileName);
+                        // The video path is passed in quotes as the argument string, so a path
+                        // containing spaces reaches the player as a single argument.
+                        System.Diagnostics.Process.Start(programm, "\"" + _currentVideoFileName + "\"");
                         return;
                     }
                     // Settings may have been saved under the upper-case name, so a second lookup
@@ -600,7 +599,7 @@ namespace com.mivenia.telvoBex.commondialog
                     programm = RegistryAccessor.HKCUReadString(@"Software\VB and VBA Program Settings\PictureDB\picdb", variableName);
                     if (!string.IsNullOrEmpty(programm) && File.Exists(programm))
                     {
-                        System.Diagnostics.Process.Start(programm, _currentVideoFileName);
+                        System.Diagnostics.Process.Start(programm, "\"" + _currentVideoFileName + "\"");
                         return;
                     }
                 }
