@@ -167,20 +167,19 @@ namespace com.mivenia.telvoBex.commondialog
           if (assetId == 0) return;
 
           uint newId = 0;
-          // newId is filled by DuplicateAsset, but only the current tab's details are reloaded
-          // here.
+          // newId is filled by DuplicateAsset and the copy with that ID is taken and shown here.
           if (Core.DuplicateAsset (assetId, out newId))
           {
             if (_tabAssets.SelectedTab == _tabBild)
             {
               // nach dem Duplizieren wird die neue Kopie angezeigt
-              ShowImageDetails ();
+              TakeId (newId);
               XMessageBox.Show ("Das Bild wurde erfolgreich dupliziert", "Duplizieren");
             }
             if (_tabAssets.SelectedTab == _tabVideo)
             {
               // nach dem Duplizieren wird die neue Kopie angezeigt
-              ShowVideoDetails ();
+              TakeId (newId);
               XMessageBox.Show ("Das Video wurde erfolgreich dupliziert", "Duplizieren");
             }
             // und in der Vorschlagsliste enthalten sein
