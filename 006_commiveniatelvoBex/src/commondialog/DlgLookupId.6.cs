@@ -168,15 +168,15 @@ namespace com.mivenia.telvoBex.commondialog
 
             if (_infoVideo.CreationDate.HasValue)
             {
-                AddImageProperty("Objekt", "Datum", _infoVideo.CreationDate.Value.ToShortDateString());
+                AddVideoProperty("Objekt", "Datum", _infoVideo.CreationDate.Value.ToShortDateString());
             }
-            AddImageProperty("Objekt", "Uhrzeit", _infoVideo.CreationTime);
+            AddVideoProperty("Objekt", "Uhrzeit", _infoVideo.CreationTime);
 
             if (_infoVideo.IsSpecial)
             {
                 string pfad = DlgOptionClassicSonderformate.Instanz.GetPathOfViewerForSonderformatExtension(_infoVideo.FileExtension);
 
-                AddImageProperty("Objekt", "Viewer", pfad);
+                AddVideoProperty("Objekt", "Viewer", pfad);
             }
 
             if (_infoVideo.ImageIsInGroup)
@@ -235,7 +235,7 @@ namespace com.mivenia.telvoBex.commondialog
             AddVideoProperty("Historie", "eingefügt am", _infoVideo.InsertedDate.ToShortDateString());
             AddVideoProperty("Historie", "eingefügt um", _infoVideo.InsertedDate.ToShortTimeString());
 
-            AddImageProperty("Historie", "Version", _infoVideo.Version.ToString());
+            AddVideoProperty("Historie", "Version", _infoVideo.Version.ToString());
 
             foreach (string change in _infoVideo.ChangeLog)
             {
