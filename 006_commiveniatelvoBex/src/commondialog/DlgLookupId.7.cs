@@ -290,15 +290,15 @@ namespace com.mivenia.telvoBex.commondialog
                 {
                     if (countErrors > 0)
                     {
+                        Core.Commit();
                         XMessageBox.XMessageBox.Show(
                             $"Es wurden {countCreated} Begriffe erzeugt, {countSkip} übersprungen " +
                             $"und es gab {countErrors} Fehler.", "Import von Begriffen", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        // Commit runs only when there were no errors. With one or more errors the
-                        // created terms are reported but not committed here, so whether they
-                        // persist depends on later commits elsewhere.
+                        // Commit runs in both branches, so the created terms are persisted
+                        // whether or not some lines failed.
                         Core.Commit();
                         XMessageBox.XMessageBox.Show($"Es wurden {countCreated} Begriffe erzeugt - {countSkip} Zeilen wurde übersprungen.",
                             "Import von Begriffe", MessageBoxButtons.OK, MessageBoxIcon.Information);
