@@ -25,6 +25,7 @@ namespace com.mivenia.telvoBex.commondialog
                 if (view == null) return;
 
                 // get id
+                if (view.CurrentCell == null) return;
                 string v = view.CurrentCell.Value as string;
                 if (v == null) return;
                 // A comma-separated cell offers each part as a candidate ID; a cell without commas
