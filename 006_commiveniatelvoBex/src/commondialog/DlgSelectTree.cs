@@ -413,7 +413,7 @@ namespace com.mivenia.telvoBex.commondialog
                 // KeyPreview is set in InitializeComponent, so the form sees Escape and Return
                 // before the tree does.
                 if (e.KeyCode == Keys.Escape) OnCancel(this, null);
-                if (e.KeyCode == Keys.Return) OnAccept(this, null);
+                if (e.KeyCode == Keys.Return && _btnAccept.Visible) OnAccept(this, null);
             }
         }
 
@@ -430,6 +430,10 @@ namespace com.mivenia.telvoBex.commondialog
                     // Selecting the node raises AfterSelect, which rebuilds SelectedItem from all
                     // checked nodes.
                     _treeView.SelectedNode = e.Node;
+                }
+                else
+                {
+                    OnAfterSelect(_treeView, null);
                 }
             }
         }
