@@ -19,6 +19,10 @@ namespace com.mivenia.telvoBex.details
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                GridFormatter.CheckBoxChanged -= GridCheckBoxChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

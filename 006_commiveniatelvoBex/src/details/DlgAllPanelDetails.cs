@@ -208,7 +208,7 @@ namespace com.mivenia.telvoBex.details
 		{
 			using (LogManager.GetTracer(Logger))
 			{
-				_chkOnlyChanged.Checked = !_showUnchangedAsDefault;
+				_chkOnlyChanged.Checked = !_showUnchangedAsDefault && !_showProtectedOnly;
 
 				_grid.MouseUp += GridDetailsMouseUp;
 				GridFormatter.ApplyDefaultGridStyle(_grid);
@@ -317,7 +317,10 @@ namespace com.mivenia.telvoBex.details
 		{
 			using (LogManager.GetTracer(Logger))
 			{
-				new DlgAllPanelDetails(allDialogs, parent, showUnchangedAsDefault) { ShowProtectedOnly = protectedOnly }.ShowDialog();
+				using (var dlg = new DlgAllPanelDetails(allDialogs, parent, showUnchangedAsDefault) { ShowProtectedOnly = protectedOnly })
+				{
+					dlg.ShowDialog();
+				}
 			}
 		}
 
@@ -325,9 +328,11 @@ namespace com.mivenia.telvoBex.details
 		{
 			using (LogManager.GetTracer(Logger))
 			{
-				var dlg = new DlgAllPanelDetails(clipboard, parent, showUnchangedAsDefault) { ShowProtectedOnly = protectedOnly, _chkOnlyChanged = { Visible = false } };
-				dlg.SetClipboardMode();
-				dlg.ShowDialog();
+				using (var dlg = new DlgAllPanelDetails(clipboard, parent, showUnchangedAsDefault) { ShowProtectedOnly = protectedOnly, _chkOnlyChanged = { Visible = false } })
+				{
+					dlg.SetClipboardMode();
+					dlg.ShowDialog();
+				}
 			}
 		}
 
@@ -335,9 +340,11 @@ namespace com.mivenia.telvoBex.details
 		{
 			using (LogManager.GetTracer(Logger))
 			{
-				var dlg = new DlgAllPanelDetails(allDialogs, parent, true) { ShowProtectedOnly = false };
-				dlg.SetLookupMode();
-				dlg.ShowDialog();
+				using (var dlg = new DlgAllPanelDetails(allDialogs, parent, true) { ShowProtectedOnly = false })
+				{
+					dlg.SetLookupMode();
+					dlg.ShowDialog();
+				}
 			}
 		}
 
