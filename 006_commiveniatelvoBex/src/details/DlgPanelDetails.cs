@@ -188,8 +188,10 @@ namespace com.mivenia.telvoBex.details
         {
             using (LogManager.GetTracer(Logger))
             {
-                var dlg = new DlgPanelDetails(dialog, hideInitial, showUnchangedAsDefault);
-                dlg.ShowDialog();
+                using (var dlg = new DlgPanelDetails(dialog, hideInitial, showUnchangedAsDefault))
+                {
+                    dlg.ShowDialog();
+                }
             }
         }
 
@@ -312,6 +314,10 @@ namespace com.mivenia.telvoBex.details
         /// <param name="disposing"> true if managed resources should be disposed; otherwise, false. </param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                GridFormatter.CheckBoxChanged -= GridCheckBoxChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
