@@ -137,9 +137,8 @@ namespace com.mivenia.telvoBex.dialogmanagement
                 if (Current == dlg)
                     return;
 
-                // With events disabled, the history still changes, but CurrentItem, BackItem and
-                // ForwardItem are only recalculated inside OnChanged. They keep their old values
-                // until the next change that raises an event.
+                // With events disabled, the history still changes and CurrentItem, BackItem and
+                // ForwardItem are recalculated, but no event is raised.
                 _stack.Add(dlg, _disableNavigationHistoryEvents);
             }
         }
@@ -400,7 +399,7 @@ namespace com.mivenia.telvoBex.dialogmanagement
 
                 // One extra slot is kept for the current item on the back stack. For example,
                 // MaxCount = 3 keeps at most 4 entries: the current item plus 3 back items.
-                int newMaxItemCount = value + 1;
+                int newMaxItemCount = value == -1 ? -1 : value + 1;
                 // Trims only when the limit shrinks, or when it changes from unlimited to a limit.
                 // A larger limit keeps all entries.
                 if (_maxCount == -1 || newMaxItemCount < this._maxCount)
@@ -435,7 +434,10 @@ namespace com.mivenia.telvoBex.dialogmanagement
                 if (this._forwardItems.Count > 0)
                     this._forwardItems.Clear();
                 if (disableChangeEvents)
+                {
+                    RefreshItems();
                     return;
+                }
                 OnChanged();
             }
         }
@@ -491,7 +493,7 @@ namespace com.mivenia.telvoBex.dialogmanagement
 
                 // Membership is checked first, so the loop below finds the item before the back
                 // stack runs empty.
-                if (!this._backItems.Contains(item))
+                if (!this.BackItems.Contains(item))
                     return;
 
                 bool searched = false;
