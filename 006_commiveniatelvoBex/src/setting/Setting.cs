@@ -275,6 +275,14 @@ namespace com.mivenia.telvoBex.setting
                     Logger.ErrorFormat("Ungültige Zeitangabe für Spotlight: {0}", value);
                     return;
                 }
+                if (_tSpotlight != null)
+                {
+                    if (_tSpotlight.Enabled) CountSpotlights--;
+                    _tSpotlight.Stop();
+                    _tSpotlight.Tick -= AutoUndoSpotlight;
+                    _tSpotlight.Dispose();
+                    _tSpotlight = null;
+                }
                 _spotlight = value > 0;
                 if (_spotlight)
                 {
