@@ -286,6 +286,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 						"Zugriff auf Protokolldatei",
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Asterisk, false);
+					if (!_originalBackupPath.Equals(_newBackupPath))
+					{
+						DlgOptionClassicPfade.Instanz.BackupPath = _originalBackupPath;
+						DlgCfgManager.Instanz.SaveDataToDatabase(false, false);
+					}
 					return;
 				}
 
@@ -447,7 +452,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 				}
 
 				// The heartbeat stays stopped until WorkerThreadBackupCompleted calls
-				// StartHeartbeat.
+				// StartHeartbeat; a restore abandoned below starts it again.
 				DlgCfgManager.Instanz.StopHeartbeat();
 
 				StatusUpdate("Prüfe aktuell verbundene Anwender...");
@@ -469,6 +474,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 							MessageBoxButtons.OK,
 							MessageBoxIcon.Asterisk);
 
+						DlgCfgManager.Instanz.StartHeartbeat();
 						return;
 					}
 
@@ -524,6 +530,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 						                 "Backupverzeichnis ist schreibgeschützt",
 						                 MessageBoxButtons.OK,
 						                 MessageBoxIcon.Asterisk, false);
+						DlgCfgManager.Instanz.StartHeartbeat();
 						return;
 					}
 
@@ -543,6 +550,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 								MessageBoxButtons.YesNo,
 								MessageBoxIcon.Question, true, "hauptmas.htm") == DialogResult.No)
 					{
+						DlgCfgManager.Instanz.StartHeartbeat();
 						return;
 					}
 
@@ -558,6 +566,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 							"Zugriff auf Protokolldatei",
 							MessageBoxButtons.OK,
 							MessageBoxIcon.Asterisk, false);
+						DlgCfgManager.Instanz.StartHeartbeat();
 						return;
 					}
 
@@ -593,17 +602,21 @@ namespace com.mivenia.telvoBex.settingpanel.admin
 					else
 						UpdateText("Starte Import...");
 				}
-				else if (XMessageBox.Show(
-					"Voraussetzungen zum Einspielen eines Datenbank-Backups" + Environment.NewLine + Environment.NewLine +
-					"Bitte beachten Sie, dass zum Einspielen eines Backups außer dem Administrator (der das Backup einspielt)," +
-					Environment.NewLine + "kein weiterer Anwender (Web- Classic- User) angemeldet sein darf." +
-					Environment.NewLine + Environment.NewLine + "Bitte prüfen Sie die aktuell angemeldeten Benutzer (User-Online) und versuchen es anschließend erneut." +
-					Environment.NewLine + Environment.NewLine + "Möchten Sie jetzt zur User-Prüfung weitergeleitet werden?",
-					"User-Prüfung erforderlich",
-					MessageBoxButtons.YesNo,
-					MessageBoxIcon.Question, true, "backup.htm") != DialogResult.No)
+				else
 				{
-					DlgCfgManager.GotoDialog(GetPanelName(SettingPanel.mivenia_UserOnline));
+					DlgCfgManager.Instanz.StartHeartbeat();
+					if (XMessageBox.Show(
+						"Voraussetzungen zum Einspielen eines Datenbank-Backups" + Environment.NewLine + Environment.NewLine +
+						"Bitte beachten Sie, dass zum Einspielen eines Backups außer dem Administrator (der das Backup einspielt)," +
+						Environment.NewLine + "kein weiterer Anwender (Web- Classic- User) angemeldet sein darf." +
+						Environment.NewLine + Environment.NewLine + "Bitte prüfen Sie die aktuell angemeldeten Benutzer (User-Online) und versuchen es anschließend erneut." +
+						Environment.NewLine + Environment.NewLine + "Möchten Sie jetzt zur User-Prüfung weitergeleitet werden?",
+						"User-Prüfung erforderlich",
+						MessageBoxButtons.YesNo,
+						MessageBoxIcon.Question, true, "backup.htm") != DialogResult.No)
+					{
+						DlgCfgManager.GotoDialog(GetPanelName(SettingPanel.mivenia_UserOnline));
+					}
 				}
 			}
 		}
