@@ -216,6 +216,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
             using (LogManager.GetTracer(Logger))
             {
                 _txtBrenneitenverlaengerung.Text = "";
+                _currentVal = string.Empty;
 
                 // If nothing is stored for this make and model, the box stays empty; the 1 here is
                 // never shown.
