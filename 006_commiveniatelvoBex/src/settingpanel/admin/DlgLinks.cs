@@ -481,6 +481,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 _cbItemType.SelectedIndexChanged += CbItemTypeSelectedIndexChanged;
                 _cbItem.SelectedIndexChanged += CbItemSelectedIndexChanged;
 
+                _items.Clear();
                 ClearMap();
                 UpdateItemLists();
                 EnableAddButton();
