@@ -198,7 +198,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
         /// <summary>
         /// Runs on the UI thread both after normal completion and after cancellation, so the
         /// buttons and progress controls are always restored. An exception thrown in DoWork also
-        /// ends up here, with e.Error set, which is not checked.
+        /// ends up here, with e.Error set, which is logged and reported.
         /// </summary>
         private void WorkerThreadCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -210,9 +210,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 _lblProgressInfo.Visible = false;
                 _progressBar.Visible = false;
                 _btnRefresh.Enabled = true;
+                _cbStatistikTyp.Enabled = true;
                 // The counts reflect whatever the dictionaries hold. After cancellation this can
                 // be a partial list.
                 _lblCountUser.Text = $@"Anzahl User: {_classicUsers.Count + _webUsers.Count} - Classic User: {_classicUsers.Count} Web User: {_webUsers.Count}";
+                if (e.Error != null)
+                {
+                    Logger.ErrorFormat("Fehler beim Ermitteln der User-Statistik: {0}", e.Error);
+                    MessageBox.Show(this, "Die Statistik ist unvollständig: " + e.Error.Message);
+                }
             }
         }
 
@@ -329,7 +335,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 {
                     case StatistikTyp.Alles:
                         // These are the fixed query-step allowances per type; the shown
-                        // QueryUserStatistic issues 19 queries for Alles, 7 for Bilder and 3 for
+                        // QueryUserStatistic issues 18 queries for Alles, 7 for Bilder and 3 for
                         // each of the other types. The user counts are added below, one step per
                         // user.
                         _maxSteps = 22;
@@ -399,7 +405,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                     if (!QueryStats(QueryWeb, HavingInsertObject, ColumnPropertyBildAdd, false)) return;
                     if (!QueryStats(QueryWeb, HavingUpdateObject, ColumnPropertyBildChange, false)) return;
                     if (!QueryStats(QueryWeb, HavingDeleteObject, ColumnPropertyBildDelete, false)) return;
-                    if (!QueryStats(QueryClassicMarks, "", ColumnPropertyBilderMarkiert)) return;
+                    if (Typ == StatistikTyp.Bilder && !QueryStats(QueryClassicMarks, "", ColumnPropertyBilderMarkiert)) return;
                 }
 
                 if (Typ == StatistikTyp.Kategorien || Typ == StatistikTyp.Alles)
@@ -600,8 +606,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
         /// <summary>
         /// Shows the hourglass and suspends the panel; WorkerThreadCompleted ends the suspension.
         /// RunWorkerAsync throws InvalidOperationException while the worker is busy. The disabled
-        /// refresh button covers that button, but a combo box change during a run calls this
-        /// directly.
+        /// refresh button and combo box cover that during a run.
         /// </summary>
         private void RefreshStatistic()
         {
@@ -610,6 +615,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 Suspender.ShowSandTimerAndSuspend(this);
                 _progressBar.Value = 0;
                 _btnRefresh.Enabled = false;
+                _cbStatistikTyp.Enabled = false;
                 _btnCancel.Visible = true;
                 _lblProgressInfo.Visible = true;
                 _gridStatistic.Visible = true;
