@@ -150,11 +150,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
                 // The left outer join keeps persons without any image. Their bp.idbild is NULL,
                 // and COUNT DISTINCT ignores NULL, so such a person would count 0. The CASE
                 // expression yields bp.idbild unchanged. Distinct counting means a duplicate link
-                // to the same image counts once. HAVING count(*)>1 filters on joined rows, not on
-                // distinct images. A person with two links shows 2. A person with one link, or
-                // with none (one row holding NULL), has count(*) = 1 and is left out. Persons
+                // to the same image counts once. HAVING count(bp.idbild)>0 keeps every person with
+                // at least one link. A person with none (one row holding NULL) is left out. Persons
                 // sharing both first and last name are merged into one row.
-                string sql = "SELECT p.vorname, p.name, COUNT ( DISTINCT CASE WHEN bp.idbild IS NULL then NULL ELSE bp.idbild end ) AS Anzahl FROM person p left outer join bild_person bp on p.id = bp.idpers GROUP BY p.name, p.vorname having count(*)>1 ORDER BY anzahl desc";
+                string sql = "SELECT p.vorname, p.name, COUNT ( DISTINCT CASE WHEN bp.idbild IS NULL then NULL ELSE bp.idbild end ) AS Anzahl FROM person p left outer join bild_person bp on p.id = bp.idpers GROUP BY p.name, p.vorname having count(bp.idbild)>0 ORDER BY anzahl desc";
                 // The query runs synchronously on the UI thread when the link is clicked.
                 DlgReportResult.ShowReport(desc, titel, Core.ExecuteQueryReport(sql), footer);
             }
