@@ -687,7 +687,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
                 // delete result file, if document exists
 			    if (File.Exists(file))
 			    {
-			        if (Io.DeleteFile(file, 20, 50))
+			        if (!Io.DeleteFile(file, 20, 50))
 			        {
                         Logger.Error(@"Konnte Ergebnisdatei " + file + " nicht löschen");
 			            return;
