@@ -504,7 +504,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
                             line = line.Trim();
                             var split = line.Split(';');
                             // Each line must be key;sql[;description]. A line with no ";"
-                            // (including an empty line) has no split[1] and throws here.
+                            // (including an empty line) has no split[1] and is skipped.
+                            if (split.Length < 2) continue;
                             _mapSqlStatements[split[0]]= UnFlatString(split[1]);
                             var s = split.Length > 2 ? UnFlatString(split[2]) : "";
                             // A leading "~" on the description is the Bildsuche flag written by
@@ -665,6 +666,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
                             // takes effect after at most one more block.
                             if (CheckUserCancelation(sender, e))
                             {
+                                _downloadCanceled = true;
+                                Suspender.EndSuspension();
                                 Logger.Warn("Download cancelled.");
                                 return;
                             }
@@ -753,7 +756,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
                     {
                         if (CheckUserCancelation(sender, e))
                         {
-                            Suspender.EndSuspension();
+                            _unzipCanceled = true;
                             Logger.Warn("Unzip wurde abgrbrochen.");
                             return;
                         }
