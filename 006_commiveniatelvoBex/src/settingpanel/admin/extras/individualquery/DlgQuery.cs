@@ -586,8 +586,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
         {
             using (LogManager.GetTracer(Logger))
             {
-                // Only Ctrl+Enter is handled here. Because DlgQueryKeyDown checks Enter without
-                // looking at Ctrl, that handler also reacts to this key combination.
+                // Only Ctrl+Enter is handled here. DlgQueryKeyDown also reacts to this key
+                // combination on the Parameter tab, but not on the Generate tab.
                 if (e.KeyCode != Keys.Return || !e.Control) return;
                 if (GenerateSql())
                     ExecuteQuery();
@@ -626,7 +626,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery
                 {
                     if (tabQuery.SelectedTab == tabParameter)
                         ParmeterEinsetzen();
-                    if (tabQuery.SelectedTab == tabGenerat)
+                    if (tabQuery.SelectedTab == tabGenerat && !e.Control)
                         ExecuteQuery();
                 }
             }
