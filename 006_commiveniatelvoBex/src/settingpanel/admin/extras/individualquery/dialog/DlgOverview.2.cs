@@ -689,7 +689,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
         /// Fills the favourites box with the most frequent persons, and an empty entry at index 0
         /// so that "nothing selected" is possible. Returns whether begriff is among them. With
         /// clear set, that term is selected, or the empty entry if it is absent. Otherwise the top
-        /// entry at index 1 is selected, which requires at least one result. Changing SelectedIndex
+        /// entry at index 1 is selected, or the empty entry if there is no result. Changing SelectedIndex
         /// raises the selection event and can rebuild the graph.
         /// </summary>
         bool BelegeTopPersonen(bool clear, string begriff)
@@ -722,7 +722,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
                 }
                 else
                 {
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    toolStripComboBoxFavoriten.SelectedIndex = (toolStripComboBoxFavoriten.Items.Count > 1) ? 1 : 0;
                 }
                 
                 return (ausgewaehlt > 0);
@@ -764,7 +764,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
                 }
                 else
                 {
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    toolStripComboBoxFavoriten.SelectedIndex = (toolStripComboBoxFavoriten.Items.Count > 1) ? 1 : 0;
                 }
                 return (ausgewaehlt > 0);
             }
@@ -805,7 +805,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
                 }
                 else
                 {
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    toolStripComboBoxFavoriten.SelectedIndex = (toolStripComboBoxFavoriten.Items.Count > 1) ? 1 : 0;
                 }
                 return (ausgewaehlt > 0);
             }
@@ -846,7 +846,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
                 }
                 else
                 {
-                    toolStripComboBoxFavoriten.SelectedIndex = 1;
+                    toolStripComboBoxFavoriten.SelectedIndex = (toolStripComboBoxFavoriten.Items.Count > 1) ? 1 : 0;
                 }
                 return (ausgewaehlt > 0);
             }
