@@ -982,9 +982,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
         {
             using (LogManager.GetTracer(Logger))
             {
-                // Relies on a node being selected in the tree in context. The dialog title comes
-                // from the first root node's text.
+                // Nothing happens when no node is selected in the tree in context. The dialog title
+                // comes from the first root node's text.
                 var selectedNode = _currentTreeViewInContext.SelectedNode;
+                if (null == selectedNode)
+                {
+                    return;
+                }
                 var completionList = new List<string>();
                 _currentTreeViewInContext.GetList(ref completionList);
                 // The false argument and the prefilled Suchbegriff make the dialog start with the
@@ -1027,8 +1031,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
         {
             using (LogManager.GetTracer(Logger))
             {
-                // Relies on a selected node in the tree in context.
+                // Nothing happens when no node is selected in the tree in context.
                 var selectedNode = _currentTreeViewInContext.SelectedNode;
+                if (null == selectedNode)
+                {
+                    return;
+                }
 
                 //Knoten kopieren
                 var copyOfSelectedNode = (TreeNode) selectedNode.Clone();
@@ -1062,6 +1070,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
             using (LogManager.GetTracer(Logger))
             {
                 var selectedNode = _currentTreeViewInContext.SelectedNode;
+                if (null == selectedNode)
+                {
+                    return;
+                }
 
                 var completionList = new List<string>();
                 _currentTreeViewInContext.GetList(ref completionList);
@@ -1087,6 +1099,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
                 {
                     Logger.Warn("Verschieben nicht möglich, da Quell- und Zielknoten identisch: " + newParent.Text);
                     return;
+                }
+
+                for (var node = newParent.Parent; node != null; node = node.Parent)
+                {
+                    if (node == selectedNode)
+                    {
+                        Logger.Warn("Verschieben nicht möglich, da Zielknoten unterhalb des Quellknotens liegt: " + newParent.Text);
+                        return;
+                    }
                 }
 
                 // The tree is changed only after the database move succeeds. The cloned subtree
