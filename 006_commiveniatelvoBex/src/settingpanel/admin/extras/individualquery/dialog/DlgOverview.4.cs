@@ -79,6 +79,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
                     return;
                 }
 
+                if (IsGraphDescendant(_lastNodeSelected, map[dlgNew.Suchbegriff]))
+                {
+                    Logger.Warn("Verschieben nicht möglich, da Zielknoten unterhalb des Quellknotens liegt: " + dlgNew.Suchbegriff);
+                    return;
+                }
+
                 // Only incoming links are detached, so the node keeps its own children and moves
                 // with its whole subtree; the new parent link is added afterwards.
                 foreach (var link in _lastNodeSelected.InLinks)
@@ -153,9 +159,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
         {
             using (LogManager.GetTracer(Logger))
             {
-                // Assumes a node is selected in the tree view of the current context; with no
-                // selection SelectedNode is null and this throws.
-                var suchbegriff = this._currentTreeViewInContext.SelectedNode.Text;
+                // Nothing happens when no node is selected in the tree view of the current context.
+                var suchbegriff = this._currentTreeViewInContext.SelectedNode?.Text;
+                if (suchbegriff == null)
+                {
+                    return;
+                }
                 if (_currentTreeViewInContext == _tvOrte)
                 {
                     this.AddSpecificOrt(suchbegriff);
@@ -224,7 +233,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
                 {
                     // Same lookup as for the graph, but the term comes from the tree view
                     // selection instead of the graph node.
-                    var searchTerm = _currentTreeViewInContext.SelectedNode.Text;
+                    var searchTerm = _currentTreeViewInContext.SelectedNode?.Text;
                     Process.Start(@"https://www.google.de/?gws_rd=ssl#q=" + Uri.EscapeDataString(searchTerm ?? string.Empty));
                     return;
                 }
@@ -244,6 +253,30 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog
 
 
         #endregion
+
+        private static bool IsGraphDescendant(Node root, Node candidate)
+        {
+            var visited = new HashSet<Node>();
+            var stack = new Stack<Node>();
+            stack.Push(root);
+            while (stack.Count > 0)
+            {
+                var current = stack.Pop();
+                if (current == null || !visited.Add(current))
+                {
+                    continue;
+                }
+                foreach (Link link in current.OutLinks)
+                {
+                    if (link.Dst == candidate)
+                    {
+                        return true;
+                    }
+                    stack.Push(link.Dst);
+                }
+            }
+            return false;
+        }
 
         /// <summary>
         /// Disposes designer components only on an explicit dispose, not when called from the
