@@ -80,7 +80,7 @@ public class DlgSaveName : Form {
     }
 
     /// <summary>
-    /// Read only after OK. Before that _name is null. The getter rewrites _name, and calling it
+    /// Read only after OK. Before that _name may be null or stale. The getter rewrites _name, and calling it
     /// again gives the same result.
     /// </summary>
     public string FileName {
@@ -155,7 +155,8 @@ public class DlgSaveName : Form {
                 }
             }
 
-            if (File.Exists(Path.Combine(_directory, txtFileName.Text + ".pql"))) {
+            _name = txtFileName.Text;
+            if (File.Exists(FileName)) {
                 lblHinweis.Text = "Die Datei extistiert bereits.";
                 Logger.Warn(lblHinweis.Text);
                 lblHinweis.Visible = true;
