@@ -72,7 +72,6 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.dialog
             using (LogManager.GetTracer(Logger))
             {
                 _gridLocationParts.Rows.Clear();
-                _location.CustomPath = "";
                 foreach (string part in _location.CustomPath.Split(','))
                 {
                     if (!string.IsNullOrEmpty(part))
