@@ -69,7 +69,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
         "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
         "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
         "UNION " +
-        "SELECT u.id, z.id,0 " +
+        "SELECT z.id " +
         "FROM USER u, bild z, bild_geo bg " +
         "WHERE u.login = user AND z.id = bg.idbild AND " +
         "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3)";
@@ -87,7 +87,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
           "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
           "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
           "UNION " +
-          "SELECT u.id, z.id,0 " +
+          "SELECT z.id " +
           "FROM USER u, bild z, bild_geo bg, bild_person bp2, person p2 " +
           "WHERE u.login = user AND z.id = bg.idbild AND " +
           "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3) AND " +
@@ -104,7 +104,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
           "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
           "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
           "UNION " +
-          "SELECT u.id, z.id,0 " +
+          "SELECT z.id " +
           "FROM USER u, bild z, bild_geo bg, bild_wort bw2, schlagwort w2 " +
           "WHERE u.login = user AND z.id = bg.idbild AND " +
           "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3) AND " +
@@ -121,7 +121,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
         "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
         "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
         "UNION " +
-        "SELECT u.id, z.id,0 " +
+        "SELECT z.id " +
         "FROM USER u, bild z, bild_geo bg, bild_wort bw2, schlagwort w2, bild_person bp2, person p2 " +
         "WHERE u.login = user AND z.id = bg.idbild AND " +
         "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3) AND " +
@@ -138,7 +138,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
         "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
         "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
         "UNION " +
-        "SELECT u.id, z.id,0 " +
+        "SELECT z.id " +
         "FROM USER u, bild z, bild_geo bg, bild_kategorie bk2, kategorie k2 " +
         "WHERE u.login = user AND z.id = bg.idbild AND " +
         "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3) AND " +
@@ -154,7 +154,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
           "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
           "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
           "UNION " +
-          "SELECT u.id, z.id,0 " +
+          "SELECT z.id " +
           "FROM USER u, bild z, bild_geo bg, bild_kategorie bk2, kategorie k2, bild_person bp2, person p2 " +
           "WHERE u.login = user AND z.id = bg.idbild AND " +
           "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3) AND " +
@@ -171,7 +171,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
         "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
         "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
         "UNION " +
-        "SELECT u.id, z.id,0 " +
+        "SELECT z.id " +
         "FROM USER u, bild z, bild_geo bg, bild_kategorie bk2, kategorie k2, bild_wort bw2, schlagwort w2 " +
         "WHERE u.login = user AND z.id = bg.idbild AND " +
         "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3) AND " +
@@ -190,7 +190,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
         "(og.center_lat >= $1-$3 AND og.center_lat <= $1+$3) AND " +
         "(og.center_lng >= $2-$3 AND og.center_lng <= $2+$3) " +
         "UNION " +
-        "SELECT u.id, z.id,0 " +
+        "SELECT z.id " +
         "FROM USER u, bild z, bild_geo bg, bild_kategorie bk2, kategorie k2, bild_wort bw2, schlagwort w2, bild_person bp2, person p2 " +
         "WHERE u.login = user AND z.id = bg.idbild AND " +
         "(bg.lat >= $1-$3 AND bg.lat <= $1+$3) AND (bg.lng >= $2-$3 AND bg.lng <= $2+$3) AND " +
@@ -529,7 +529,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch {
       using (LogManager.GetTracer(Logger)) {
         // The panel follows connectivity changes, because geocoding and maps need the internet.
         NetworkConnectionAvailability.Instanz.OnlineStateChangedEvent += OnOnlineStateChangedEvent;
-        _tabPagesLocation.TabIndexChanged += TabPagesLocationTabIndexChanged;
+        _tabPagesLocation.SelectedIndexChanged += TabPagesLocationTabIndexChanged;
 
         _locationService = new LocationService();
 
