@@ -60,9 +60,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.location {
 
         public string Country {
             get {
-                // Extension method syntax is needed here: the instance property Country would win
+                // Static call syntax is needed here: the instance property Country would win
                 // over the LocationHelper extension, so it is called in this form.
-                return _location.Country.NullIfEmpty() ?? _location.Country();
+                return _location.Country.NullIfEmpty() ?? LocationHelper.Country(_location);
             }
         }
 
