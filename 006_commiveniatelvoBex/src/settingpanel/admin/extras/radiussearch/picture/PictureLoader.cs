@@ -73,14 +73,29 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
             var pictureLoader = new PictureLoader(pictureService, pictureBox, image);
             // Registered before loading starts so Load can tell whether this loader is still the
             // current one for the box.
-            PictureBoxLoaders[pictureBox] = pictureLoader;
+            lock (PictureBoxLoaders)
+            {
+                PictureBoxLoaders[pictureBox] = pictureLoader;
+            }
             if (_isLazy)
             {
                 if (silhouette != Silhouette.None)
                 {
                     pictureBox.Image = SilhouetteIcon.Get(silhouette);
                 }
-                var pictureLoaderThread = new Thread(pictureLoader.Load);
+                var pictureLoaderThread = new Thread(() =>
+                {
+                    try
+                    {
+                        pictureLoader.Load();
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
+                });
                 pictureLoaderThread.Start();
             }
             else
@@ -117,7 +132,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.picture
             image.RotateFlip(RotationAngle);
             // Skips the result if another LoadImage call has claimed this picture box in the
             // meantime.
-            if (PictureBoxLoaders[_pictureBox] == this)
+            bool isCurrent;
+            lock (PictureBoxLoaders)
+            {
+                isCurrent = PictureBoxLoaders[_pictureBox] == this;
+            }
+            if (isCurrent)
             {
                 SetImage(image);
             }
