@@ -160,7 +160,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             stream.AppendLine(@"    inlayTitle.title = caption;");
             stream.AppendLine(@"    inlayTitle.innerText = caption;");
             stream.AppendLine(@"    var imgMarker = document.getElementById('currentMarkerImg');");
-            stream.AppendLine(@"    imgMarker.innerHTML = image;");
+            stream.AppendLine(@"    imgMarker.textContent = image;");
             stream.AppendLine(@"    var inlayImg = document.getElementById('inlayImage');");
             // The old picture is cleared before the host supplies the new one, so the previous
             // image never shows under a new caption.
@@ -183,7 +183,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             stream.AppendLine(@"    var id = currentMarkerId.innerHTML;");
             stream.AppendLine(@"    var iRow = rowOfContent(""id"", id);");
             stream.AppendLine(@"    var imgMarker = document.getElementById('currentMarkerImg');");
-            stream.AppendLine(@"    var image = imgMarker.innerHTML;");
+            stream.AppendLine(@"    var image = imgMarker.textContent;");
             stream.AppendLine(@"    var iCol = colOfContent(iRow, ""cntlnk"", image);");
             stream.AppendLine(@"    var btnPrev = document.getElementById('navPrev');");
             stream.AppendLine(@"    if (iRow >= 0 && iCol > 0) {");
@@ -222,7 +222,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             stream.AppendLine(@"    var id = currentMarkerId.innerHTML;");
             stream.AppendLine(@"    var iRow = rowOfContent(""id"", id);");
             stream.AppendLine(@"    var imgMarker = document.getElementById('currentMarkerImg');");
-            stream.AppendLine(@"    var image = imgMarker.innerHTML;");
+            stream.AppendLine(@"    var image = imgMarker.textContent;");
             stream.AppendLine(@"    var iCol = colOfContent(iRow, ""cntlnk"", image) + delta;");
             // cntval and cntlnk with the same index belong together: the caption comes from cntval
             // and the image key from cntlnk.
@@ -538,7 +538,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             // indexOf matches by object reference, so this works only while marker.position is
             // still the LatLng object stored in locationArray. If no entry matches, iRow is -1.
             stream.AppendLine(@"            var iRow = locationArray.indexOf(marker.position);");
-            stream.AppendLine(@"            var weight = Math.max(sizeOfContent(iRow, ""cntlnk""), 1);");
+            stream.AppendLine(@"            var weight = (iRow >= 0) ? Math.max(sizeOfContent(iRow, ""cntlnk""), 1) : 1;");
             stream.AppendLine(@"            count += weight;");
             stream.AppendLine(@"        }");
             stream.AppendLine(@"        var dv = count;");
