@@ -196,8 +196,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
         {
             // Symbol der Ausprägung oder Standardsymbol verwenden
             IMapItem targetMapItem;
-            // "imageLocation" is the fallback icon name for items not registered by BuildMarkers.
-            builder.Append(_variableItems.TryGetValue(item.Variable, out targetMapItem) ? targetMapItem.Icon : "imageLocation");
+            // "imageLocation" is the fallback icon name for items not registered by BuildMarkers
+            // or without exactly one located image.
+            builder.Append(_variableItems.TryGetValue(item.Variable, out targetMapItem) && targetMapItem.LocatedImages.Count() == 1 ? targetMapItem.Icon : "imageLocation");
         }
 
         /// <summary>
