@@ -196,10 +196,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
                         // Set after KeepOriginal so the index entry for the uncut copy records the
                         // undownsized state.
                         origin.Downsized = true;
-                    } else if (isFullFrame)
+                    } else if (isFullFrame && flipType == RotateFlipType.RotateNoneFlipNone)
                     {
-                        // Uncropped and small enough, so the file is copied byte for byte and no
-                        // uncut copy is kept.
+                        // Uncropped, unrotated and small enough, so the file is copied byte for
+                        // byte and no uncut copy is kept.
                         CopyOriginal(origin, targetFile, locatorId);
                     }
                     else
