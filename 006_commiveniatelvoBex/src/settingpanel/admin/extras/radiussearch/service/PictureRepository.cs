@@ -119,6 +119,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
         /// </summary>
         public static bool ImageInUse(string locatorId, string pictureFolder)
         {
+            Read(pictureFolder);
             foreach (var kvp in Map)
             {
                 var origin = new PictureOrigin(kvp.Key);
@@ -128,6 +129,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
         }
         public static bool DeleteImage(string locatorId, string pictureFolder)
         {
+            Read(pictureFolder);
             // Unknown locators are not indexed, so nothing is saved and false is returned.
             if (Map.Values.All(val => val != locatorId)) return false;
 
