@@ -457,7 +457,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.matrix
                 var contextPoint = new Point(e.X, e.Y);
                 var rowIndex = dataGridView.HitTest(e.X, e.Y).RowIndex;
                 var columnIndex = dataGridView.HitTest(e.X, e.Y).ColumnIndex;
-                if ( rowIndex < 0 || rowIndex >= dataGridView.Rows.Count )
+                if ( rowIndex < 0 || rowIndex >= dataGridView.Rows.Count || columnIndex < 0 )
                 {
                     return;
                 }
@@ -473,7 +473,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.matrix
                 row.Selected = true;
                 _userInContext = item;
                 // A click outside all columns yields column index -1, which the indexer cannot
-                // take. Callers should expect an exception there.
+                // take. Such clicks return above without showing the menu.
                 _columnInContext = _gridUser.Columns[columnIndex].HeaderText;
                 _rowInContext = rowIndex;
                 foreach ( var item1 in menuStrip.Items )
