@@ -319,7 +319,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.matrix
                 Point mouseDownLocation = new Point(e.X, e.Y);
 
                 // HitTest returns -1 outside cells; a right-click on a row header gives column -1,
-                // which makes the Columns lookup below throw.
+                // which leaves no column in context.
                 int rowIndex = dataGridView.HitTest(e.X, e.Y).RowIndex;
                 int columnIndex = dataGridView.HitTest(e.X, e.Y).ColumnIndex;
 
@@ -332,7 +332,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.matrix
                     {
                         row.Selected = true;
                         _userInContext = user;
-                        _columnInContext = _gridUser.Columns[columnIndex].HeaderText;
+                        _columnInContext = columnIndex >= 0 ? _gridUser.Columns[columnIndex].HeaderText : null;
                         _rowInContext = rowIndex;
 
                         // All items start disabled; they are enabled only when the Login or Client
