@@ -356,7 +356,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.matrix
 
         dataGridRow.Selected = true;
         _userInContext = rowValue;
-        _columnInContext = _gridUser.Columns[col].HeaderText;
+        _columnInContext = col >= 0 ? _gridUser.Columns[col].HeaderText : null;
         _rowInContext = row;
 
         // All items start disabled. Only a right-click on the Login column enables grant or
