@@ -510,7 +510,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads
                         string filter = String.Format("(&(objectClass=group)(cn={0}))", EscapeLdapFilterValue(group));
                         Logger.DebugFormat("Verwende Filter {0}", filter);
                         searcher.Filter = filter;
-                        foreach (SearchResult searchResul in searcher.FindAll())
+                        using (SearchResultCollection searchResults = searcher.FindAll())
+                        foreach (SearchResult searchResul in searchResults)
                         {
                             // "member" holds the distinguished names of direct members. Each one
                             // is bound separately to learn its class and login.
