@@ -211,7 +211,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads
                          string.Format("{0}  Probleme mit Web Users", _countWebUsersProblems);
                 }
 
-                if (!_synchWasCancelled)
+                if (e.Error != null)
+                {
+                    Logger.ErrorFormat("Die ADS Synchronisierung ist mit einem Fehler abgebrochen: {0}", e.Error);
+                    XMessageBox.Show("Die ADS Synchronisierung ist mit einem Fehler abgebrochen:"
+                                     + Environment.NewLine + Environment.NewLine
+                                     + e.Error.Message, "Protokoll", MessageBoxButtons.OK,
+                                     MessageBoxIcon.Asterisk);
+                }
+                else if (!_synchWasCancelled)
                 {
                     DlgUserManagement.Instanz.UpdateUsers();
                     XMessageBox.Show("Zusammenfassung der ADS Synchronisierung"
@@ -1598,6 +1606,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads
         {
             using (LogManager.GetTracer(Logger))
             {
+                if (_workerThreadSynch.IsBusy)
+                {
+                    return;
+                }
                 _tsProgress.Visible = true;
                 _tsCancel.Visible = true;
                 _workerThreadSynch.RunWorkerAsync();
