@@ -415,7 +415,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
                 {
                     // Each selected user is added on its own. A failure is only logged and
                     // skipped, so the list shows just the users that were added.
-                    if (!AdsManager.Instanz(_domain).AddUserToGroup(AdsManager.GetLoginFromExtendUser(login), _txtGroupName.Text))
+                    if (!AdsManager.Instanz(_domain).AddUserToGroup(AdsManager.GetLoginFromExtendUser(login), GroupName))
                     {
                         Logger.ErrorFormat("Konnte nicht einfügen...");
                         continue;
@@ -461,7 +461,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
                 {
                     // A failed removal keeps the entry listed. The message below shows only the
                     // reason from the last call.
-                    if (AdsManager.Instanz(_domain).RemoveUserFromGroup(AdsManager.GetLoginFromExtendUser(login), _txtGroupName.Text))
+                    if (AdsManager.Instanz(_domain).RemoveUserFromGroup(AdsManager.GetLoginFromExtendUser(login), GroupName))
                     {
                         _lstGroupUsers.Items.Remove(login);
                     }
