@@ -993,6 +993,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
       ClientSize = new Size(518, 577);
       Controls.Add(groupBox1);
       Controls.Add(groupBox2);
+      groupBox2.Visible = false;
       FormBorderStyle = FormBorderStyle.FixedSingle;
       Icon = (Icon) resources.GetObject("$this.Icon");
       KeyPreview = true;
