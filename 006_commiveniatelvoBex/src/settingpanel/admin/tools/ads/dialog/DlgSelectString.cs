@@ -44,6 +44,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
             {
                 _lblPleaseWait.Visible = false;
                 _lst.Visible = true;
+                if (e.Error != null)
+                {
+                    MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -51,18 +55,25 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
         {
             using (LogManager.GetTracer(Logger))
             {
-                _lblPleaseWait.Visible = true;
-                _lst.Visible = false;
-
-                foreach (var value in _values)
+                Invoke((MethodInvoker)delegate
                 {
-                    // Duplicate values are skipped, so each string is shown and returned at most
-                    // once.
-                    if (!_lst.Items.Contains(value))
+                    _lblPleaseWait.Visible = true;
+                    _lst.Visible = false;
+                });
+
+                var values = _values.ToList();
+                Invoke((MethodInvoker)delegate
+                {
+                    foreach (var value in values)
                     {
-                        _lst.Items.Add(value);
+                        // Duplicate values are skipped, so each string is shown and returned at most
+                        // once.
+                        if (!_lst.Items.Contains(value))
+                        {
+                            _lst.Items.Add(value);
+                        }
                     }
-                }
+                });
             }
         }
 
