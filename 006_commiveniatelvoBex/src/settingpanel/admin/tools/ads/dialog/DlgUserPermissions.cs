@@ -553,10 +553,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
             }
             if (e.KeyCode == Keys.Return)
             {
-               // The text is loaded through ReloadSignatureForUser, which refills only the lists
-               // for _login's account type. In the signature-only dialog _login is null, so no web
-               // lists are refilled and all four lists are cleared.
-               ReloadSignatureForUser(_txtSignature.Text);
+               // In the signature-only dialog the text is loaded through ReloadSignature, which
+               // refills all four lists. Otherwise ReloadSignatureForUser refills only the lists
+               // for _login's account type.
+               if (_createSignatureOnly) ReloadSignature(_txtSignature.Text);
+               else ReloadSignatureForUser(_txtSignature.Text);
                _txtSignature.Visible = false;
             }
          }
@@ -723,13 +724,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog
                foreach (object webPermission in _lstPermissionsWeb.Items)
                {
                   bool permission = _lstPermissionsWeb.CheckedItems.Contains(webPermission);
-                  // An entry is written only if every list it belongs to differs from the
-                  // checkbox: a web entry must differ from the web state, an app entry from the
-                  // app state, and one valid for both must differ in both. Entries valid for
-                  // neither are written on every pass. The write always goes through
-                  // SetWebuserPermission, whether the entry came from the web or the app list.
-                  if ((!Permission.IsWebPermissionValid(webPermission.ToString()) || Core.HasWebuserPermission(login, webPermission.ToString()) != permission)
-                     && (!Permission.IsAppPermissionValid(webPermission.ToString()) || Core.HasAppuserPermission(login, webPermission.ToString()) != permission))
+                  // An entry is written if any list it belongs to differs from the checkbox: a
+                  // web entry if it differs from the web state, an app entry if it differs from
+                  // the app state, and one valid for both if it differs in either. The write
+                  // always goes through SetWebuserPermission, whether the entry came from the
+                  // web or the app list.
+                  if ((Permission.IsWebPermissionValid(webPermission.ToString()) && Core.HasWebuserPermission(login, webPermission.ToString()) != permission)
+                     || (Permission.IsAppPermissionValid(webPermission.ToString()) && Core.HasAppuserPermission(login, webPermission.ToString()) != permission))
                   {
                      Core.SetWebuserPermission(login, webPermission.ToString(), permission);
                      Logger.DebugFormat("Aktualisiere Berechtigungen für Webuser {0}: {1} --> {2}", login, webPermission.ToString(), permission);
