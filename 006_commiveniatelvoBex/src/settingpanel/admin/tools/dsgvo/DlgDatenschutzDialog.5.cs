@@ -464,10 +464,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
                                     "Das Ablageverzeichnis {0} ist nicht korrekt, die Datei {1} konnte nicht gefunden werden.",
                                     PropertiesBackupPath, PathEinverstaendnisErklareung);
                             }
-
-                            // Process.Start hands the path to the shell, which opens it with the
-                            // program associated with its file type.
-                            Process.Start(PathEinverstaendnisErklareung);
+                            else
+                            {
+                                // Process.Start hands the path to the shell, which opens it with the
+                                // program associated with its file type.
+                                Process.Start(PathEinverstaendnisErklareung);
+                            }
                         }
                     }
 
