@@ -105,7 +105,11 @@ public partial class DlgOptionClassicDsgvo : SettingPanelBase
 	/// Reads through the shared instance, so it returns an empty string when no panel has been
 	/// constructed.
 	/// </summary>
-	public string DsgvoAblageVerzeichnis => Instanz != null ? Instanz._txtDsgvoAblageVerzeichnis.Text : "";
+	public string DsgvoAblageVerzeichnis
+	{
+		get => Instanz != null ? Instanz._txtDsgvoAblageVerzeichnis.Text : "";
+		set => _txtDsgvoAblageVerzeichnis.Text = value;
+	}
 
 	public bool IsActivated
 	{

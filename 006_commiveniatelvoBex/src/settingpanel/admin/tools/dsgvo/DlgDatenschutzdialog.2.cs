@@ -231,6 +231,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
             path = System.IO.Path.Combine(path, "dsgvo");
             if (!Directory.Exists(path))
               Directory.CreateDirectory(path);
+            PropertiesBackupPath = path;
           }
           catch (Exception)
           {

@@ -236,7 +236,11 @@ public partial class DlgDatenschutzdialog : SettingPanelBase
 
     public static string User { get; set; }
 
-    public static string PropertiesBackupPath => DlgOptionClassicDsgvo.Instanz.DsgvoAblageVerzeichnis;
+    public static string PropertiesBackupPath
+    {
+        get => DlgOptionClassicDsgvo.Instanz.DsgvoAblageVerzeichnis;
+        private set => DlgOptionClassicDsgvo.Instanz.DsgvoAblageVerzeichnis = value;
+    }
 
     #endregion properties
 
