@@ -689,9 +689,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 
 				uint idEinverstaendniserklaerung = 0;
 				var isNewAgreement = false;
-				// When the end date is hidden, a fixed parsed value is stored as the end instead
+				// When the end date is hidden, a fixed date value is stored as the end instead
 				// of the picker value.
-				var dateToForDB = EndeDatumVisible ? _dateTo.Value : DateTime.Parse("31.12.9998");
+				var dateToForDB = EndeDatumVisible ? _dateTo.Value : new DateTime(9998, 12, 31);
 				// An id of 0 means no agreement is loaded yet, so this branch creates one; with
 				// "all persons" checked it takes the bulk path and returns before the single
 				// update below.
@@ -830,7 +830,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo
 				{
 					// _countAgreementsCreated receives how many persons got an agreement; the
 					// returned id may be 0 even when some did.
-					CurrentAgreementId = CreateAgreementForPersonsOnImage(_lstBetroffenePersonen, CurrentImageId, dateTo, out _countAgreementsCreated, true);
+					CurrentAgreementId = CreateAgreementForPersonsOnImage(_lstBetroffenePersonen, CurrentImageId, dateTo, out _countAgreementsCreated, false);
 
 					if (CurrentAgreementId > 0)
 					{
