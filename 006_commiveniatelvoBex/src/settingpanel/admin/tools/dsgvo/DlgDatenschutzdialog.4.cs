@@ -265,7 +265,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo {
                 if (EndeDatumVisible)
                     SetDateToVorbelegung();
                 else
-                    _dateTo.Value = DateTime.Parse("31.12.9998");
+                    _dateTo.Value = new DateTime(9998, 12, 31);
 
                 _dateTo.ValueChanged += DateToChanged;
 
@@ -905,8 +905,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo {
                         // added once, in the order first met.
                         if (Core.GetIfPersonIsDsgvoRelevantForImage(person, id, ref fIsDSGVORelevant))
                             if (fIsDSGVORelevant) {
-                                if (!_lstDeselectedPersons.Contains(person))
-                                    _lstDeselectedPersons.Add(person);
+                                if (!_lstBetroffenePersonenMarkierteBilder.Contains(person))
+                                    _lstBetroffenePersonenMarkierteBilder.Add(person);
                             }
                     }
                     _countImagesProcessed++;
