@@ -435,9 +435,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
         {
             using (LogManager.GetTracer(Logger))
             {
-                // A double click anywhere in the grid closes the dialog with OK, using whatever
-                // selection the last mouse down stored. In view-only mode this just closes.
-                DialogResult = DialogResult.OK;
+                // A double click closes the dialog with OK only when the last mouse down hit a
+                // row and stored its selection. In view-only mode this just closes.
+                if (_viewOnly || _btnAccept.Enabled)
+                {
+                    DialogResult = DialogResult.OK;
+                }
             }
         }
 
@@ -893,10 +896,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
                         }
                     }
 
-                    // The key takes the picker's date, not the declaration's own date. The same
-                    // date is added for every row, so grouping never separates declarations by
-                    // grant date.
-                    mapkey += _dateFrom.Value.ToShortDateString();
+                    // The key takes the declaration's own grant date, so grouping separates
+                    // declarations by grant date.
+                    mapkey += ee.ValidFrom.ToShortDateString();
 
                     if (_chkAblaufdatum.Checked)
                     {
@@ -913,9 +915,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
                         }
                     }
 
-                    // This also uses the picker value, so the expiry date never distinguishes
-                    // groups either. Two rows merge when person, Urheber and file name all match.
-                    mapkey += _dateTo.Value.ToShortDateString();
+                    // The declaration's own expiry date also distinguishes groups. Two rows merge
+                    // when person, Urheber, file name and both dates all match.
+                    mapkey += ee.ValidTo.HasValue ? ee.ValidTo.Value.ToShortDateString() : string.Empty;
 
                     // With grouping on, the first row in _lstAll order for a key is kept and later
                     // rows with the same key are dropped. cnt then counts groups, not
