@@ -70,8 +70,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
                 foreach(String strPerson in lstAllPersons)
                 {                    
                    int index =  _lstPersonen.Items.Add(strPerson);
-                   // A person found in both input lists starts unchecked here and is added a
-                   // second time by the next loop.
+                   // A person found in both input lists starts unchecked here and is not
+                   // added again by the next loop.
                    bool check = !lstIrrelevantPersons.Contains(strPerson);
                    _lstPersonen.SetItemChecked(index, check);
                 }
@@ -81,6 +81,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
                 // 2 are checked.
                 foreach(String strPerson in lstIrrelevantPersons)
                 {
+                   if (lstAllPersons.Contains(strPerson))
+                   {
+                       continue;
+                   }
                    int index =  _lstPersonen.Items.Add(strPerson);
                    _lstPersonen.SetItemChecked(index, false);
                 }
