@@ -1823,14 +1823,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.filemgr
         {
             using (LogManager.GetTracer(Logger))
             {
-                // Above _speedCount list entries, marshalling to the UI thread and the grid row
-                // search are skipped to save time. In that mode the grid still shows the removed
-                // row until it is rebound.
+                // Above _speedCount list entries, the grid row search is skipped to save time. In
+                // that mode the grid still shows the removed row until it is rebound.
                 _speed = _lstFilesFound.Items.Count > _speedCount;
 
-                // In normal mode a call from a worker thread is re-run on the UI thread and waited
-                // for.
-                if (!_speed && _grid.InvokeRequired)
+                // A call from a worker thread is re-run on the UI thread and waited for.
+                if (_grid.InvokeRequired)
                 {
                     IAsyncResult result = _grid.BeginInvoke(new UpdateUiDelegateString(RemoveItem), fiPath);
                     _grid.EndInvoke(result);
@@ -1877,6 +1875,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.filemgr
 
         private void RemoveItem(FileInformation fi)
         {
+            if (_grid.InvokeRequired)
+            {
+                IAsyncResult result = _grid.BeginInvoke(new Action<FileInformation>(RemoveItem), fi);
+                _grid.EndInvoke(result);
+                return;
+            }
             _lstDuplicatedVideos.Remove(fi);
             _lstDuplicatedImages.Remove(fi);
             _lstDuplicatedRaws.Remove(fi);
