@@ -268,6 +268,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.filemgr.dialog
             {
                 // Clearing the shared field makes the next ShowWaitDialog build a fresh dialog
                 // instead of reusing a closed one.
+                _wasCancelled = true;
                 _instance = null;
                 this.Close();
             }
