@@ -109,6 +109,11 @@ namespace System.ServiceProcess
             }
         }
 
+        /// <summary>Status is read live from the registry and the service's process, so no cached state is left to drop.</summary>
+        public void Refresh()
+        {
+        }
+
         public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
             var watch = Stopwatch.StartNew();

@@ -246,6 +246,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.servicemgr
 					// The install button is hidden only after the status has been read
 					// successfully. Every status value hides it.
 					InstallButton.Visible = true;
+					_controller.Refresh();
 					switch (_controller.Status)
 					{
 						case ServiceControllerStatus.Running:
