@@ -222,7 +222,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 // changes are committed and the user is told to reopen the tree.
                 if (_bSimulation)
                     SortTreeElements(FindMiveniaNode(_wurzelImMiveniaBaum));
-                else
+                else if (!e.Cancelled && e.Error == null)
                 {
                     Core.Commit();
                     // Exactly one import radio button is expected to be checked; with none checked
@@ -506,20 +506,20 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                                     {
                                         case Ordnungsbegriff.Schlagworte:
                                             // Terms over the limit are first cleaned of invalid
-                                            // characters and then truncated; the parent is only
-                                            // cleaned, never truncated, so a long parent name may
-                                            // not match the truncated name it was stored under.
+                                            // characters and then truncated; the parent is
+                                            // cleaned and truncated the same way, so it matches
+                                            // the name it was stored under.
                                             if (StringLengthUmlaute(begriff) > MaxLenSchlagwort)
                                             {
                                                 string tmp = CorrectWrongChars(begriff);
                                                 tmp = TruncateUmlaute(tmp, MaxLenSchlagwort);
-                                                if (Core.WortBaum(tmp, CorrectWrongChars(parent), wurzel) == false)
+                                                if (Core.WortBaum(tmp, TruncateUmlaute(CorrectWrongChars(parent), MaxLenSchlagwort), wurzel) == false)
                                                     Logger.Warn("Das Schlagwort " + tmp + " konnte nicht in den Schlagwortbaum aufgenommen werden.");
                                             }
                                             else
                                             {
                                                 string tmpbe = CorrectWrongChars(begriff);
-                                                if (Core.WortBaum(tmpbe, CorrectWrongChars(parent), wurzel) == false)
+                                                if (Core.WortBaum(tmpbe, TruncateUmlaute(CorrectWrongChars(parent), MaxLenSchlagwort), wurzel) == false)
                                                     Logger.Warn("Das Schlagwort " + tmpbe + " konnte nicht in den Schlagwortbaum aufgenommen werden.");
                                             }
                                             break;
@@ -528,13 +528,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                                             {
                                                 string tmp = CorrectWrongChars(begriff);
                                                 tmp = TruncateUmlaute(tmp, MaxLenOrt);
-                                                if (Core.OrtBaum(tmp, CorrectWrongChars(parent), wurzel) == false)
+                                                if (Core.OrtBaum(tmp, TruncateUmlaute(CorrectWrongChars(parent), MaxLenOrt), wurzel) == false)
                                                     Logger.Warn("Der Ort " + tmp + " konnte nicht in den Ortbaum aufgenommen werden.");
                                             }
                                             else
                                             {
                                                 string tmpbe = CorrectWrongChars(begriff);
-                                                if (Core.OrtBaum(tmpbe, CorrectWrongChars(parent), wurzel) == false)
+                                                if (Core.OrtBaum(tmpbe, TruncateUmlaute(CorrectWrongChars(parent), MaxLenOrt), wurzel) == false)
                                                     Logger.Warn("Der Ort " + tmpbe + " konnte nicht in den Ortbaum aufgenommen werden.");
                                             }
                                             break;
@@ -543,14 +543,14 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                                             {
                                                 string tmp = CorrectWrongChars(begriff);
                                                 tmp = TruncateUmlaute(tmp, MaxLenKategorie);
-                                                if (Core.KategorieBaum(tmp, CorrectWrongChars(parent), wurzel) == false)
+                                                if (Core.KategorieBaum(tmp, TruncateUmlaute(CorrectWrongChars(parent), MaxLenKategorie), wurzel) == false)
                                                     Logger.Warn("Die Kategorie " + tmp + " konnte nicht in den Kategoriebaum aufgenommen werden.");
                                             }
                                             else
                                             {
 
                                                 string tmpbe = CorrectWrongChars(begriff);
-                                                if (Core.KategorieBaum(tmpbe, CorrectWrongChars(parent), wurzel) == false)
+                                                if (Core.KategorieBaum(tmpbe, TruncateUmlaute(CorrectWrongChars(parent), MaxLenKategorie), wurzel) == false)
                                                     Logger.Warn("Die Kategorie " + tmpbe + " konnte nicht in den Kategoriebaum aufgenommen werden.");
                                             }
                                             break;
