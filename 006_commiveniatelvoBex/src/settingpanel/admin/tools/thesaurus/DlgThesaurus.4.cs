@@ -615,14 +615,17 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
         }
 
         // Alles Löschen.
-        private void Clear()
+        private bool Clear()
         {
             using (LogManager.GetTracer(Logger))
             {
                 if (HasChanges)
                 {
-                    if (XMessageBox.Show("Möchten Sie die Änderungen zuvor in Datei speichern?", "Änderungen speichern", MessageBoxButtons.YesNoCancel,
-                        MessageBoxIcon.Question, true, "hauptmas.htm#Meldungen") == DialogResult.Yes)
+                    var answer = XMessageBox.Show("Möchten Sie die Änderungen zuvor in Datei speichern?", "Änderungen speichern", MessageBoxButtons.YesNoCancel,
+                        MessageBoxIcon.Question, true, "hauptmas.htm#Meldungen");
+                    if (answer == DialogResult.Cancel)
+                        return false;
+                    if (answer == DialogResult.Yes)
                     {
                         // Every node is checked first so that the save writes the whole tree
                         // rather than only the current selection.
@@ -651,6 +654,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 _checkHinzuladen.Visible = false;
                 _checkHinzuladen.Checked = false;
                 this.HasChanges = false;
+                return true;
             }
         }
 
