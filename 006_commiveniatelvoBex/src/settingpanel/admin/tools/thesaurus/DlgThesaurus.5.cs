@@ -279,7 +279,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 // opens, so cancelling still leaves it empty.
                 if (!_checkHinzuladen.Checked)
                 {
-                    Clear();
+                    if (!Clear()) return;
                 }
 
                 OpenFileDialog dlgDatei = new OpenFileDialog();
@@ -854,10 +854,14 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
         //--------------------------------------------------------------------------------------------------------------
         private static int CheckNodes(TreeNode node, ICollection<TreeNode> problemNodes)
         {
+            return CheckNodes(node, problemNodes, new Dictionary<string, TreeNode>());
+        }
+
+        private static int CheckNodes(TreeNode node, ICollection<TreeNode> problemNodes, Dictionary<string, TreeNode> nodesByText)
+        {
             using (LogManager.GetTracer(Logger))
             {
                 int count = 0;
-                var nodesByText = new Dictionary<string, TreeNode>();
 
                 // Prüfen auf doppelte Einträge
                 if (nodesByText.ContainsKey(node.Text))
@@ -870,7 +874,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 
                 foreach (TreeNode subNode in node.Nodes)
                 {
-                    count += CheckNodes(subNode, problemNodes);
+                    count += CheckNodes(subNode, problemNodes, nodesByText);
                 }
                 return count;
             }
