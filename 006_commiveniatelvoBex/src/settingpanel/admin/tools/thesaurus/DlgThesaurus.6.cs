@@ -184,8 +184,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
             _sfi = GetSelectedSfi();
             if (_sfi != null) {
                 if (_sfi.Approved) {
-                    if (!_checkHinzuladen.Checked) Clear();
-                    else HasChanges = true;
+                    if (!_checkHinzuladen.Checked) {
+                        if (!Clear()) { Suspender.EndSuspension(); return; }
+                    } else HasChanges = true;
                     Logger.Info("Starte Download von Datei: " + _sfi.DateiName);
                     _filenameToDownload = _sfi.DateiName;
                     _downloadService.RunWorkerAsync();
@@ -220,6 +221,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 if (!GetStrukturDefinitionenFromServer()) {
                     radioButtonUseLocalFile.Checked = true;
                     _btnWeiter.Enabled = true;
+                    return;
                 }
             }
             // This runs after the using block, so the button state is set once the sand timer has
