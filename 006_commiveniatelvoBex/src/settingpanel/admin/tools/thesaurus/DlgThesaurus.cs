@@ -405,7 +405,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 var files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 foreach (var f in files)
                 {
-                    if (Path.GetExtension(f) != @".csv") continue;
+                    if (!string.Equals(Path.GetExtension(f), @".csv", StringComparison.OrdinalIgnoreCase)) continue;
                     e.Effect = DragDropEffects.Copy;
                     return;
                 }
@@ -420,7 +420,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 // flag means the single file's own name is kept for saving.
                 if (_checkHinzuladen.Checked == false)
                 {
-                    Clear();
+                    if (!Clear()) return;
                     _needAskForNewFileName = false;
                 }
                 else
@@ -440,9 +440,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
                 var countData = 0;
                 foreach (var f in files)
                 {
-                    if (Path.GetExtension(f) != @".csv") continue;
+                    if (!string.Equals(Path.GetExtension(f), @".csv", StringComparison.OrdinalIgnoreCase)) continue;
                     if (!File.Exists(f)) continue;
-                    if (Path.GetExtension(f) != @".csv") continue;
+                    if (!string.Equals(Path.GetExtension(f), @".csv", StringComparison.OrdinalIgnoreCase)) continue;
                     // The last file read is left in both paths. With more than one file,
                     // _readFilePath is replaced after the loop.
                     _readFirstFilePath = _readFilePath = f;
