@@ -86,9 +86,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog {
 
         private void ListBox1SelectedIndexChanged(object sender, EventArgs e) {
             try {
-                // Setting Text raises TextChanged, which re-runs the search. A cleared selection
-                // gives a null SelectedItem, and the catch then empties the box.
-                textBox1.Text = listBox1.SelectedItem.ToString();
+                // The search handler is detached while the selection is copied, so the list and its
+                // selection stay. A cleared selection gives a null SelectedItem, and the catch then
+                // empties the box.
+                textBox1.TextChanged -= TextBox1TextChanged;
+                try {
+                    textBox1.Text = listBox1.SelectedItem.ToString();
+                } finally {
+                    textBox1.TextChanged += TextBox1TextChanged;
+                }
             } catch (Exception) {
                 textBox1.Text = "";
             }
