@@ -75,7 +75,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus.dialog {
                     return;
                 }
 
-                DialogResult = DialogResult.Cancel;
+                DialogResult = _wasRemoved ? DialogResult.OK : DialogResult.Cancel;
                 Close();
             }
         }
