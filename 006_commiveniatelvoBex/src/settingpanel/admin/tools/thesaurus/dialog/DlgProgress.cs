@@ -197,8 +197,8 @@ public class DlgProgress : Form, IDisposable
 		}
 		else
 		{
-			// Caller values are given in raw units; e.g. scale 20 and value 40 show block 2.
-			_progressBar.Value = val / _skalierung;
+			// Caller values are given in raw units; e.g. scale 20 and value 40 show block 8.
+			_progressBar.Value = (_skalierung > 1) ? val / StepPuffer : val;
 		}
 	}
 
@@ -226,13 +226,13 @@ public class DlgProgress : Form, IDisposable
 
 	private void performStep(string step)
 	{
-		if (PufferPerformStep())
-		{
-			return;
-		}
 		if (_progressBar.InvokeRequired)
 		{
 			_progressBar.BeginInvoke(new SetStepDelegate(performStep), step);
+			return;
+		}
+		if (PufferPerformStep())
+		{
 			return;
 		}
 		_lblProgress.Text = step;
@@ -244,13 +244,13 @@ public class DlgProgress : Form, IDisposable
 
 	private void performStep()
 	{
-		if (PufferPerformStep())
-		{
-			return;
-		}
 		if (_progressBar.InvokeRequired)
 		{
 			_progressBar.BeginInvoke(new PerformStepDelegate(performStep));
+			return;
+		}
+		if (PufferPerformStep())
+		{
 			return;
 		}
 		_progressBar.PerformStep();
