@@ -602,6 +602,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 				{
 					return;
 				}
+				// A node cannot be moved into itself or into one of its own descendants.
+				if (IsDirectParentNode(targetNode, selectedNode))
+				{
+					return;
+				}
 				// The clone is inserted before the original is removed, so the subtree is never
 				// detached without a copy.
 				var newNode = (TreeNode)selectedNode.Clone();
@@ -619,7 +624,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 
 		void BtnBaumUmstrukturierenClick(object sender, EventArgs e)
 		{
-			Clear();
+			if (!Clear()) return;
 			string message = string.Empty;
 			string title = string.Empty;
 			if (radio_Import_Kategoriebaum.Checked)
@@ -863,7 +868,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.thesaurus
 				return;
 			}
 
-			if (IsDirectParentNode(selectedNode, _currentDraggedNode))
+			if (IsDirectParentNode(selectedNode, _copiedTreenode))
 			{
 				return;
 			}
