@@ -395,16 +395,16 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                 if (_wasCancelled)
                 {
                     Logger.Info("Verarbeitung durch Benutzer abgebrochen.");
-                    ClearProgress();
+                    e.Cancel = true;
                     return;
                 }
 
                 // Split returns false when the images cannot be split into sendable mails. In that
-                // case the progress is cleared here, and no send is started.
+                // case the run is marked as cancelled, and no send is started.
                 if (!_emailPartitioner.Split(sender, e))
                 {
                     Logger.Info("Bilder zu groß zum Versand.");
-                    ClearProgress();
+                    e.Cancel = true;
                 }
             }
         }
@@ -413,7 +413,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
         {
             using (LogManager.GetTracer(Logger))
             {
-                if (_wasCancelled)
+                if (_wasCancelled || e.Cancelled)
                 {
                     Logger.Info("Verarbeitung durch Benutzer abgebrochen.");
                     ClearProgress();
@@ -648,7 +648,19 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
             {
                 // The count comes from _imageList after exclusions were removed, not from the
                 // files actually sent.
-                StatusMessage = _imageList.Count.ToString() + " Bilder erfolgreich übertragen.";
+                if (e.Error != null)
+                {
+                    Logger.Error("Fehler beim Transfer: " + e.Error.Message);
+                    StatusMessage = "Fehler beim Transfer.";
+                }
+                else if (e.Cancelled)
+                {
+                    StatusMessage = "Transfer abgebrochen.";
+                }
+                else
+                {
+                    StatusMessage = _imageList.Count.ToString() + " Bilder erfolgreich übertragen.";
+                }
                 _btnDecrypt.Enabled = VerschluesselteDateienVorhanden;
             }
         }
