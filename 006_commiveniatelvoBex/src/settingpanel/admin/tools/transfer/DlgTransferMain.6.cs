@@ -478,10 +478,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 					_variantenSchlagwort = Schlagwort(_idxVariantenErzeugung);
 					_preProcessor.RunWorkerAsync();
 				} else {
-					// After the last pass the main panel's format, size, encryption, file-name and
+					// After the last pass the main panel's colour, format, size, encryption, file-name and
 					// compression settings are restored, because the variant passes overwrote
 					// them.
 					StatusMessage2 = _countVarianten.ToString() + " unterschiedliche Varianten erfolgreich erzeugt.";
+					_farbraumConvert = ConvertStringToFarbraum(comboFarbraum.Text);
+					_imageList.Farbraum = _farbraumConvert;
 					_imageList.Dateiformat = comboDateiformat.Text;
 					_imageList.Dateigroesse = comboDateigroesse.Text;
 					_imageList.Verschluesseln = chkCrypt.Checked;
@@ -722,6 +724,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 					_idxVariantenErzeugung = 1;
 					ShowProgressbar();
 					_farbraumConvert = GetFarbraum(1);
+					_imageList.Farbraum = _farbraumConvert;
 					_imageList.Dateiformat = DateiFormat(1);
 					_imageList.Dateigroesse = DateiGroesse(1);
 					_variantenKategorie = Kategorie(1);
