@@ -277,6 +277,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                     LoadEmailAddresses();
                     txtAn.Text = dlg.An;
                     txtCc.Text = dlg.Cc;
+                    txtBcc.Text = dlg.Bcc;
                     if (!string.IsNullOrEmpty(dlg.Bcc)) {
                         ShowBcc(dlg.Bcc);
                     }
@@ -606,9 +607,15 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
         private void FtpTransmissionServiceRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             using (LogManager.GetTracer(Logger)) {
                 _btnUploadFTPPAI.Enabled = _btnUploadFTP.Enabled = true;
-                // Reports the whole image list as uploaded and does not look at e.Error or
-                // e.Cancelled.
-                StatusMessage2 = _imageList.Count + " Bilder erfolgreich hochgeladen.";
+                // Reports the whole image list as uploaded unless the worker failed or was
+                // cancelled.
+                if (e.Error != null) {
+                    StatusMessage2 = "Fehler beim FTP-Upload: " + e.Error.Message;
+                } else if (e.Cancelled) {
+                    StatusMessage2 = "FTP-Upload abgebrochen.";
+                } else {
+                    StatusMessage2 = _imageList.Count + " Bilder erfolgreich hochgeladen.";
+                }
                 ShowFtpFolderContent();
             }
         }
@@ -671,9 +678,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
 
                         // Ordner einhängen
                         foreach (var dir in subDirs) {
-                            // Searching the whole subtree by text means a subfolder whose name
-                            // matches a deeper node is not added again.
-                            if (FindNode(node, dir) == null) { // noch nicht vorhanden
+                            // Only the direct children are compared by text, so a subfolder is
+                            // added once per parent.
+                            if (!node.Nodes.Cast<TreeNode>().Any(n => n.Text == dir)) { // noch nicht vorhanden
                                 node.Nodes.Add(dir, dir, 0);
                             }
                         }
