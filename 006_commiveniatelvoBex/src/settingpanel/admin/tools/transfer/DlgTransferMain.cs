@@ -670,7 +670,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
 				_btnUploadCloudPAI.Enabled = true;
 				// The count reported is the number of images in the list, not a count of the
 				// uploads that succeeded.
-				StatusMessage2 = _imageList.Count + " Bilder erfolgreich hochgeladen.";
+				if (e.Error != null)
+					StatusMessage2 = "Fehler beim Hochladen: " + e.Error.Message;
+				else if (e.Cancelled)
+					StatusMessage2 = "Hochladen abgebrochen.";
+				else
+					StatusMessage2 = _imageList.Count + " Bilder erfolgreich hochgeladen.";
 
                 // Refreshes the listing so the newly uploaded files appear. A listing error resets
                 // the connection.
