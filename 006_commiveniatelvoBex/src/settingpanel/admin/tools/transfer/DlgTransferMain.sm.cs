@@ -318,7 +318,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
         /// </summary>
         private static bool RemoveStringPart(ref string item, string toRemove)
         {
-            if (item.Contains(toRemove))
+            if (toRemove.Length > 0 && item.Contains(toRemove))
             {
                 item = item.Replace(toRemove, " ");
                 item = item.Replace("  ", " ").Trim();
