@@ -113,7 +113,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                 var info = new FileInfo(attachment);
                 // The zip archive is created lazily on the first accepted file, so an e-mail that
                 // never receives a file creates no archive.
-                if (CountAttachments == 0 && _zipAttachment)
+                if (_compressor == null && _zipAttachment)
                 {
                     _compressor = new Compressor(Path.Combine(_attachmentpath, "Bilder_" + _instanceCounter + ".zip"));
                 }
@@ -131,15 +131,17 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                     }
                     // When the zip is full it is closed and listed here, so CloseAttachment must
                     // not be called again on this instance or the archive would be listed twice.
-                    _compressor.Close();
-                    Attachments.Add(_compressor.DestinationPath);
+                    if (CountAttachments > 0)
+                    {
+                        _compressor.Close();
+                        Attachments.Add(_compressor.DestinationPath);
+                    }
                 }
                 else
                 {
                     // The plain limit is counted in binary megabytes (10 gives 10,485,760 bytes),
-                    // and the strict "+1 <" comparison means at most MaxCountImagesInAttachment -
-                    // 1 files fit; with a limit of 1 no file is ever accepted.
-                    if (_sizeBytes + info.Length < _maxSizeAttachment * 1024L * 1024L && (CountAttachments + 1) < _maxCountImagesInAttachment)
+                    // and at most MaxCountImagesInAttachment files fit.
+                    if (_sizeBytes + info.Length < _maxSizeAttachment * 1024L * 1024L && (CountAttachments + 1) <= _maxCountImagesInAttachment)
                     {
                         CountAttachments++;
                         _sizeBytes += info.Length;
@@ -216,10 +218,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
 
                     MethodGetImageProerties(file, lstMetaData);
                     var text = BuildMessage(fileName, lstMetaData);
-                    // The metadata text is added to the current body before the attachment is
-                    // tried, so if the file overflows, its description stays in the previous
-                    // e-mail and the file goes into the next one.
-                    actueller_teil.Message += text;
+                    // The metadata text is added to the body of the e-mail that receives the
+                    // file, once the attachment has been placed.
 
                     if (!actueller_teil.AddAttachment(file))
                     {
@@ -236,6 +236,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                             retValue = false;
                         }
                     }
+                    actueller_teil.Message += text;
 
                     countinstances++;
 
