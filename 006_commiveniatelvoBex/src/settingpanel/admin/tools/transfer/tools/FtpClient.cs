@@ -401,7 +401,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                     try {
                         // The name is resolved against the remembered working folder, not against
                         // the server's session state.
-                        fileSize = _ftpClient.GetFileSize(Path.Combine(_remotePath, fileName));
+                        fileSize = _ftpClient.GetFileSize(string.Format("{0}/{1}", _remotePath, fileName));
                     } catch(Exception ex) {
                         Logger.Error("FTP problem with GetFileSize for file " + fileName + " in directory " +
                                      _remotePath + " error: " + ex.Message);
@@ -439,11 +439,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                         // moves like ".." leave _remotePath holding the server's resolved folder.
                         // Later calls build their paths from it.
                         _remotePath = _ftpClient.GetWorkingDirectory();
-
+                        Logger.Info("FTP ChangeDir to " + dirName + " was successful.");
                     } catch(Exception ex) {
                         Logger.Error("FTP ChangeDir to " + dirName + " failed: " + ex.Message);
                     }
-                    Logger.Info("FTP ChangeDir to " + dirName + " was successful.");
                 }
             }
         }
@@ -508,7 +507,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                 }
                 if(IsConnected) {
                     try {
-                        _ftpClient.DeleteFile(Path.Combine(_remotePath, fileName));
+                        _ftpClient.DeleteFile(string.Format("{0}/{1}", _remotePath, fileName));
                         Logger.Info("FTP DeleteFile of file " + fileName + " was successful.");
                     } catch(Exception ex) {
                         Logger.Error("FTP DeleteFile of file " + fileName + " in directory " + _remotePath + " failed: " +
@@ -533,7 +532,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                 }
                 if(IsConnected) {
                     try {
-                        _ftpClient.CreateDirectory(Path.Combine(_remotePath,dirName));
+                        _ftpClient.CreateDirectory(string.Format("{0}/{1}", _remotePath, dirName));
                         Logger.Info("FTP CreateDirectory of directory " + dirName + " was successful.");
                     } catch(Exception ex) {
                         Logger.Error("FTP CreateDirectory of directory " + dirName + " in directory " + _remotePath +
@@ -558,7 +557,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                 }
                 if(IsConnected) {
                     try {
-                        _ftpClient.DeleteDirectory(Path.Combine(_remotePath, dirName));
+                        _ftpClient.DeleteDirectory(string.Format("{0}/{1}", _remotePath, dirName));
                         Logger.Info("FTP RemoveDir of directory " + dirName + " was successful.");
                     } catch(Exception ex) {
                         Logger.Error("FTP RemoveDir of directory " + dirName + " in directory " + _remotePath + " failed: " +
