@@ -70,7 +70,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
         private static MiveniaTransferSettings _singleInstance;
         
         /// <summary>
-        /// Apart from _emailShowExifMetadata, every field in this block is overwritten by
+        /// Apart from _emailShowDetailMetadata, every field in this block is overwritten by
         /// UpdateFromSettings during construction.
         /// </summary>
         bool _emailSslVerwenden = false;
@@ -191,9 +191,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
             _emailShowMiveniaMetadata = Core.CfgGetBool(User, AppName, "Transfer", "_chkMiveniaMetadatenAnzeigen");
             _emailShowIptcMetadata = Core.CfgGetBool(User, AppName, "Transfer", "_chkIptcDatenAnzeigen");
             _emailShowFileMetadata = Core.CfgGetBool(User, AppName, "Transfer", "_chkDateiMetaDatenAnzeigen");
-            // The Exif check box key fills the detail flag. _emailShowExifMetadata is not read
+            // The Exif check box key fills the Exif flag. _emailShowDetailMetadata is not read
             // anywhere in this method, so it stays false until its setter is used.
-            _emailShowDetailMetadata = Core.CfgGetBool(User, AppName, "Transfer", "_chkExifMetaDatenAnzeigen");
+            _emailShowExifMetadata = Core.CfgGetBool(User, AppName, "Transfer", "_chkExifMetaDatenAnzeigen");
             _emailSslVerwenden = Core.CfgGetBool(User, AppName, "Transfer", "_chkSslVerwenden");
             // No fallback is passed here, so the 587 initializer does not survive loading; the
             // port is whatever CfgGetInt returns for a missing key.
