@@ -392,6 +392,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
 			{
 				Logger.Error( "Remote Filesystem List " + _currentDirectory + " Error: " + answer);
 				OnConnectionReset();
+				return new string[0];
 			}
 			else
 			{
