@@ -1215,7 +1215,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
                 // pass a path that differs in case or folder.
                 foreach (var fn in _mapSurrogatToRaw.Keys)
                 {
-                    if (filename.Equals(fn, System.StringComparison.OrdinalIgnoreCase))
+                    if (filename.Equals(System.IO.Path.GetFileName(fn), System.StringComparison.OrdinalIgnoreCase))
                     {
                         return _mapSurrogatToRaw[fn];
                     }
