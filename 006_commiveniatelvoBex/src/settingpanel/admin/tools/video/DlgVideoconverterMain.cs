@@ -388,7 +388,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
 		{
 			using (LogManager.GetTracer(Logger))
 			{
-				OpenVideo(FileGiven); // Video muss bzgl. Rotate neu dekodiert werden...
+				if (!_workerThreadGetVideo.IsBusy)
+					OpenVideo(FileGiven); // Video muss bzgl. Rotate neu dekodiert werden...
 				ShowProgramMessage(String.Empty, InfoEntry.Info);
 				EnableButtonsForOperations(false, true);
 				_videoConverter.Close();
@@ -1576,6 +1577,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
 					// hier wäre der Ablageort entsprechend der Einstellung
 					filenamePart1 = Io.SafeMoveFile(filenamePart1, video_path, true);
 					filenamePart2 = Io.SafeMoveFile(filenamePart2, video_path, true);
+					if (AppMode != ApplicationMode.Standard)
+					{
 					uint part1Id, part2Id;
 					if (!Core.Core.DuplicateVideo(_idAsset, out part1Id, filenamePart1) ||
 						!Core.Core.DuplicateVideo(_idAsset, out part2Id, filenamePart2))
@@ -1595,8 +1598,10 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
 					Core.Core.AssignVisibilityGroupAllAssets(part2Id);
 					Core.Core.MarkVideoWebsurrogatUptodate(part1Id, false);
 					Core.Core.MarkVideoWebsurrogatUptodate(part2Id, false);
+					}
 				}
-				Description = _splitOperationFinishedDescription;
+				if (!_videoConverterOperations.ErrorOccured)
+					Description = _splitOperationFinishedDescription;
 				_videoConverter.ReOpen();
                 _tsVideoID.Text = "Video-ID: " + _idAsset;
 			}
@@ -1725,7 +1730,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
 					}
 				}
 				_sbProgress.Value = 0;
-				Description = _editOperationFinishedDescription; 
+				if (!_videoConverterOperations.WasCancelled && !_videoConverterOperations.ErrorOccured)
+					Description = _editOperationFinishedDescription; 
 			}
 		}
 
