@@ -257,10 +257,12 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
         private void SelectionRangeSliderPaint(object sender, PaintEventArgs e)
         {
             e.Graphics.FillRectangle(Brushes.LightSalmon, ClientRectangle);
+            if (Maximum == Minimum)
+                return;
 
             // Selection x and width scale value offsets to pixels with integer math. With Minimum
             // 0, Maximum 200, Width 100 and selection 50..150, the rectangle is x 25, width 50.
-            // Maximum equal to Minimum divides by zero here.
+            // Maximum equal to Minimum paints only the background.
             var vrSelectionRange = new Rectangle(
                 (_selectedMinimum - Minimum) * Width / (Maximum - Minimum), 0,
                 (_selectedMaximum - _selectedMinimum) * Width / (Maximum - Minimum), Height);
