@@ -71,8 +71,7 @@ namespace com.mivenia.telvoBex.settingpanel.@base
             using (LogManager.GetTracer(Logger))
             {
                 // Reference comparison on purpose: only the exact setting instance passed to
-                // KeepState counts, not an equal one. Also stays true after Dispose, because the
-                // static field is never cleared.
+                // KeepState counts, not an equal one. Becomes false once that context is disposed.
                 return _constContext != null && (object)_constContext.KeptSetting == (object)setting;
             }
         }
@@ -104,6 +103,10 @@ namespace com.mivenia.telvoBex.settingpanel.@base
                 // Called after the value is reset so dependants are refreshed from the restored
                 // value rather than the discarded one.
                 this.KeptSetting.UpdateFromSetting();
+                if (_constContext == this)
+                {
+                    _constContext = null;
+                }
             }
         }
     }
