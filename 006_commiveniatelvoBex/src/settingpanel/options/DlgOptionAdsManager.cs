@@ -204,7 +204,8 @@ namespace com.mivenia.telvoBex.settingpanel.options
             using (LogManager.GetTracer(Logger))
             using (Suspender.ShowSandTimerAndSuspend(DlgCfgManager.ActiveWindow))
             {
-                // While the manager is not in use, nothing on this panel is written.
+                // While the manager is not in use, the settings are written without updating the
+                // running manager.
                 if (_chkAdsManagerVerwenden.Checked)
                 {
                     // After a failed UpdateOptions, saving stays blocked until a field is edited
@@ -222,7 +223,10 @@ namespace com.mivenia.telvoBex.settingpanel.options
                         Logger.WarnFormat("ADS Manager ist nicht korrekt initialisiert, darum wurden die Einstellungen nicht gespeichert.");
                     }
                 }
-                // Else, no saving!
+                else
+                {
+                    base.AcceptChanges();
+                }
             }
         }
 
