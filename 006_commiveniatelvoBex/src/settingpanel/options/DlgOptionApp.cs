@@ -998,15 +998,16 @@ namespace com.mivenia.telvoBex.settingpanel.options
           _groupSettings.Enabled = true;
         }
 
-        // This overwrites the superuser-based Enabled value set above, so the app-user lock alone
-        // decides the final state of the settings group.
-        _groupSettings.Enabled = !Core.IsAppUserLocked(_currentUserLogin);
-        _groupSettings.Text = _groupSettings.Enabled
+        // The settings group stays enabled only for a superuser and only while the app user is
+        // not locked.
+        var appUserLocked = Core.IsAppUserLocked(_currentUserLogin);
+        _groupSettings.Enabled = User.IsSuperuser && !appUserLocked;
+        _groupSettings.Text = !appUserLocked
           ? "Benutzerspezifische Voreinstellungen in der mivenia APP"
           : "App-User ist für die App gesperrt - aktivieren Sie " + "APP_MayUse" + " um das zu ändern.";
-        // The rights link is shown only when the group is locked and the cockpit edition allows
+        // The rights link is shown only when the app user is locked and the cockpit edition allows
         // user management.
-        _llUpdateRights.Visible = !_groupSettings.Enabled & hasPermission;
+        _llUpdateRights.Visible = appUserLocked & hasPermission;
 
         _rdMultiUserPflege.Enabled = DlgCfgManager.MultiUserUpdate;
         _llChangeMultiUser.Visible = !DlgCfgManager.MultiUserUpdate;
@@ -1253,6 +1254,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
       {
         // prüfen, ob für alle user berechtigungsfehler auftreten - deren liste nachher anzeigen
         var errUser = new List<string>();
+        var previousUserLogin = _currentUserLogin;
         foreach (var user in Core.WebUsers)
         {
           _currentUserLogin = user;
@@ -1264,8 +1266,9 @@ namespace com.mivenia.telvoBex.settingpanel.options
           }
         }
 
-        // _currentUserLogin now holds the last user in the loop. The snapshot is retaken without
-        // reloading the locks.
+        // _currentUserLogin is set back to the user shown in the selection. The snapshot is
+        // retaken without reloading the locks.
+        _currentUserLogin = previousUserLogin;
         TakeSnapshot(false);
         _rdSingleUserPflege.Checked = true;
         if (!showMessage)
@@ -1334,7 +1337,10 @@ namespace com.mivenia.telvoBex.settingpanel.options
         }
         else
         {
-          StoreCurrentUsersSettings();
+          if (!StoreCurrentUsersSettings())
+          {
+            return;
+          }
         }
 
         TakeSnapshot(false);
