@@ -174,6 +174,14 @@ namespace com.mivenia.telvoBex.settingpanel.options
                     ApplicationConstants.AddUiLabelSuffix("sonderformat" + sonderformat.Extension);
                 }
 
+                // Boxes from an earlier load are taken out of the panel before new ones are created.
+                foreach (var oldBox in _lstGroupBoxes)
+                {
+                    oldBox.Parent?.Controls.Remove(oldBox);
+                }
+                _lstGroupBoxes.Clear();
+                _groupBoxes.Clear();
+
                 // Generation starts from the designer template so that the first format reuses its
                 // place.
                 _prevBox = _groupBoxSonderformatXxx;
@@ -241,7 +249,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
             {
                 // Each format's three controls are registered, so later comparisons cover all
                 // generated boxes.
-                foreach (var kvp in _textBoxesSonderformatEditors)
+                foreach (var kvp in _groupBoxes)
                 {
                     RegisterControls(kvp.Key);
                 }
