@@ -160,7 +160,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
 				// unit of the size limit is decided where it is read, not here.
 				SettingHelper.CfgUpdateControl(_txtMaximaleAnzahlBilderProMail, "5", user, AppName, CompName);
 				SettingHelper.CfgUpdateControl(_txtMaximaleGroesseDateiAnhang, "20", user, AppName, CompName);
-				SettingHelper.CfgUpdateControl(_txtPassPhraseZurVerschluesselung, "geheim", user, AppName, CompName);
+				SettingHelper.CfgUpdateControl(_txtPassPhraseZurVerschluesselung, string.Empty, user, AppName, CompName);
 
 				SettingHelper.CfgUpdateControl(_txtServerName, string.Empty, user, AppName, CompName);
 				SettingHelper.CfgUpdateControl(_txtBenutzerName, string.Empty, user, AppName, CompName);
