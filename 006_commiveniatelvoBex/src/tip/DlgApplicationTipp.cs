@@ -138,13 +138,12 @@ namespace com.mivenia.telvoBex.tip
                 {
                     if (XMessageBox.Show("Es wurden bereits alle Tipps angezeigt" + Environment.NewLine + "Möchten Sie die Tipps erneut anzeigen?",  "Keine weiteren Tipps verfügbar",MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        // Restarts at index 1, so with 5 tips the dialog opens on the second tip
-                        // and its counter reads 2/5. The constructor gets 1 as a specific tip, so
-                        // OnLoad turns it into index 0 and hides the "skip" links. On close, the
-                        // saved index goes back to this 1.
-                        _currentTipIndex = 1;
+                        // Restarts at the first tip in normal mode, so with 5 tips the counter
+                        // reads 1/5 and the "skip" links are shown. On close, the reached index
+                        // is saved as usual.
+                        _currentTipIndex = 0;
                         OnTippShown(true);
-                        var dlgTip = new DlgApplicationTipp(1);
+                        var dlgTip = new DlgApplicationTipp(0);
                         dlgTip.Show();
                     }
                 }
