@@ -118,8 +118,15 @@ namespace com.mivenia.telvoBex.validation
                     {
                         // Only the folder is checked, so the file itself may still be created
                         // later; a bare file name yields an empty directory name and fails.
-                        string path = Path.GetDirectoryName(Environment.ExpandEnvironmentVariables(control.Text));
-                        return !String.IsNullOrEmpty(path) && Directory.Exists(path);
+                        try
+                        {
+                            string path = Path.GetDirectoryName(Environment.ExpandEnvironmentVariables(control.Text));
+                            return !String.IsNullOrEmpty(path) && Directory.Exists(path);
+                        }
+                        catch (ArgumentException)
+                        {
+                            return false;
+                        }
                     }
                     return File.Exists(Environment.ExpandEnvironmentVariables(control.Text));
                 }
@@ -131,9 +138,10 @@ namespace com.mivenia.telvoBex.validation
             using (LogManager.GetTracer(Logger))
             {
                 Control = control;
+                var value = Setting != null ? Setting.CurrentValueAsString : Control.Text;
                 return MaxPathLength > 0
-                           ? String.Format(MessageTemplate, Caption, Setting.CurrentValueAsString, MaxPathLength)
-                           : String.Format(MessageTemplate, Caption, Setting.CurrentValueAsString);
+                           ? String.Format(MessageTemplate, Caption, value, MaxPathLength)
+                           : String.Format(MessageTemplate, Caption, value);
             }
         }
     }
