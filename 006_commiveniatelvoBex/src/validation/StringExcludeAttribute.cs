@@ -200,7 +200,8 @@ namespace com.mivenia.telvoBex.validation
                     // template.
                     return string.Format(MessageTemplate, Caption, control.Text,
                                          ExplodeCharacterArray(ExcludeCharacters),
-                                         ExplodeCharacterArray(ExcludeStartCharacters));
+                                         ExplodeCharacterArray(ExcludeStartCharacters),
+                                         ExplodeCharacterArray(ExcludeEndCharacters ?? string.Empty));
                 }
                 if (!string.IsNullOrEmpty(ExcludeEndCharacters) &&
                     EndsWithOneOf(control.Text, ExcludeEndCharacters) && !StartsWithOneOf(
@@ -209,6 +210,7 @@ namespace com.mivenia.telvoBex.validation
                     // In the end-only case {3} holds the end characters, since the template reuses
                     // {3} for the ending sentence.
                     return string.Format(MessageTemplate, Caption, control.Text, ExplodeCharacterArray(ExcludeCharacters),
+                                         ExplodeCharacterArray(string.IsNullOrEmpty(ExcludeStartCharacters) ? ExcludeEndCharacters : ExcludeStartCharacters),
                                          ExplodeCharacterArray(ExcludeEndCharacters));
                 }
                 if (!string.IsNullOrEmpty(ExcludeStartCharacters) && !string.IsNullOrEmpty(ExcludeEndCharacters) &&
@@ -220,9 +222,10 @@ namespace com.mivenia.telvoBex.validation
                                          ExplodeCharacterArray(ExcludeStartCharacters),
                                          ExplodeCharacterArray(ExcludeEndCharacters));
                 }
-                // Fallback fills only {0} to {2}; a template mentioning {3} would throw
-                // FormatException here, so the branches above must cover those cases.
-                return string.Format(MessageTemplate, this.Caption, control.Text, ExplodeCharacterArray(ExcludeCharacters));
+                // Fallback fills {0} to {4} the same way the configured template expects them.
+                return string.Format(MessageTemplate, this.Caption, control.Text, ExplodeCharacterArray(ExcludeCharacters),
+                                     ExplodeCharacterArray(string.IsNullOrEmpty(ExcludeStartCharacters) ? ExcludeEndCharacters ?? string.Empty : ExcludeStartCharacters),
+                                     ExplodeCharacterArray(ExcludeEndCharacters ?? string.Empty));
             }
         }
 
