@@ -95,9 +95,9 @@ namespace com.mivenia.telvoBex.validation
             using (LogManager.GetTracer(Logger))
             {
                 Control = control;
-                // Setting is dereferenced without a null check here, although Caption allows a
-                // missing setting.
-                return String.Format(MessageTemplate, Caption, Setting.CurrentValueAsString);
+                // Falls back to the control's text when no setting is registered, as Caption
+                // allows a missing setting.
+                return String.Format(MessageTemplate, Caption, Setting != null ? Setting.CurrentValueAsString : Control.Text);
             }
         }
     }
