@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -857,8 +858,8 @@ namespace com.mivenia.metadata
                         {
                             // Expects the form shown above: tmp[1] is "deg", and the last
                             // character of tmp[2] and tmp[3] (the ' or ") is removed. The length
-                            // guards do not cover tmp[2] or tmp[3]. Parsing uses the current
-                            // culture, and any failure is logged and yields null.
+                            // guards do not cover tmp[2] or tmp[3]. Minutes and seconds use the
+                            // invariant culture, and any failure is logged and yields null.
                             var tmp = gps.Split(new[] { ' ' });
                             var res = new[] { 0D, 0D, 0D };
                             if (tmp.Length > 0)
@@ -868,11 +869,11 @@ namespace com.mivenia.metadata
                             if (tmp.Length > 1)
                             {
                                 // Example: "28'" gives 28, and for "0.75\"" the seconds give 0.75.
-                                res[1] = double.Parse(tmp[2].Remove(tmp[2].Length - 1));
+                                res[1] = double.Parse(tmp[2].Remove(tmp[2].Length - 1), CultureInfo.InvariantCulture);
                             }
                             if (tmp.Length > 2)
                             {
-                                res[2] = double.Parse(tmp[3].Remove(tmp[3].Length - 1));
+                                res[2] = double.Parse(tmp[3].Remove(tmp[3].Length - 1), CultureInfo.InvariantCulture);
                             }
 
                             return res;
@@ -913,11 +914,11 @@ namespace com.mivenia.metadata
                             }
                             if (tmp.Length > 1)
                             {
-                                res[1] = double.Parse(tmp[2].Remove(tmp[2].Length - 1));
+                                res[1] = double.Parse(tmp[2].Remove(tmp[2].Length - 1), CultureInfo.InvariantCulture);
                             }
                             if (tmp.Length > 2)
                             {
-                                res[2] = double.Parse(tmp[3].Remove(tmp[3].Length - 1));
+                                res[2] = double.Parse(tmp[3].Remove(tmp[3].Length - 1), CultureInfo.InvariantCulture);
                             }
 
                             return res;
