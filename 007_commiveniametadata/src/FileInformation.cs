@@ -227,8 +227,11 @@ namespace com.mivenia.metadata {
 
 				long value = 0;
 				if (_duration.Contains(":")) {
-					// A value with only one colon leaves temp[2] out of range and throws.
+					// A value with only one colon is read as minutes and seconds.
 					var temp = _duration.Split(':');
+					if (temp.Length == 2) {
+						temp = new[] { "0", temp[0], temp[1] };
+					}
 					long half;
 					if (long.TryParse(temp[0], out half)) {
 						value += half * 3600;
@@ -246,11 +249,11 @@ namespace com.mivenia.metadata {
 						piece = piece.Replace('s', ' ');
 						piece = piece.Trim();
 					}
-					// The dot becomes a comma before parsing with the current culture, so "12.4"
-					// only reads as 12.4 where the comma is the decimal sign.
-					piece = piece.Replace('.', ',');
+					// The comma becomes a dot before parsing with the invariant culture, so "12.4"
+					// reads as 12.4 on any machine.
+					piece = piece.Replace(',', '.');
 					double val;
-					if (double.TryParse(piece, out val)) {
+					if (double.TryParse(piece, NumberStyles.Float, CultureInfo.InvariantCulture, out val)) {
 						// Fractions round up, so 0.1 s counts as 1.
 						value = (long)Math.Ceiling(val);
 					}
