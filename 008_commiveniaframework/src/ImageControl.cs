@@ -128,10 +128,9 @@ namespace com.mivenia.framework
                 return;
             }
 
-            // Location uses this control's own Left and Top, which are relative to the parent, not
-            // to this control.
+            // Location is relative to this control, so the box sits at its top-left corner.
             _selectBox = new CheckBox
-                {Location = new Point(Left, Top), Name = "box", Size = new Size(18, 18), TabIndex = 0, Text = "", UseVisualStyleBackColor = true, Visible = false};
+                {Location = new Point(0, 0), Name = "box", Size = new Size(18, 18), TabIndex = 0, Text = "", UseVisualStyleBackColor = true, Visible = false};
             Controls.Add(_selectBox);
             _selectBox.MouseEnter += CheckBoxMouseEnter;
             _selectBox.MouseLeave += CheckBoxMouseLeave;
