@@ -207,9 +207,10 @@ namespace com.mivenia.framework
 
         private void DisplayImage()
         {
+            var bitMap = new Bitmap(_provider.Current);
             if (_bitMap != null) _bitMap.Dispose();
 
-            _bitMap = new Bitmap(_provider.Current);
+            _bitMap = bitMap;
             _pbImage.Image = _bitMap;
             _pbImage.Invalidate();
 
