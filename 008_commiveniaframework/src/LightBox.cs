@@ -140,6 +140,19 @@ namespace com.mivenia.framework
         /// </summary>
         void LightBoxResize(object sender, EventArgs e)
         {
+            // A change of the window state raises no ResizeEnd, so it is rearranged at once.
+            var form = FindForm();
+            if (form != null && form.WindowState != _windowStateBefore)
+            {
+                _windowStateBefore = form.WindowState;
+                if (form.WindowState != FormWindowState.Minimized)
+                {
+                    _resizeInProgress = false;
+                    _resizeWidthBefore = LightBoxPanel.Width;
+                    ArrangeImages();
+                    return;
+                }
+            }
             if (!_resizeInProgress)
             {
                 _resizeSizeBefore = new Size(LightBoxPanel.Width, LightBoxPanel.Height);
@@ -297,9 +310,9 @@ namespace com.mivenia.framework
         /// <param name="selected"></param>
         void OnCountSelectedImagesChanged(int selected)
         {
+            CountSelectedImages = selected;
             if (CountSelectedImagesChanged != null)
             {
-                CountSelectedImages = selected;
                 CountSelectedImagesChanged(selected);
             }
             UpdatePositionLabel();
@@ -742,10 +755,7 @@ namespace com.mivenia.framework
                     {
                         LazyReadPagesAtFront();
                     }
-                    if (!_mapImages.ContainsKey(desiredQueryIndex))
-                        return null;
-
-                    return _mapImages[desiredQueryIndex];
+                    return _lightBox._grid.PeekImageForGridIndex(desiredQueryIndex - _lightBox.RowOffset * _lightBox.CountColumns);
                 }
             }
 
@@ -924,6 +934,10 @@ namespace com.mivenia.framework
                 {
                     gridDesired = GridPosition.AfterGrid;
                 }
+                else if (queryIndex < currentActivePageIndex)
+                {
+                    gridDesired = GridPosition.BeforeGrid;
+                }
                 
                 // Rows that still hold restorable placeholders are reread first. If that succeeds,
                 // no provider call is needed.
@@ -1018,7 +1032,7 @@ namespace com.mivenia.framework
 
                 if (_lightBox.CountImages - max < 2 * _lightBox.CountImagesPerPage)
                 {
-                    max = _lightBox.CountImages - 1;
+                    max = _lightBox.CountImages;
                 }
                 
                 _lightBox.ProvideImages(min, max);
@@ -1917,6 +1931,7 @@ namespace com.mivenia.framework
         bool _resizeInProgress;
         Size _resizeSizeBefore;
         int _resizeWidthBefore;
+        FormWindowState _windowStateBefore;
 
         Mode _mode;
         int _countImagesExpectedFromQuery;
@@ -2941,8 +2956,8 @@ namespace com.mivenia.framework
         void DrawFrame(Point end)
         {
             RemoveFrame();
-            var frame = new Size(end.X - _mouseDownPoint.X, end.Y - _mouseDownPoint.Y);
-            _previousBounds = new Rectangle(_mouseDownPoint, frame);
+            var frame = new Size(Math.Abs(end.X - _mouseDownPoint.X), Math.Abs(end.Y - _mouseDownPoint.Y));
+            _previousBounds = new Rectangle(new Point(Math.Min(end.X, _mouseDownPoint.X), Math.Min(end.Y, _mouseDownPoint.Y)), frame);
             ControlPaint.DrawReversibleFrame(_previousBounds, BackColor, FrameStyle.Dashed);
         }
 
@@ -3061,11 +3076,17 @@ namespace com.mivenia.framework
         void InternalClear()
         {
             ActiveImageControl = null;
+            var removedImages = new List<ImageControl>();
             foreach (ImageControl image in _flowLayoutPanel.Controls)
             {
                 RemoveHandlerFromImageControl(image);
+                removedImages.Add(image);
             }
             _flowLayoutPanel.Controls.Clear();
+            foreach (var image in removedImages)
+            {
+                image.Dispose();
+            }
             // Counters are reset together, so labels and navigation see an empty state.
             CountPages = CountImages = CountSelectedImages = CountRows = CountRowsCompletelyVisible = CountRowsPartlyVisible = 0;
             RowOffset = 0;
@@ -4272,6 +4293,7 @@ namespace com.mivenia.framework
             imageControl.MouseMove -= RedirectMouseMove;
             imageControl.ImageKeyDown -= LightBoxKeyDown;
             imageControl.MouseHover -= OnImageControlOnMouseHover;
+            ImageSizeChanged -= imageControl.ImageSizeChanged;
 
             imageControl.RemoveTooltip();
         }
