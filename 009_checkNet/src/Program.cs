@@ -74,6 +74,7 @@ namespace checkNet
         catch (Exception exception)
         {
           MessageBox.Show("Fehler: " + exception.Message);
+          Environment.Exit(1);
         }
       }
       else
