@@ -826,7 +826,9 @@ namespace com.mivenia.query.dialogs
                 {
                     // force is false, so reselecting the entry that is already shown does not
                     // rebuild the graph.
-                    ShowTopBegriff(toolStripComboBoxFavoriten.Text, false);
+                    var text = toolStripComboBoxFavoriten.Text;
+                    var pos = text.LastIndexOf(" | ", StringComparison.Ordinal);
+                    ShowTopBegriff(pos >= 0 ? text.Substring(0, pos) : text, false);
                 }
             }
         }
