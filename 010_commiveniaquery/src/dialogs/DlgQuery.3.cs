@@ -191,7 +191,7 @@ namespace com.mivenia.query.dialogs {
                 where = where.Replace("BildID", "xbild.id");
 
                 int lastSpace = where.LastIndexOf(' ');
-                string anzahl = lastSpace >= 0 ? where.Substring(lastSpace) : "";
+                string anzahl = lastSpace >= 0 ? where.Substring(lastSpace).Trim() : "";
                 if (where.ToUpper().Contains("XLOGASC ")  || where.ToUpper().Contains("XLOGDESC ")) {                    
                     if (String.IsNullOrEmpty(anzahl)) {
                         Logger.Warn("Problem mit XLOGASC/XLOGDESC: Es fehlt die Angabe der zu berücksichtigenden Zeilen");
@@ -653,6 +653,8 @@ namespace com.mivenia.query.dialogs {
 
                     while (true) {
                         if (CheckUserCancelation(sender, e)) {
+                            _downloadCanceled = true;
+                            Suspender.EndSuspension();
                             Logger.Warn("Download cancelled.");
                             return;
                         }
