@@ -490,17 +490,16 @@ namespace com.mivenia.query.dialogs
                 }
             }
 
-            // The flip applies to every column, not only "Datum". For other columns it negates
-            // whatever SortResult already holds, so those comparisons have to be filled in before
-            // this point or they stay at their previous value.
-            if (args.Direction == ListSortDirection.Descending)
+            // The flip applies only to "Datum". Other columns are left to the default comparison
+            // of the sortable list.
+            if (args.ColumnName == "Datum" && args.Direction == ListSortDirection.Descending)
             {
                 args.SortResult *= -1;
             }
 
-            // Handled is set for every column, so the default comparison of the sortable list
-            // never runs for any column this event sees.
-            args.Handled = true;
+            // Handled is set only for "Datum", so the default comparison of the sortable list
+            // runs for every other column.
+            args.Handled = args.ColumnName == "Datum";
         }
 
         private static void DlgQueryDragEnter(object sender, DragEventArgs e)
