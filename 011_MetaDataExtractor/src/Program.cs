@@ -126,8 +126,8 @@ namespace MetaDataExtractor
                }
                catch (Exception e)
                {
-                  // Errors go to the same target as normal output, so a caller sees only the
-                  // message text and cannot tell it from metadata.
+                  // Errors go to the same target as normal output; the non-zero exit code
+                  // tells them apart from metadata.
                   if (args.Length == 2)
                   {
                      File.WriteAllText(args[1], e.Message);
@@ -136,6 +136,7 @@ namespace MetaDataExtractor
                   {
                      Console.Write(e.Message);
                   }
+                  Environment.ExitCode = 1;
                   return;
                }
             }
