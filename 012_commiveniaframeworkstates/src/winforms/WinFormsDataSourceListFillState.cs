@@ -49,9 +49,10 @@ namespace com.mivenia.framework.states.winforms
 			// InternalState and SetReason use that.
 			this._listControl = pControl;
 			this._threshold = pThreshold;
-			// The list constructor hooks no events, so this state changes only when
-			// CheckStateChange is reached some other way.
+			// The list constructor hooks DataSourceChanged, so setting a new data source
+			// re-evaluates this state.
 			this.IsEnabledInternal = this.InternalState;
+			pControl.DataSourceChanged += HandlePostionChanged;
 		}
 
 		/// <summary>
@@ -83,9 +84,10 @@ namespace com.mivenia.framework.states.winforms
 			this._threshold = pThreshold;
 						
 			this.IsEnabledInternal = this.InternalState;
-			// Needs the grid's BindingContext; if that is null, no position events are hooked and
-			// the state stays at its first value.
+			// Needs the grid's BindingContext; if that is null, no position events are hooked
+			// until the data source changes.
 			UpdateBindingManager();
+			pControl.DataSourceChanged += HandleDataSourceChanged;
 		}
 		#endregion
 
@@ -112,9 +114,11 @@ namespace com.mivenia.framework.states.winforms
 
 				if (_listControl != null)
 				{
-					// The cast throws InvalidCastException when DataSource is set but is not an
-					// ICollection.
-					ICollection data = (ICollection)_listControl.DataSource;
+					// An IListSource is counted through its list; any other source that is not
+					// an ICollection counts as 0.
+					IListSource listSource = _listControl.DataSource as IListSource;
+					ICollection data = (listSource != null)
+						? listSource.GetList() : _listControl.DataSource as ICollection;
 					rows = (data == null) ? 0 : data.Count;  
 				}
 				else
@@ -247,6 +251,17 @@ namespace com.mivenia.framework.states.winforms
 		/// <param name="args"><see cref="EventArgs"/>.</param>
 		private void HandlePostionChanged (object sender, EventArgs args)
 		{
+			CheckStateChange();
+		}
+
+		/// <summary>
+		/// Rebinds to the grid's new data source and checks the state.
+		/// </summary>
+		/// <param name="sender"><see cref="DataGrid"/>.</param>
+		/// <param name="args"><see cref="EventArgs"/>.</param>
+		private void HandleDataSourceChanged (object sender, EventArgs args)
+		{
+			UpdateBindingManager();
 			CheckStateChange();
 		}
 
