@@ -20,7 +20,7 @@ namespace com.mivenia.framework.states.winforms
 		/// <seealso cref="AbstractWinFormsState(Control)"/>
 		/// <seealso cref="WinFormsDateTimePickerState(DateTimePicker, DateTime)"/>
 		public WinFormsDateTimePickerState(DateTimePicker control) 
-			: this(control, DateTime.MinValue) {}
+			: this(control, control != null ? control.Value : DateTime.MinValue) {}
 
 		/// <summary> Get a new instance using a <see cref="DateTimePicker"/> control, initialize the checked value with
 		/// another <see cref="T:System.DateTime"/> value and watch this.
@@ -32,8 +32,8 @@ namespace com.mivenia.framework.states.winforms
 		/// <seealso cref="AbstractWinFormsState(Control)"/>
 		public WinFormsDateTimePickerState(DateTimePicker control, DateTime content) : base(control)
 		{
-			// MinValue stands for "not given" here; the one-argument constructor passes it, so
-			// that constructor always throws.
+			// MinValue stands for "not given" here; the one-argument constructor passes the
+			// control's current value instead.
 			if (content == DateTime.MinValue)
 			{
 				throw new ArgumentNullException("content");
