@@ -74,6 +74,7 @@ namespace com.mivenia.framework.states.winforms
 			// Same order as the combo box constructor: the type is assigned after the state was
 			// computed.
 			this._controlType = ControlType.Listbox;
+			this.IsEnabledInternal = InternalState;
 		}
 		
 		/// <summary> Create a new instance watching a <see cref="System.Windows.Forms.DataGrid"/>. Works lightly with
@@ -191,7 +192,11 @@ namespace com.mivenia.framework.states.winforms
 						return CleanContent == this._listControl.SelectedIndex;
 					case ControlType.Listbox:
 						// A ListBox is true if the watched index is among all selected indices, so
-						// multi-select counts; CleanContent -1 is never contained.
+						// multi-select counts; CleanContent -1 is true when nothing is selected.
+						if (CleanContent == NoSelection)
+						{
+							return ((ListBox)this._listControl).SelectedIndices.Count == 0;
+						}
 						return ((ListBox)this._listControl).SelectedIndices.Contains(CleanContent);
 					case ControlType.Datagrid:
 						return CleanContent == this._gridControl.CurrentRowIndex;
