@@ -80,6 +80,7 @@ namespace com.mivenia.minoVan
             set
             {
                 this._correctWord = "";
+                this._wordStems = new List<string>();
                 this.HasCorrectWord = false;
                 this._isMultiPart = false;
                 this._isEmpty = false;
