@@ -48,6 +48,10 @@ namespace Tests
       string ixf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
       Directory.CreateDirectory(ixf);
       File.WriteAllText(Path.Combine(ixf, "bild.ixf"), "");
+      // the host program's settings key exists; the restore sets its backup folder there
+      string key = Path.Combine(ixf + "_home", ".mono/registry/CurrentUser/software/vb and vba program settings/picturedb/picdb");
+      Directory.CreateDirectory(key);
+      File.WriteAllText(Path.Combine(key, "values.xml"), "<values></values>");
       try
       {
         var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
@@ -56,6 +60,7 @@ namespace Tests
         {
           WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true
         };
+        start.EnvironmentVariables["HOME"] = ixf + "_home";
         using (var process = Process.Start(start))
         {
           process.StandardOutput.ReadToEnd();
@@ -66,6 +71,7 @@ namespace Tests
       finally
       {
         Directory.Delete(ixf, true);
+        Directory.Delete(ixf + "_home", true);
       }
     }
 

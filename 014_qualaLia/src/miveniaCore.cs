@@ -233,7 +233,11 @@ namespace qualaLia
             var oldDir = ReadRegistry(Registry.CurrentUser, MiveniaRegistryKey, MiveniaRegistryKeyBackupDir);
 
             //schreibe Dir vom Kommandozeilenparameter in Registry
-            WriteRegistry(Registry.CurrentUser, MiveniaRegistryKey, MiveniaRegistryKeyBackupDir, path);
+            if (!WriteRegistry(Registry.CurrentUser, MiveniaRegistryKey, MiveniaRegistryKeyBackupDir, path))
+            {
+               Console.WriteLine("Konnte Backup-Pfad nicht setzen auf " + path);
+               return false;
+            }
 
             bool res =
                optionImportOnly == "j" ? _restoreBackup(3) == 0 :
