@@ -17,11 +17,11 @@ namespace com.mivenia.framework.common.ui
 
         public static void CallMeBack(int afterMilliseconds, Reminder callback)
         {
-            // The callback is kept in a static field, so a second call made before the first delay
-            // ends replaces the first callback.
+            // The latest callback is also kept in a static field, but each delay invokes the
+            // callback it was started with.
             _callbackReminder = callback;
             var dc = new DelayedCommand(afterMilliseconds);
-            dc.DelayIsOver += OnDelayIsOver;
+            dc.DelayIsOver += (sender, e) => callback();
         }
 
         private static void OnDelayIsOver(object sender, EventArgs e)
