@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 // ReSharper disable ArrangeStaticMemberQualifier
 
@@ -27,9 +28,7 @@ namespace com.mivenia.framework.common.ui
             foreach (var key in Environment.GetEnvironmentVariables().Keys)
             {
                 var val = (string)Environment.GetEnvironmentVariables()[key];
-                // Matching ignores case and uses the full path, but the Replace on line 318 works
-                // on the original path and is case-sensitive. A match found only that way leaves
-                // path unchanged.
+                // Matching ignores case and uses the full path; the replacement below does the same.
                 if (fullPath.Contains(val.ToUpperInvariant()) && val.Length > ((string)kvp.Value).Length)
                 {
                     kvp.Key = key;
@@ -50,7 +49,7 @@ namespace com.mivenia.framework.common.ui
                 return path;
             }
 
-            return path.Replace(value, $"%{k}%");
+            return Regex.Replace(Path.GetFullPath(path), Regex.Escape(value), m => $"%{k}%", RegexOptions.IgnoreCase);
         }
 
         /// <summary>
