@@ -92,6 +92,8 @@ namespace com.mivenia.framework.common.ui
         /// </summary>
         public void Dispose()
         {
+            Control.TextChanged -= TextboxTextChanged;
+
             // Before the first text change no timer exists, so there is nothing to stop.
             if (_delayedTextChangedTimer == null)
                 return;
