@@ -317,6 +317,11 @@ namespace com.mivenia.framework.common.ui
         /// </summary>
         internal void FreezeLayout()
         {
+            if (_layoutIsSuspended)
+            {
+                return;
+            }
+
             _layoutIsSuspended = true;
             foreach (Control c in _allControlsOfForm)
             {
