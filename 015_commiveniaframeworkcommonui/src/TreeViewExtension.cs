@@ -85,10 +85,10 @@ namespace com.mivenia.framework.common.ui
             GetList(tree, ref nodeList);
             foreach (TreeNode node in nodeList)
             {
-                // Every node's text must be in snapShot, or the indexer throws
-                // KeyNotFoundException. This happens after a node is added, or when the snapshot
-                // was taken while CheckBoxes was off.
-                if (snapShot[node.Text] != node.Checked)
+                // A node whose text is missing from snapShot counts as a change. This happens
+                // after a node is added, or when the snapshot was taken while CheckBoxes was off.
+                bool wasChecked;
+                if (!snapShot.TryGetValue(node.Text, out wasChecked) || wasChecked != node.Checked)
                     return true;
             }
             return false;
