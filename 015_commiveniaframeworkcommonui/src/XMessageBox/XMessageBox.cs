@@ -306,13 +306,21 @@ namespace com.mivenia.framework.common.ui.XMessageBox {
                 var sCaption = Compressor.CompressString(caption);
                 var sTopic = Compressor.CompressString(messageFirstLine);
                 var key = sCaption + MapSeparator + sTopic;
-                // Only the result map is written here. The button, icon and message maps get no
-                // entry, so a key added only through this method makes StoreSuppressedMessages,
-                // GetMessageButtons, GetMessageText and GetMessageIcon throw for it. Unlike
+                // The button, icon and message maps keep an existing entry. A missing entry gets
+                // OK, "None" and the first line as text, so all four maps hold the key. Unlike
                 // SuppressMessage, messageFirstLine is compressed exactly as passed, with no split
                 // at '\n' and no trim, so it must already be the trimmed first line to match that
                 // key.
                 SuppressedMessageBoxesToReturnValue[key] = storedResult;
+                if (!SuppressedMessageBoxesToMessageBoxButtons.ContainsKey(key)) {
+                    SuppressedMessageBoxesToMessageBoxButtons[key] = MessageBoxButtons.OK;
+                }
+                if (!SuppressedMessageBoxesToIcon.ContainsKey(key)) {
+                    SuppressedMessageBoxesToIcon[key] = "None";
+                }
+                if (!SuppressedMessageBoxesToMessage.ContainsKey(key)) {
+                    SuppressedMessageBoxesToMessage[key] = sTopic;
+                }
                 OnCountChanged(SuppressedMessageBoxesToReturnValue.Count);
             }
         }
