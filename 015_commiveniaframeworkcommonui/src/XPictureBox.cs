@@ -61,8 +61,14 @@ namespace com.mivenia.framework.common.ui
                 return;
             }
 
-            // Before the first paint with an image both fields are null, so disabling clears the
-            // image.
+            // If no image was captured by a paint yet, the current Image is captured here first.
+            if (_enabledImage == null && Image != null)
+            {
+                _enabledImage = Image;
+
+                _disabledImage = Image.ToDisabledStyle();
+            }
+
             Image = Enabled ? _enabledImage : _disabledImage;
         }
 
