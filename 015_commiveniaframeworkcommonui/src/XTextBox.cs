@@ -20,7 +20,7 @@ namespace com.mivenia.framework.common.ui
 
         static int[] _shortcutsToDisable;
 
-        BitVector32 _textBoxFlags;
+        BitVector32 _textBoxFlags = new BitVector32(_shortcutsEnabled);
         private bool _canBeRemoved;
 
         public event EventHandler ElementsCanBeRemovedChanged;
@@ -201,6 +201,7 @@ namespace com.mivenia.framework.common.ui
               };
                 }
                 _textBoxFlags[_shortcutsEnabled] = value;
+                base.ShortcutsEnabled = value;
             }
         }
 
@@ -211,6 +212,16 @@ namespace com.mivenia.framework.common.ui
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            if (!ShortcutsEnabled && _shortcutsToDisable != null)
+            {
+                foreach (int shortcut in _shortcutsToDisable)
+                {
+                    if ((int)keyData == shortcut)
+                    {
+                        return true;
+                    }
+                }
+            }
             return false;
         }
     }
