@@ -234,8 +234,8 @@ namespace com.mivenia.core
 
 			// Padding to two digits keeps the TT.MM.JJJJ layout that the SQL side compares
 			// against.
-			string dd = (day < MinimalMajorVersion) ? "0" + day.ToString(CultureInfo.InvariantCulture) : day.ToString(CultureInfo.InvariantCulture);
-			string mm = (month < MinimalMajorVersion) ? "0" + month.ToString(CultureInfo.InvariantCulture) : month.ToString(CultureInfo.InvariantCulture);
+			string dd = (day < 10) ? "0" + day.ToString(CultureInfo.InvariantCulture) : day.ToString(CultureInfo.InvariantCulture);
+			string mm = (month < 10) ? "0" + month.ToString(CultureInfo.InvariantCulture) : month.ToString(CultureInfo.InvariantCulture);
 			string dd2 = dd + "." + mm + "." + year;
 
 			return dd2;
