@@ -185,18 +185,18 @@ namespace com.mivenia.core
             using (var Log = LogManager.GetTracer(Logger))
             {
                 var ret = ExecuteQueryReport(
-                    "select idsrc from link where iddst=$1 and srctype=1 and dsttype=3",
+                    "select idsrc from link where iddst=$1 and srctype=3 and dsttype=1",
                     id);
                 if (ret == null)
                     yield break;
                 int count = ret.Count;
                 for (int i = 0; i < count; i++)
                 {
-                    uint keywordId;
-                    if (uint.TryParse(ret[i], out keywordId))
+                    uint imageId;
+                    if (uint.TryParse(ret[i], out imageId))
                     {
-                        yield return KeywordForId(keywordId);
-                    } // if (uint.TryParse(ret[i], out keywordId))
+                        yield return imageId.ToString();
+                    } // if (uint.TryParse(ret[i], out imageId))
                 } // for (int i = 0; i < count; i++)
             } // using (var Log = LogManager.GetTracer(Logger))
         } // public static IEnumerable<string> ImagesForKeywordId(uint id)
