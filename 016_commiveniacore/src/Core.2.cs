@@ -614,9 +614,9 @@ namespace com.mivenia.core
                     {
                         var names = item.Split(',');
 
-                        // When sorting by last name, the last name is the first comma-separated
-                        // part and is at index 0; otherwise it is at index 1.
-                        int index = SortNamesByLastName ? 0 : 1;
+                        // The second comma-separated part, which prefix2 applies to, is at index 1
+                        // in both name orders.
+                        int index = 1;
                         // StartsWith is culture-sensitive and case-sensitive, so "müller" does not
                         // match the prefix "Mü".
                         if (!names[index].StartsWith(prefix2))
