@@ -51,8 +51,10 @@ namespace com.mivenia.core {
 			using (LogManager.Tracer tracer = LogManager.GetTracer(Logger)) {
 				String restriction = Sichtbarkeitsbeschraenkung ? "and id in (select id from v_bild_restricted) " : String.Empty;
 				String limit = maxCount != 0 ? String.Format(" fetch first {0} rows only", maxCount) : String.Empty;
-				// Unlike GetAssetsByDate, rows is not checked for null here.
+				// As in GetAssetsByDate, a null rows list yields nothing.
 				List<String> rows = ExecuteQueryReport("select id from bild where idgruppe=$1 " + restriction + limit, new Object[] { idAssetGroup });
+				if (rows == null)
+					yield break;
 				List<UInt32> ids = new List<UInt32>();
 				foreach (String row in rows) {
 					UInt32 parsed;
@@ -75,6 +77,8 @@ namespace com.mivenia.core {
 					rows = maxCount > 0 ? ExecuteQueryReport(query, new Object[] { maxCount }) : ExecuteQueryReport(query, new Object[0]);
 				else
 					rows = maxCount > 0 ? ExecuteQueryReport(query, new Object[] { user, maxCount }) : ExecuteQueryReport(query, new Object[] { user });
+				if (rows == null)
+					yield break;
 				List<UInt32> ids = new List<UInt32>();
 				foreach (String row in rows) {
 					UInt32 parsed;
