@@ -822,7 +822,7 @@ namespace com.mivenia.core
 					if (parameters.Length > 0)
 					{
 						int parameterCounter = 1;
-						foreach (string param in parameters)
+						foreach (object param in parameters)
 						{
 							parameterList += " -" + parameterCounter.ToString(CultureInfo.InvariantCulture).Trim() + " " + "\"" + param + "\"";
 							parameterList = parameterList.Trim();
