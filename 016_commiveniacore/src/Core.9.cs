@@ -454,7 +454,7 @@ namespace com.mivenia.core
 
         public static IEnumerable<uint> AssetsImportedByClassicUser(uint id, int maxResults = 0)
         {
-            string comment = "select bildid from logbook where otype = 'B' and userid=" + id;
+            string comment = "select bildid from logbook where otype = 'B' and event='I' and userid=" + id;
             if (maxResults > 0)
             {
                 comment += " fetch first " + maxResults + " rows only";
