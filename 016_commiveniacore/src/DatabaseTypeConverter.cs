@@ -217,6 +217,7 @@ namespace com.mivenia.core
                 // Starts after the character at index 10, so that character (a '-' or a space) is
                 // skipped whatever it is. Any fractional part lands in rawTime[3] and is dropped.
                 var rawTime = dbRepresentation.Substring(11).Split('.');
+                if (rawTime.Length < 3) return false;
 
                 // and do it...
                 return DateTime.TryParse(rawDate[0] + "-" + rawDate[1] + "-" + rawDate[2] + " " + rawTime[0] + ":" + rawTime[1] + ":" + rawTime[2], out date);
