@@ -149,12 +149,14 @@ namespace com.mivenia.core
 
                 //Signaturen
                 var arrPermissionsClassicCur = GetClassicPermissionsForSignature(signatureCurrent);
-                var arrPermissionsWebCur = GetWebPermissionsForSignature(signatureCurrent);
+                var arrPermissionsWebCur = GetWebPermissionsForSignature(signatureCurrent)
+                    .Concat(GetAppPermissionsForSignature(signatureCurrent)).ToArray();
                 var arrVisibilityGroupsClassicCur = GetClassicVisibilityForSignature(signatureCurrent);
                 var arrVisibilityGroupsWebCur = GetWebVisibilityForSignature(signatureCurrent);
 
                 var arrPermissionsClassicAdd = GetClassicPermissionsForSignature(signatureAdd);
-                var arrPermissionsWebAdd = GetWebPermissionsForSignature(signatureAdd);
+                var arrPermissionsWebAdd = GetWebPermissionsForSignature(signatureAdd)
+                    .Concat(GetAppPermissionsForSignature(signatureAdd)).ToArray();
                 var arrVisibilityGroupsClassicAdd = GetClassicVisibilityForSignature(signatureAdd);
                 var arrVisibilityGroupsWebAdd = GetWebVisibilityForSignature(signatureAdd);
 
@@ -376,7 +378,9 @@ namespace com.mivenia.core
         {
             using (LogManager.GetTracer(Logger))
             {
-                return GetBoolForSignature(signature, SignatureIdxWebPermission, Permission.AppPermissions);
+                return GetBoolForSignature(signature, SignatureIdxWebPermission,
+                        Permission.WebPermissions.Concat(Permission.AppPermissions))
+                    .Skip(Permission.WebPermissions.Count()).ToArray();
             }
         }
 
