@@ -519,7 +519,7 @@ namespace com.mivenia.core
         uint result_blitz = 0;
         uint result_color = 0;
         string gpsRef = string.Empty;
-        int flag = 0;
+        int flag = -1;
         string assetPath = "x" + idAsset;
         try
         {
@@ -649,7 +649,7 @@ namespace com.mivenia.core
     {
       using (LogManager.GetTracer(Logger))
       {   
-        string vb = ((Sichtbarkeitsbeschraenkung) ? "and oid in (select id from v_bild_restricted) " : string.Empty);
+        string vb = ((Sichtbarkeitsbeschraenkung) ? "and b.id in (select id from v_bild_restricted) " : string.Empty);
         // This counts marks of all users, not only the logged on one. There is no order, so which
         // rows fall within the limit is left to the database.
         return GetLatestItemsDistinct((maxCount > 0) ?
