@@ -119,14 +119,14 @@ namespace com.mivenia.core
                     // chained in any order before "order by".
                     query = maxCount > 0
                         ? baseQuery + withDsgvoClause + withGeoClause + @"order by id desc fetch first $1 rows only"
-                        : baseQuery + @"order by id desc";
+                        : baseQuery + withDsgvoClause + withGeoClause + @"order by id desc";
                 }
                 else if (string.IsNullOrEmpty(user))
                 {
                     var baseQuery = @"select oid from logbook where event='I' and otype='B' and oid in (select id from bild where isspecial=0 and israw=0) " + withVisibilityClause;
                     query = maxCount > 0
                         ? baseQuery + withDsgvoClause + withGeoClause + @"order by date desc fetch first $1 rows only"
-                        : baseQuery + @"order by date desc";
+                        : baseQuery + withDsgvoClause + withGeoClause + @"order by date desc";
                 }
                 else
                 {
@@ -134,7 +134,7 @@ namespace com.mivenia.core
                     var baseQuery = @"select oid from logbook log, user u where u.id = log.userid and u.login = '$1' and log.event='I' and log.otype='B' and oid in (select id from bild where isspecial=0 and israw=0) " + withVisibilityClause;
                     query = maxCount > 0
                         ? baseQuery + withDsgvoClause + withGeoClause + @"order by log.date desc fetch first $2 rows only"
-                        : baseQuery + @"order by log.date desc";
+                        : baseQuery + withDsgvoClause + withGeoClause + @"order by log.date desc";
                 }
                 return GetLatestItemsDistinct(query, maxCount /* benutze das Lesepaging */, user);
             }
@@ -158,7 +158,7 @@ namespace com.mivenia.core
                     var baseQuery = @"select oid from logbook where event='U' and otype='B' and oid in (select id from bild where isspecial=0 and israw=0) " + withVisibilityClause;
                     query = maxCount > 0
                         ? baseQuery + withDsgvoClause + withGeoClause + @"order by date desc fetch first $1 rows only"
-                        : baseQuery + @"order by date desc";
+                        : baseQuery + withDsgvoClause + withGeoClause + @"order by date desc";
                 }
                 else
                 {
@@ -166,7 +166,7 @@ namespace com.mivenia.core
                     var baseQuery = @"select oid from logbook log, user u where u.id = log.userid and u.login = '$1' and log.event='U' and log.otype='B' and oid in (select id from bild where isspecial=0 and israw=0) " + withVisibilityClause;
                     query = maxCount > 0
                         ? baseQuery + withDsgvoClause + withGeoClause + @"order by log.date desc fetch first $2 rows only"
-                        : baseQuery + @"order by log.date desc";
+                        : baseQuery + withDsgvoClause + withGeoClause + @"order by log.date desc";
                 }
                 return GetLatestItemsDistinct(query, maxCount /* benutze das Lesepaging */, user);
             }
@@ -733,16 +733,20 @@ namespace com.mivenia.core
                 var wait = 0;
                 // Polls every 500 ms. After Core.MaxLenCategory + 1 polls it throws. Example: with
                 // 20, that is about 10.5 seconds of waiting.
-                while (IsBlocked)
+                while (true)
                 {
+                    lock (_locker)
+                    {
+                        if (!IsBlocked)
+                        {
+                            IsBlocked = true;
+                            break;
+                        }
+                    }
                     wait++;
                     Thread.Sleep(500);
                     if (wait > Core.MaxLenCategory)
                         throw new Exception("Verklemmung in mivenia Query.");
-                }
-                lock (_locker)
-                {
-                    IsBlocked = true;
                 }
             }
 
