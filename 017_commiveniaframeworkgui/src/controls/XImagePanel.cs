@@ -250,15 +250,16 @@ namespace com.mivenia.framework.gui.controls
             {
                 if (e.Delta < 0)
                 {
-                    // Value is clamped into Minimum..Maximum by hand, since setting a ScrollBar
-                    // value outside that range throws.
-                    if (this._vScrollBar.Value + this._vScrollBar.LargeChange < this._vScrollBar.Maximum)
+                    // Value is clamped by hand into Minimum up to the highest value user input can
+                    // reach, since setting a ScrollBar value outside Minimum..Maximum throws.
+                    int wheelMax = this._vScrollBar.Maximum - this._vScrollBar.LargeChange + 1;
+                    if (this._vScrollBar.Value + this._vScrollBar.LargeChange < wheelMax)
                     {
                         this._vScrollBar.Value += this._vScrollBar.LargeChange;
                     }
                     else
                     {
-                        this._vScrollBar.Value = this._vScrollBar.Maximum;
+                        this._vScrollBar.Value = wheelMax;
                     }
                 }
                 else
