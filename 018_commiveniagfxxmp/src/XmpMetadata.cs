@@ -442,7 +442,7 @@ namespace com.mivenia.gfx.xmp
 									var schemaNode = _schemaNodes[schemaKey];
 									var clonedNode = doc.CreateElement(childAttribute.Name,
 										_schemaNamespaces[schemaKey]);
-									clonedNode.InnerXml = childAttribute.Value;
+									clonedNode.InnerText = childAttribute.Value;
 									schemaNode.AppendChild(clonedNode);
 								}
 							}
