@@ -720,7 +720,7 @@ namespace com.mivenia.gfx.xmp.exif
             _fNumber = GetInitialValue("exif:FNumber", "Rational"); NotifyPropertyChanged("FNumber");
             _exposureProgram = GetInitialValue("exif:ExposureProgram", "Closed Choice of Integer"); NotifyPropertyChanged("ExposureProgram");
             _spectralSensitivity = GetInitialValue("exif:SpectralSensitivity", "Text"); NotifyPropertyChanged("SpectralSensitivity");
-            _isoSpeedRatings = GetInitialValue("exif:ISOSpeedRatings", "seq Integer"); NotifyPropertyChanged("ISOSpeedRatings");
+            _isoSpeedRatings = GetInitialValue("exif:ISOSpeedRatings", "seq Integer"); NotifyPropertyChanged("IsoSpeedRatings");
             _oecf = GetInitialValue("exif:OECF", "OECF/SFR"); NotifyPropertyChanged("OECF");
             _shutterSpeedValue = GetInitialValue("exif:ShutterSpeedValue", "Rational"); NotifyPropertyChanged("ShutterSpeedValue");
             _apertureValue = GetInitialValue("exif:ApertureValue", "Rational"); NotifyPropertyChanged("ApertureValue");
@@ -748,7 +748,7 @@ namespace com.mivenia.gfx.xmp.exif
             _exposureMode = GetInitialValue("exif:ExposureMode", "Closed Choice of Integer"); NotifyPropertyChanged("ExposureMode");
             _whiteBalance = GetInitialValue("exif:WhiteBalance", "Closed Choice of Integer"); NotifyPropertyChanged("WhiteBalance");
             _digitalZoomRatio = GetInitialValue("exif:DigitalZoomRatio", "Rational"); NotifyPropertyChanged("DigitalZoomRatio");
-            _focalLengthIn35MmFilm = GetInitialValue("exif:FocalLengthIn35mmFilm", "Integer"); NotifyPropertyChanged("FocalLengthIn35mmFilm");
+            _focalLengthIn35MmFilm = GetInitialValue("exif:FocalLengthIn35mmFilm", "Integer"); NotifyPropertyChanged("FocalLengthIn35MmFilm");
             _sceneCaptureType = GetInitialValue("exif:SceneCaptureType", "Closed Choice of Integer"); NotifyPropertyChanged("SceneCaptureType");
             _gainControl = GetInitialValue("exif:GainControl", "Closed Choice of Integer"); NotifyPropertyChanged("GainControl");
             _contrast = GetInitialValue("exif:Contrast", "Closed Choice of Integer"); NotifyPropertyChanged("Contrast");
