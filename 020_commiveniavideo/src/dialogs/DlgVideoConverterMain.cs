@@ -507,7 +507,7 @@ namespace com.mivenia.video.dialogs
                         Environment.ExitCode = 0;
                     }
                 }
-                if (!_silentGrep)
+                if (!_silentGrep && (_applicationMode != ApplicationMode.Grep || !_imageSaved))
                 {
                     SaveErrorFile("Abbruch ohne Operation.");
                     Environment.ExitCode = 1;
@@ -1477,7 +1477,7 @@ namespace com.mivenia.video.dialogs
                         {
                             if (_trackBar.Maximum > 0 && _videoConverter.DurationInMicroSeconds > 0)
                             {
-                                _currentPositionInMicroseconds = (int)Math.Round(_trackBar.Value / (double)_trackBar.Maximum * _videoConverter.DurationInMicroSeconds);
+                                _currentPositionInMicroseconds = (long)Math.Round(_trackBar.Value / (double)_trackBar.Maximum * _videoConverter.DurationInMicroSeconds);
                             }
                             else
                             {
@@ -1721,7 +1721,8 @@ namespace com.mivenia.video.dialogs
                 if ((e.AllowedEffect & DragDropEffects.Copy) != DragDropEffects.Copy) return false;
                 IDataObject dataObject = e.Data;
                 if (dataObject == null) return false;
-                var files = (string[])dataObject.GetData(DataFormats.FileDrop);
+                var files = dataObject.GetData(DataFormats.FileDrop) as string[];
+                if (files == null) return false;
                 foreach (string file in files)
                 {
                     lstFiles.Add(file);
