@@ -49,10 +49,9 @@ namespace com.mivenia.video.main
                 if (args.Length >= 1)
                 {
                     // With several arguments they are used as given. A single argument is split on
-                    // spaces, so ["a.mp4 silent"] becomes ["a.mp4", "silent"]. A single path
-                    // containing spaces is split as well, and only its first word is checked as a
-                    // file.
-                    string[] parameters = args.Length > 1 ? args : args[0].Split(' ');
+                    // spaces, so ["a.mp4 silent"] becomes ["a.mp4", "silent"]. A single argument
+                    // that is an existing file is used whole, even if its path contains spaces.
+                    string[] parameters = args.Length > 1 || File.Exists(args[0]) ? args : args[0].Split(' ');
                     String firstParameter = parameters[0];
 
                     // Erstes Argument muss eine Datei sein
