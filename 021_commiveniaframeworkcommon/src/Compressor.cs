@@ -157,9 +157,13 @@ namespace com.mivenia.framework.common
                     memoryStream.Position = 0;
                     using (var gzMemoryStream = new GZipStream(memoryStream, CompressionMode.Decompress))
                     {
-                        // A single Read fills the buffer sized by the stored length; the length
-                        // prefix decides how many bytes become text.
-                        gzMemoryStream.Read(buffer, 0, buffer.Length);
+                        // Reads repeat until the buffer sized by the stored length is full; the
+                        // length prefix decides how many bytes become text.
+                        int offset = 0;
+                        int read;
+                        while (offset < buffer.Length &&
+                               (read = gzMemoryStream.Read(buffer, offset, buffer.Length - offset)) > 0)
+                            offset += read;
                     }
 
                     return Encoding.UTF8.GetString(buffer);
