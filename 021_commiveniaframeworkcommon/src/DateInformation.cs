@@ -303,8 +303,9 @@ namespace com.mivenia.framework.common
             get
             {
                 // The constructor from numbers does no validation, so a value like 2021#2#30
-                // throws here.
-                if (Year == null || Month == null || Day == null)
+                // gives null here.
+                string reason;
+                if (Year == null || Month == null || Day == null || !IsValid(Year.Value, Month.Value, Day.Value, out reason))
                 {
                     return (null);
                 }
