@@ -295,7 +295,7 @@ namespace com.mivenia.framework.common
             {
                 using (FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read))
                 {
-                    using (FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write))
+                    using (FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write))
                     {
                         PasswordDeriveBytes pdb = new PasswordDeriveBytes(password, new byte[] { 0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c });
                         Rijndael alg = Rijndael.Create();
