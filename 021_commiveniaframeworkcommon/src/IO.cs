@@ -194,6 +194,9 @@ namespace com.mivenia.framework.common {
                     var destFilename = Path.Combine(destFolder, moveFile);
                     if (File.Exists(destFilename)) {
                         if (overwrite) {
+                            if (string.Equals(Path.GetFullPath(destFilename), Path.GetFullPath(sourceFileName), StringComparison.OrdinalIgnoreCase)) {
+                                return destFilename;
+                            }
                             // The target is deleted before the move; if the move then fails, the
                             // old target is already gone.
                             File.Delete(destFilename);
