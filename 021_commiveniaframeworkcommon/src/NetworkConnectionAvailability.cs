@@ -59,6 +59,7 @@ namespace com.mivenia.framework.common {
                 // wenn sich die Netzwerkverbindung ändert wird der neue Zustand gesetzt.
                 NetworkChange.NetworkAvailabilityChanged += NetworkChangeNetworkAvailabilityChanged;
                 // setze den aktuellen Status.
+                _isOnline = NetworkInterface.GetIsNetworkAvailable();
                 CheckOnlineMode();
             }
         }
@@ -148,7 +149,7 @@ namespace com.mivenia.framework.common {
         /// </summary>
         private void CheckOnlineMode() {
             // The ping is asynchronous, so the constructor returns before IsOnline is set. Until
-            // the reply comes, IsOnline is false. Nothing waits on the AutoResetEvent; it only
+            // the reply comes, IsOnline holds the local network availability. Nothing waits on the AutoResetEvent; it only
             // travels as the user state and is signalled on completion.
             using (LogManager.GetTracer(Logger)) {
                 var waiter = new AutoResetEvent(false);
