@@ -13,7 +13,7 @@ namespace com.mivenia.framework.common
         private static readonly ILog Logger = LogManager.GetLogger(typeof(Scope));
         private readonly List<StoredProperty> _lstStoredProperties = new List<StoredProperty>();
         /// <summary>
-        /// The map is a plain shared Dictionary with no locking.
+        /// The map is a shared Dictionary; every access locks on the map itself.
         /// </summary>
         private static readonly Dictionary<string, Scope> MapOfScopes = new Dictionary<string, Scope>();
 
@@ -38,9 +38,12 @@ namespace com.mivenia.framework.common
                 if (!string.IsNullOrEmpty(key))
                 {
                     // A key may be active only once until RestoreProperty removes it.
-                    Assert.AssertFalse(MapOfScopes.ContainsKey(key),
-                        "Duplicate usage of multithreaded scope not allowed: " + key);
-                    MapOfScopes[key] = this;
+                    lock (MapOfScopes)
+                    {
+                        Assert.AssertFalse(MapOfScopes.ContainsKey(key),
+                            "Duplicate usage of multithreaded scope not allowed: " + key);
+                        MapOfScopes[key] = this;
+                    }
                 }
             }
         }
@@ -61,9 +64,12 @@ namespace com.mivenia.framework.common
                 }
                 if (!string.IsNullOrEmpty(key))
                 {
-                    Assert.AssertFalse(MapOfScopes.ContainsKey(key),
-                        "Duplicate usage of multithreaded scope not allowed: " + key);
-                    MapOfScopes[key] = this;
+                    lock (MapOfScopes)
+                    {
+                        Assert.AssertFalse(MapOfScopes.ContainsKey(key),
+                            "Duplicate usage of multithreaded scope not allowed: " + key);
+                        MapOfScopes[key] = this;
+                    }
                 }
             }
         }
@@ -104,11 +110,14 @@ namespace com.mivenia.framework.common
             using (LogManager.GetTracer(Logger))
             {
                 Assert.AssertNotNullOrEmpty(key, "Key must not be null / empty");
-                Assert.AssertTrue(MapOfScopes.ContainsKey(key), "Multithreaded scope not found: " + key);
-                // Values are restored first and the key is removed afterwards. If Dispose throws,
-                // the key stays in the map.
-                MapOfScopes[key].Dispose();
-                MapOfScopes.Remove(key);
+                lock (MapOfScopes)
+                {
+                    Assert.AssertTrue(MapOfScopes.ContainsKey(key), "Multithreaded scope not found: " + key);
+                    // Values are restored first and the key is removed afterwards. If Dispose throws,
+                    // the key stays in the map.
+                    MapOfScopes[key].Dispose();
+                    MapOfScopes.Remove(key);
+                }
             }
         }
 
