@@ -85,9 +85,8 @@ namespace com.mivenia.framework.common
                     return false; // day and month both have two digits
                 }
 
-                // TryParse uses the current culture, so whether "12.03.2020" is day-month or
-                // month-day, and whether it parses at all, depends on the machine's settings.
-                return DateTime.TryParse(text.Substring(1), out _);
+                // Parsed with a fixed day.month.year format, independent of the machine's settings.
+                return DateTime.TryParseExact(text.Substring(1), "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
             }
         }
 
