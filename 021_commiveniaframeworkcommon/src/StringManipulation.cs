@@ -44,9 +44,11 @@ namespace com.mivenia.framework.common
 							{
 								var domain = domainPart.Split('.');
 
-								if (domain[0].Length > 1 && domain[1].Length > 1)
+								string topLevelDomain = domain[domain.Length - 1];
+
+								if (domain[0].Length > 1 && topLevelDomain.Length > 1)
 								{
-									if (domain[1].Length <= 4)
+									if (topLevelDomain.Length <= 4)
 									{
 										return true;
 									}
