@@ -54,7 +54,7 @@ namespace com.mivenia.framework.common
         {
             using (LogManager.GetTracer(Logger))
             {
-                var path = Environment.ExpandEnvironmentVariables(path2Check);
+                var path = path2Check == null ? null : Environment.ExpandEnvironmentVariables(path2Check);
 
                 if (string.IsNullOrEmpty(path))
                 {
