@@ -26,8 +26,8 @@ namespace com.mivenia.framework.common.geo
         int _y;
 
         /// <summary>
-        /// Captured once from the culture current at type initialization; later culture changes do
-        /// not affect parsing.
+        /// Captured once from the culture current at type initialization; parsing reads the
+        /// separator of the culture current at the time of the call instead.
         /// </summary>
         private static readonly string NumberDecimalSeparator = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
 
@@ -171,8 +171,9 @@ namespace com.mivenia.framework.common.geo
             set
             {
                 // An empty string sets the latitude to 0 rather than leaving it unchanged. This
-                // does not reset the cached grid position.
+                // resets the cached grid position.
                 _latitude = 3600.0d * (string.IsNullOrEmpty(value) ? 0 : double.Parse(ConvertDecinmalSeparator(value)));
+                _bNormal = false;
             }
         }
 
@@ -185,6 +186,7 @@ namespace com.mivenia.framework.common.geo
             set
             {
                 _longitude = 3600.0d * (string.IsNullOrEmpty(value) ? 0 : (double.Parse(ConvertDecinmalSeparator(value))));
+                _bNormal = false;
             }
         }
 
@@ -285,7 +287,8 @@ namespace com.mivenia.framework.common.geo
         {
             // Maps both '.' and ',' to the current culture separator, so "1,5" and "1.5" parse
             // alike. A number with thousands grouping is not supported.
-            return numberString.Replace(".", NumberDecimalSeparator).Replace(",", NumberDecimalSeparator);
+            var separator = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            return numberString.Replace(".", separator).Replace(",", separator);
         }
         #region Object Behaviour
 
