@@ -468,7 +468,8 @@ namespace com.mivenia.framework.common.logging {
         public static void ReadLogSettings() {
             Settings.Read();
             try {
-                IsTraceEnabled = false;
+                _bTraceEnabled = false;
+                OnTraceEnabledChanged(false);
                 using (var regkey = Registry.CurrentUser.OpenSubKey(MiveniaRegistryKey, true)) {
                     if (regkey == null) return;
                     var show = (string)regkey.GetValue(MiveniaShowTraceKey);
