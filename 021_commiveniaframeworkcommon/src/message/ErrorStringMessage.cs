@@ -15,8 +15,7 @@ namespace com.mivenia.framework.common.message
         }
 
         /// <summary>
-        /// Note this base constructor does not store the message text; FormattedMessage stays empty
-        /// until set.
+        /// Note this base constructor stores the message text as FormattedMessage.
         /// </summary>
         public ErrorStringMessage(string messageCode, string message, params string[] values) :
             base(messageCode, message, MessageCategory.Error, values)

@@ -66,10 +66,9 @@ namespace com.mivenia.framework.common.message
             {
                 return false;
             }
-            // A non-Message argument throws InvalidCastException instead of returning false. A
-            // null message code also throws here.
+            // A non-Message argument throws InvalidCastException instead of returning false.
             var other = (Message)obj;
-            if ((_messageCode.Equals(other._messageCode)))
+            if ((string.Equals(_messageCode, other._messageCode)))
             {
                 // Equality is code plus category; values and text are ignored, so two messages
                 // differing only in values compare equal.
@@ -83,9 +82,9 @@ namespace com.mivenia.framework.common.message
 
         public override int GetHashCode()
         {
-            // Hashes the code only, consistent with Equals; throws when the code is null, as with
-            // the text-only constructor.
-            return _messageCode.GetHashCode();
+            // Hashes the code only, consistent with Equals; a null code, as with the text-only
+            // constructor, hashes to zero.
+            return _messageCode == null ? 0 : _messageCode.GetHashCode();
         }
 
         #endregion Public Methods and Operators
@@ -109,10 +108,11 @@ namespace com.mivenia.framework.common.message
         /// <param name="values">The parameters for the message</param>
         public Message(string messageCode, string message, MessageCategory category, params string[] values)
         {
-            // The message argument is not stored, so FormattedMessage stays empty.
+            // The message argument is stored as the FormattedMessage.
             _values = values;
             _category = category;
             _messageCode = messageCode;
+            FormattedMessage = message;
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace com.mivenia.framework.common.message
         /// <param name="message"></param>
         public Message(string message)
         {
-            // Code and values are null here, so Equals and GetHashCode throw for such a message.
+            // Code and values are null here.
             _values = null;
             _category = MessageCategory.Info;
             _messageCode = null;
@@ -140,6 +140,7 @@ namespace com.mivenia.framework.common.message
             _values = values;
             _category = cat;
             _messageCode = code;
+            FormattedMessage = message;
         }
 
         // don't ever assign any member variable outside of the constructor
