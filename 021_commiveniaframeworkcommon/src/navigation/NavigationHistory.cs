@@ -133,7 +133,7 @@ namespace com.mivenia.framework.common.navigation
                     }
                 }
 
-                int newValue = value + 1; // One for current
+                int newValue = value == -1 ? -1 : value + 1; // One for current
                 // Only trims when shrinking or when leaving unlimited mode; raising the limit
                 // keeps existing entries.
                 if(_maxCount == -1 || (newValue < _maxCount))
@@ -142,8 +142,7 @@ namespace com.mivenia.framework.common.navigation
                     ReduceTo(_forwardItems, newValue);
                 }
 
-                // Setting -1 stores 0, not -1, so the history becomes bounded to empty sides
-                // rather than unlimited.
+                // Setting -1 stores -1, so the history becomes unlimited.
                 _maxCount = newValue;
                 OnChanged();
 
@@ -208,7 +207,7 @@ namespace com.mivenia.framework.common.navigation
                 return;
             }
 
-            if(_backItems.Contains(item) == false)
+            if(_backItems.Contains(item) == false || EqualityComparer<T>.Default.Equals(item, _backItems.Peek()))
             {
                 return;
             }
