@@ -98,9 +98,9 @@ namespace com.mivenia.framework.common.services
 
         public void DisposeServices()
         {
-            // The foreach cast throws InvalidCastException if any stored value is not an
-            // IApplicationService, including values added through the generic overloads.
-            foreach (IApplicationService service in _serviceCollection.Values )
+            // Values are enumerated as object, so entries that are not an IApplicationService,
+            // including values added through the generic overloads, are simply skipped.
+            foreach (object service in _serviceCollection.Values )
             {
                 // Disposal runs in three passes, dialog services first, then business, then
                 // technical, so lower layers are still alive while upper ones release. A service
@@ -108,12 +108,12 @@ namespace com.mivenia.framework.common.services
                 if (service is IDialogService && service is IDisposable)
                     (service as IDisposable).Dispose();
             }
-            foreach (IApplicationService service in _serviceCollection.Values)
+            foreach (object service in _serviceCollection.Values)
             {
                 if (service is IBusinessService && service is IDisposable)
                     (service as IDisposable).Dispose();
             }
-            foreach (IApplicationService service in _serviceCollection.Values)
+            foreach (object service in _serviceCollection.Values)
             {
                 if (service is ITechnicalService && service is IDisposable)
                     (service as IDisposable).Dispose();
