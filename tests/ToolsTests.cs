@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-  // valviTia and checkNet end their own process (Cleanup kills every valviTia, checkNet calls Environment.Exit),
+  // valviTia changes the working folder and checkNet ends its own process (Environment.Exit),
   // so they run as child processes under mono.
   public class ToolsTests : IDisposable
   {
@@ -128,7 +128,7 @@ namespace Tests
       File.WriteAllText(image + ".jpg", "older file of that name");
       Assert.Contains("50% Himmel", Run("valviTia.exe", "-f \"" + image + "\""));
       Assert.True(File.Exists(image));
-      Assert.False(File.Exists(image + ".jpg"));
+      Assert.Equal("older file of that name", File.ReadAllText(image + ".jpg"));
     }
 
     // Mono keeps the registry in files: HKCU under $HOME/.mono/registry, HKLM and HKCR under $MONO_REGISTRY_PATH.

@@ -204,15 +204,14 @@ namespace valviTia
                     throw new Exception("Bilddatei ist eine leere Datei.");
                 }
                 // The engine is only handed a name with an extension. A bare name such as "scan"
-                // is renamed to "scan.jpg" for the run. Any existing "scan.jpg" is deleted first,
-                // with its attributes reset, because File.Move fails when the target exists.
+                // is renamed to "scan.jpg" for the run. An existing "scan.jpg" is left alone and a
+                // free numbered name is used instead, because File.Move fails when the target exists.
                 if (string.IsNullOrEmpty(ext))
                 {
                     imageFile = imageFileName + ".jpg";
-                    if (File.Exists(imageFile))
+                    for (var i = 1; File.Exists(imageFile); i++)
                     {
-                        File.SetAttributes(imageFile, FileAttributes.Normal);
-                        File.Delete(imageFile);
+                        imageFile = imageFileName + "_" + i + ".jpg";
                     }
                     File.Move(imageFileName, imageFile);
                 }
@@ -321,14 +320,6 @@ namespace valviTia
             // Tagging Engine freigeben
             if (engine != null)
                 engine.Dispose();
-            // Tagging Server Prozesse entfernen, falls noch vorhanden
-            foreach (var process in System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName))
-            {
-                // Every process with this executable's name is killed, the current one included,
-                // so this loop is the last thing the program does. Cleanup therefore has to stay
-                // at the very end of Main.
-                process.Kill();
-            }
         }
     }
 }
