@@ -31,6 +31,7 @@ namespace com.mivenia.family.businessobjects.assertions
         protected override bool HasToAssert(T objectToAssert)
         {
             bool violation = false;
+            _violatingEvent = null;
             // Every asserted event is checked against the compared event; pairs that cannot be
             // compared or that a subclass tolerates do not count.
             foreach (var assertedEvent in _getAssertedEvents(objectToAssert))
