@@ -42,7 +42,7 @@ namespace com.mivenia.family.businessobjects.location
             var strings = e.Data.GetData(DataFormats.FileDrop) as string[] ?? new string[0];
             var url     = strings.Length == 0 ? string.Empty : strings[0];
 
-            if (string.IsNullOrEmpty(url))
+            if (string.IsNullOrEmpty(url) || !UrlWithLocation(url))
             {
                 return Guid.Empty;
             }
