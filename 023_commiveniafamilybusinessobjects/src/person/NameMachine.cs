@@ -246,7 +246,7 @@ namespace com.mivenia.family.businessobjects.person
                     }
                 else
                     {
-                    var names = name.Split(new[] { ' ' });
+                    var names = name.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (names.Length > 2)
                         {
                         throw new Exception("Namen dürfen maximal aus 2 Teilen bestehen.");
@@ -267,8 +267,8 @@ namespace com.mivenia.family.businessobjects.person
 
         private static string UpCaseName(string name)
         {
-            // An empty string or empty part (for example from two adjacent spaces) makes
-            // Substring(1) throw.
+            // An empty string makes Substring(1) throw; AddName drops the empty parts that two
+            // adjacent spaces leave.
             var s = name.Substring(1).ToLower();
             return name.Substring(0, 1).ToUpper() + s;
         }
@@ -284,8 +284,8 @@ namespace com.mivenia.family.businessobjects.person
 
                 _hashUserNames.Remove(s);
                 _hashGlobalNames.Remove(s);
-                // StoreUserNames returns early when no user names are left, so removing the last
-                // user name leaves the old file in place and it is read back on the next start.
+                // StoreUserNames rewrites an existing file even when no user names are left, so
+                // removing the last user name is not read back on the next start.
                 StoreUserNames();
                 }
         }
@@ -880,7 +880,7 @@ namespace com.mivenia.family.businessobjects.person
 
         private void StoreUserNames()
         {
-            if(_hashUserNames.Count == 0) 
+            if(_hashUserNames.Count == 0 && !File.Exists(FilePathUserDatabase)) 
                 return;
 
             // The whole user file is rewritten on every add or remove; one line per entry as
@@ -1023,7 +1023,7 @@ namespace com.mivenia.family.businessobjects.person
             if (!File.Exists(FilePathUserDatabase))
                 return;
             
-            using (TextReader lTextReader = new StreamReader(FilePathUserDatabase, Encoding.Default))
+            using (TextReader lTextReader = new StreamReader(FilePathUserDatabase, Encoding.UTF8))
                 {
                     while (true)
                     {
@@ -1573,8 +1573,8 @@ namespace com.mivenia.family.businessobjects.person
 
             /// <summary>
             /// Replaces every tag in the map with its Unicode character and reports whether any
-            /// "&lt;" was present. The loop repeats while a "&lt;" remains, so a "&lt;" not matched
-            /// by any tag in the map never lets it finish.
+            /// "&lt;" was present. The loop repeats while a "&lt;" remains and a pass still replaces
+            /// something; a "&lt;" not matched by any tag in the map is left in place.
             /// </summary>
             private static bool ExchangeAsciiWithUniCode(ref string s)
                 {
@@ -1584,6 +1584,7 @@ namespace com.mivenia.family.businessobjects.person
                     {
                     while (s.Contains("<"))
                         {
+                        var before = s;
                         for (var i = 1; i < UmlautMap2Unicode.Length; i += 2)
                             {
                             var toBeReplaced = UmlautMap2Unicode[i];
@@ -1592,6 +1593,7 @@ namespace com.mivenia.family.businessobjects.person
                                 s = s.Replace(toBeReplaced, Char.ConvertFromUtf32(Int32.Parse(UmlautMap2Unicode[i - 1])));
                                 }
                             }
+                        if (s == before) break;
                         }
                     }
 
