@@ -105,8 +105,8 @@ namespace com.mivenia.family.businessobjects.person
                     return false;
                 }
                 // The address is only added when both the move-in date and the other person's
-                // birth time are known. If either is missing, nothing is added but the method
-                // still returns true, so the caller lists the person as assigned.
+                // birth time are known. If either is missing, nothing is added and the method
+                // returns false, so the caller does not list the person as assigned.
                 if (PrimaryAddress.DateMovedIn != null && (otherPerson.Birth != null && otherPerson.Birth.EventTime != null))
                 {
                     IEventTime time = new EventTime(PrimaryAddress.DateMovedIn);
@@ -118,8 +118,9 @@ namespace com.mivenia.family.businessobjects.person
                         time = otherPerson.Birth.EventTime;
                     }
                     otherPerson.AddAddressLocation(PrimaryAddress.LocationId, time.TechnicalDate);
+                    return true;
                 }
-                return true;
+                return false;
             }
         }
 
