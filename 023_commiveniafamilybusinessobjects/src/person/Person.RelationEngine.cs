@@ -664,8 +664,8 @@ namespace com.mivenia.family.businessobjects.person
             }
 
             /// <summary>
-            /// Only ego's direct parents are filtered by gender. Every parent, of either gender,
-            /// then adds all of its own ancestors through FindAncestors.
+            /// Only ego's direct parents are filtered by gender. Each female parent then adds all
+            /// of its own ancestors through FindAncestors.
             /// </summary>
             public void FindeVorfahrenMuetterlicherseits(IPersonData ego, ICollection<Relationship> lst)
             {
@@ -676,15 +676,15 @@ namespace com.mivenia.family.businessobjects.person
                     {
                         lst.Add(izz);
                     }
-                    foreach (var izz in ParentsCache.Get(ego))
+                    foreach (var izz in ParentsCache.Get(ego).Where(r => r.Relative.Geschlecht == Gender.Female))
                     {
                         izz.Relative.FindAncestors(lst);
                     }
                 }
             }
             /// <summary>
-            /// Only ego's direct parents are filtered by gender. Every parent, of either gender,
-            /// then adds all of its own ancestors through FindAncestors.
+            /// Only ego's direct parents are filtered by gender. Each male parent then adds all
+            /// of its own ancestors through FindAncestors.
             /// </summary>
             public void FindeVorfahrenVaeterlicherseits(IPersonData ego, ICollection<Relationship> lst)
             {
@@ -695,7 +695,7 @@ namespace com.mivenia.family.businessobjects.person
                     {
                         lst.Add(izz);
                     }
-                    foreach (var izz in ParentsCache.Get(ego))
+                    foreach (var izz in ParentsCache.Get(ego).Where(r => r.Relative.Geschlecht == Gender.Male))
                     {
                         izz.Relative.FindAncestors(lst);
                     }
