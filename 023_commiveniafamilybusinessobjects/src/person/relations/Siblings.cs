@@ -255,7 +255,7 @@ namespace com.mivenia.family.businessobjects.person.relations
 
 		/// <summary>
 		/// Entries without exactly one ':' or one '#' are skipped. An invalid Guid makes new Guid
-		/// throw, and a repeated relative in one entry makes Dictionary.Add throw. If a person
+		/// throw, and a repeated relative in one entry keeps its last role. If a person
 		/// appears twice, the last entry wins.
 		/// </summary>
 		private static IDictionary<Guid, IDictionary<Guid, string>> ToDictionary(string all)
@@ -279,7 +279,7 @@ namespace com.mivenia.family.businessobjects.person.relations
 						continue;
 					}
 
-					dict.Add(new Guid(gNRole[0]), gNRole[1]);
+					dict[new Guid(gNRole[0])] = gNRole[1];
 				}
 
 				allDict[new Guid(gOrig[0])] = dict;
