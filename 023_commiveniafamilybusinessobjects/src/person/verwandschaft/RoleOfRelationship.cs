@@ -57,10 +57,9 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
       }
 
       /// <summary>
-      /// Without override this hides rather than overrides object.ToString, so it only applies when
-      /// called through a RoleOfRelationship reference.
+      /// Overrides object.ToString, so it applies through any reference to the role.
       /// </summary>
-      public string ToString()
+      public override string ToString()
       {
          return Nominativ(Gender.Unknown);
       }
