@@ -149,17 +149,18 @@ namespace com.mivenia.telvoBex.validation
             using (LogManager.GetTracer(Logger))
             {
                 Control = control;
+                var value = Setting != null ? Setting.CurrentValueAsString : Control.Text;
                 if (AllowMultiPathes)
                 {
                     return MaxPathLength > 0
-                               ? String.Format(MessageTemplate, Caption, Setting.CurrentValueAsString, _problemValue,
+                               ? String.Format(MessageTemplate, Caption, value, _problemValue,
                                                MaxPathLength, _problem)
-                               : String.Format(MessageTemplate, Caption, Setting.CurrentValueAsString, _problemValue, "",
+                               : String.Format(MessageTemplate, Caption, value, _problemValue, "",
                                                _problem);
                 }
                 return MaxPathLength > 0
-                           ? String.Format(MessageTemplate, Caption, Setting.CurrentValueAsString, MaxPathLength)
-                           : String.Format(MessageTemplate, Caption, Setting.CurrentValueAsString, "");
+                           ? String.Format(MessageTemplate, Caption, value, MaxPathLength)
+                           : String.Format(MessageTemplate, Caption, value, "");
             }
         }
 
