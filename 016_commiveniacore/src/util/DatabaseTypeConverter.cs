@@ -227,6 +227,10 @@ namespace com.mivenia.core.util
                 // Starts after the separator at index 10 and splits the time on '.', so the
                 // fractional seconds in tmpTime[3] are dropped.
                 string[] tmpTime = dbRepresentation.Substring(11).Split('.');
+                if (tmpTime.Length < 3)
+                {
+                    return false;
+                }
                 // DateTime.TryParse uses the current culture, but the ISO-like "yyyy-MM-dd
                 // HH:mm:ss" form is read the same way in common cultures.
                 return DateTime.TryParse(tmpDate[0] + "-" + tmpDate[1] + "-" + tmpDate[2] + " " + tmpTime[0] + ":" + tmpTime[1] + ":" + tmpTime[2], out date);
