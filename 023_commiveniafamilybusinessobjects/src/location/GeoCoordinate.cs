@@ -24,8 +24,8 @@ namespace com.mivenia.family.businessobjects.location {
         private const double RadiansPerDegree = Math.PI/180.0;
 
         /// <summary>
-        /// Read once when the type initializes. Parsing uses whatever separator the current culture
-        /// had at that moment.
+        /// Read once when the type initializes. Parsing reads the separator of the culture current
+        /// at the time of the call instead.
         /// </summary>
         private static readonly String NumberDecimalSeparator = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
 
@@ -33,8 +33,8 @@ namespace com.mivenia.family.businessobjects.location {
         private double _longitude;
 
         /// <summary>
-        /// Set by Normalize. Once it is true, _x/_y are reused even if the coordinate or the static
-        /// Elipsoid changes later.
+        /// Set by Normalize. Once it is true, _x/_y are reused even if the static Elipsoid changes
+        /// later; the string setters of latitude and longitude reset it.
         /// </summary>
         private bool _bNormal;
         private int _x;
@@ -192,6 +192,7 @@ namespace com.mivenia.family.businessobjects.location {
                             (String.IsNullOrEmpty( value )
                                  ? 0.0
                                  : Double.Parse( ConvertDecinmalSeparator( value ) ));
+                _bNormal = false;
             }
         }
 
@@ -205,6 +206,7 @@ namespace com.mivenia.family.businessobjects.location {
                              (String.IsNullOrEmpty( value )
                                   ? 0.0
                                   : Double.Parse( ConvertDecinmalSeparator( value ) ));
+                _bNormal = false;
             }
         }
 
@@ -320,7 +322,8 @@ namespace com.mivenia.family.businessobjects.location {
         /// parsed.
         /// </summary>
         private static String ConvertDecinmalSeparator( String numberString ) {
-            return numberString.Replace( ".", NumberDecimalSeparator ).Replace( ",", NumberDecimalSeparator );
+            var separator = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            return numberString.Replace( ".", separator ).Replace( ",", separator );
         }
 
         #region Equals, ToString, ...
