@@ -90,6 +90,12 @@ namespace Tests
       Assert.Equal(0u, Core.ExecuteRunFetch(out value));
     }
 
+    [Fact]
+    public void AssetsOfGroupOverFailedReportAreEmpty()
+    {
+      Assert.Empty(Core.GetGroupedAssets(1));
+    }
+
     #region Core-Wrapper: Settings, Bäume, Backup-Medien
 
     [Fact]

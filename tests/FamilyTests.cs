@@ -70,6 +70,24 @@ namespace Tests
     }
 
     [Fact]
+    public void MaternalAncestorsLeaveOutTheFathersSide()
+    {
+      var grandpa = Born("Karl", Gender.Male, "1930");
+      var grandma = Born("Erna", Gender.Female, "1932");
+      var mother = Born("Anna", Gender.Female, "1955");
+      var father = Born("Hans", Gender.Male, "1953");
+      var child = Born("Lena", Gender.Female, "1985");
+      mother.AddRelative(grandpa, Eltern.Objekt);
+      father.AddRelative(grandma, Eltern.Objekt);
+      child.AddRelative(mother, Eltern.Objekt);
+      child.AddRelative(father, Eltern.Objekt);
+
+      var maternal = child.VorfahrenMuetterlicherseits.Select(r => r.Relative).ToList();
+      Assert.Contains(grandpa, maternal);
+      Assert.DoesNotContain(grandma, maternal);
+    }
+
+    [Fact]
     public void DescribesRelationBetweenTwoPersons()
     {
       var grandpa = Born("Karl", Gender.Male, "1930");
@@ -132,6 +150,20 @@ namespace Tests
     public void NameMachineTellsGenderOfGivenName(string name, NameMachine.Country? country, NameMachine.Gender expected)
     {
       Assert.Equal(expected, NameMachine.Instance.QueryGender(name, country));
+    }
+
+    [Fact]
+    public void NameMachineAddsNameTypedWithTrailingSpace()
+    {
+      NameMachine.Instance.AddName("zorrina ", NameMachine.Gender.Female);
+      try
+      {
+        Assert.Equal(NameMachine.Gender.Female, NameMachine.Instance.QueryGender("Zorrina", null));
+      }
+      finally
+      {
+        NameMachine.Instance.RemoveName("Zorrina");
+      }
     }
 
     [Fact]

@@ -173,6 +173,18 @@ namespace Tests
         }
 
         [Fact]
+        public void NavigationHistoryGoingBackToTheCurrentItemStaysThere()
+        {
+            var history = new com.mivenia.framework.common.navigation.NavigationHistory<string>();
+            history.Add("a");
+            history.Add("b");
+            history.Add("c");
+            history.GoBackwardToItem("c");
+            Assert.Equal("c", history.CurrentItem);
+            Assert.Equal(new[] { "b", "a" }, history.BackItems.ToArray());
+        }
+
+        [Fact]
         public void StateExpressionCombinesStates()
         {
             var a = new SimpleState(true, "a");

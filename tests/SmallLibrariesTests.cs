@@ -168,6 +168,15 @@ namespace Tests
     }
 
     [Fact]
+    public void DurationReadsSecondsAndMinutes()
+    {
+      var info = new FileInformation(Jpeg()) { DurationAsString = "12.4 s" };
+      Assert.Equal(13, info.Duration);
+      info.DurationAsString = "2:05";
+      Assert.Equal(125, info.Duration);
+    }
+
+    [Fact]
     public void ExcludedFolderRejectsPath()
     {
       FileInformation.RootPath = "/archiv";

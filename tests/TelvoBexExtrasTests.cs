@@ -138,6 +138,31 @@ namespace Tests
       }
     }
 
+    // A name with spaces whose saved form ("Meine-Suche.pql") already exists keeps OK disabled.
+    [Fact]
+    public void SaveNameRefusesAnExistingQueryFile()
+    {
+      var file = Path.Combine(com.mivenia.core.Core.UserQueryFolder, "Meine-Suche.pql");
+      Directory.CreateDirectory(Path.GetDirectoryName(file));
+      File.WriteAllText(file, "");
+      try
+      {
+        var enabled = TelvoBexHost.Get(() =>
+        {
+          using (var dialog = new com.mivenia.telvoBex.settingpanel.admin.extras.individualquery.dialog.DlgSaveName(false))
+          {
+            Find(dialog, "txtFileName").Text = "Meine Suche";
+            return Find(dialog, "btnOK").Enabled;
+          }
+        });
+        Assert.False(enabled);
+      }
+      finally
+      {
+        File.Delete(file);
+      }
+    }
+
     // The checks an image query must pass before it reaches the database.
     [Theory]
     [InlineData("select count(*) from BILD b where b.Breite > 100 and BildID > 0", "Jede Anfrage muss beginnen mit: select BildID from")]
@@ -166,6 +191,23 @@ namespace Tests
       });
       Assert.Equal("Person", seen[0]);
       Assert.Equal(errors, TelvoBexHost.Errors.Count);
+    }
+
+    // A term type without any terms in the archive (none here) leaves the favourites on the empty entry.
+    [Fact]
+    public void QueryOverviewTermTypeWithoutTermsSelectsTheEmptyEntry()
+    {
+      var seen = Run("mivenia_query", p =>
+      {
+        ((TabControl)Find(p, "tabOverview")).SelectedIndex = 1;
+        Application.DoEvents();
+        var overview = p.GetType().GetField("_overView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p);
+        var item = (ToolStripItem)overview.GetType().GetField("personenToolStripMenuItemPersonen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(overview);
+        typeof(ToolStripItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { EventArgs.Empty });
+        var favourites = (ToolStripComboBox)overview.GetType().GetField("toolStripComboBoxFavoriten", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(overview);
+        return new[] { favourites.Items.Count + " " + favourites.SelectedIndex };
+      });
+      Assert.Equal("1 0", seen[0]);
     }
 
     // The query service stand-in lists its query files; the chosen one is downloaded, unzipped and read.

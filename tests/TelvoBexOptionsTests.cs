@@ -190,6 +190,7 @@ namespace Tests
     [InlineData("Settings_miveniaClassic_Allgemein", "_txtProzessWartezeit", "61", "60")]
     [InlineData("Settings_mivenia_WEB_Server", "_txtInitialPasswortWebuser", "ab", "Start123")]
     [InlineData("Settings_mivenia_CFG_Manager", "_txtEmail", "kein-mail", "info@example.org")]
+    [InlineData("Settings_miveniaClassic_Transfer", "_txtKategorieOriginal", "Haus;Garten", "Haus")]
     public void FieldRulesRejectInvalidValues(string key, string name, string invalid, string valid)
     {
       valid = valid == "TEMP" ? Path.GetTempPath() : valid == "FILE" ? typeof(DlgCfgManager).Assembly.Location : valid;

@@ -126,6 +126,19 @@ namespace Tests
       UndoAll();
     }
 
+    // A spotlight started again before its timer ran out is counted once and lasts as long as the later one.
+    [Fact]
+    public void SpotlightStartedAgainEndsOnlyWithTheLaterOne()
+    {
+      var setting = (com.mivenia.telvoBex.setting.Setting)Papierkorb;
+      for (int i = 0; i < 100 && TelvoBexHost.Get(() => com.mivenia.telvoBex.setting.Setting.IsSpotlightInProgress); i++) System.Threading.Thread.Sleep(100);
+      TelvoBexHost.Answering(() => { setting.Spotlight(100); setting.Spotlight(60000); });
+      System.Threading.Thread.Sleep(1000);
+      Assert.Equal(1, TelvoBexHost.Get(() => com.mivenia.telvoBex.setting.Setting.CountSpotlights));
+      TelvoBexHost.Answering(() => setting.SpotlightDuration = 0);
+      Assert.Equal(0, TelvoBexHost.Get(() => com.mivenia.telvoBex.setting.Setting.CountSpotlights));
+    }
+
     [Fact]
     public void SaveAsWritesCfgThatLoadReadsBack()
     {

@@ -150,6 +150,31 @@ namespace Tests
       Assert.DoesNotContain(seen, s => s.Contains("Zusammenfassung"));
     }
 
+    [Fact]
+    public void AdsSignatureTypedAfterF9IsTakenOver()
+    {
+      // a signature built from one checked function, then typed into the F9 box of a new dialog and taken over with Return
+      string Signature(Action<Form> edit)
+      {
+        string signature = null;
+        Run(() => signature = com.mivenia.telvoBex.settingpanel.admin.tools.ads.dialog.DlgUserPermissions.CreateSignature("g"), null, f =>
+        {
+          if (f.Name != "DlgUserPermissions") return false;
+          edit(f);
+          Click(C<Button>(f, "_btnClose"));
+          return true;
+        });
+        return signature;
+      }
+      var built = Signature(f => C<CheckedListBox>(f, "_lstPermissionsClassic").SetItemChecked(0, true));
+      var typed = Signature(f =>
+      {
+        C<TextBox>(f, "_txtSignature").Text = built;
+        f.GetType().GetMethod("OnSignatureKeyDown", Any).Invoke(f, new object[] { null, new KeyEventArgs(Keys.Return) });
+      });
+      Assert.Equal(built, typed);
+    }
+
     // ---- DSGVO
 
     [Fact]
@@ -213,6 +238,18 @@ namespace Tests
       var kept = Directory.GetFiles(root, "*", SearchOption.AllDirectories).Single();
       Assert.Single(Directory.GetDirectories(root));
       Assert.Equal(Path.Combine(Directory.GetDirectories(backup).Single(), kept.Contains("/a/") ? "b" : "a", "bild.jpg"), Directory.GetFiles(backup, "*", SearchOption.AllDirectories).Single());
+    }
+
+    [Fact]
+    public void FileManagerScanStopsOnEscape()
+    {
+      var stop = TelvoBexHost.Get(() =>
+      {
+        var wait = com.mivenia.telvoBex.settingpanel.admin.tools.filemgr.dialog.DlgWaitInfo.ShowWaitDialog(TelvoBexHost.Main, "Bitte warten", "*.*", Tmp);
+        typeof(Control).GetMethod("OnKeyDown", Any).Invoke(wait, new object[] { new KeyEventArgs(Keys.Escape) });
+        return wait.UpdateMethod(Tmp);
+      });
+      Assert.True(stop);
     }
 
     // ---- service manager: Windows services (ServiceController, sc.exe stand-ins in Mono's registry) and IIS pools
@@ -292,6 +329,47 @@ namespace Tests
       seen = Run(() => Click(C<Button>(th, "_btnWeiter")), s => Came(s, "Import abgeschlossen"), null, DialogResult.Yes, DialogResult.OK);
       Assert.StartsWith("Import der gewählten Begriffe: ", seen[0]);
       Assert.StartsWith("Import abgeschlossen: Der Import in den Schlagwortbaum wurde erfolgreich abgeschlossen.", seen[1]);
+    }
+
+    [Fact]
+    public void ThesaurusKeepsAddedTermsWhenTheSavePromptIsCancelled()
+    {
+      var first = Path.Combine(Tmp, "erste.csv");
+      var second = Path.Combine(Tmp, "zweite.csv");
+      File.WriteAllLines(first, new[] { "Natur;Tiere" });
+      File.WriteAllLines(second, new[] { "Stadt;Haus" });
+      var th = Open("mivenia_thesaurus");
+      var tree = C<TreeView>(th, "_treeData");
+      Run(() => C<TabControl>(th, "tabControl1").SelectedTab = (TabPage)C<Control>(th, "tabPageReadData"));
+      TelvoBexHost.Answering(() => Click(C<Button>(th, "_btnWeiter")), first);
+      Run(() => { }, s => tree.GetNodeCount(true) == 2);
+      Run(() => { C<CheckBox>(th, "_checkHinzuladen").Checked = true; C<TabControl>(th, "tabControl1").SelectedTab = (TabPage)C<Control>(th, "tabPageReadData"); });
+      TelvoBexHost.Answering(() => Click(C<Button>(th, "_btnWeiter")), second);
+      Run(() => { }, s => tree.GetNodeCount(true) == 4);
+      Run(() => { C<CheckBox>(th, "_checkHinzuladen").Checked = false; C<TabControl>(th, "tabControl1").SelectedTab = (TabPage)C<Control>(th, "tabPageReadData"); });
+      var seen = Run(() => Click(C<Button>(th, "_btnWeiter")), DialogResult.Cancel);
+      Assert.StartsWith("Änderungen speichern: ", seen[0]);
+      Assert.Equal(4, TelvoBexHost.Get(() => tree.GetNodeCount(true)));
+    }
+
+    [Fact]
+    public void ThesaurusPasteOntoOwnDescendantKeepsTheSubtree()
+    {
+      var file = Path.Combine(Tmp, "zweig.csv");
+      File.WriteAllLines(file, new[] { "Natur;Tiere;Hund" });
+      var th = Open("mivenia_thesaurus");
+      var tree = C<TreeView>(th, "_treeData");
+      Run(() => { Set(th, "_checkHinzuladen", false); C<TabControl>(th, "tabControl1").SelectedTab = (TabPage)C<Control>(th, "tabPageReadData"); });
+      TelvoBexHost.Answering(() => Click(C<Button>(th, "_btnWeiter")), file);
+      Run(() => { }, s => tree.GetNodeCount(true) == 3);
+      Run(() =>
+      {
+        tree.SelectedNode = tree.Nodes[0];
+        th.GetType().GetMethod("KopierenToolStripMenuItemClick", Any).Invoke(th, new object[] { null, EventArgs.Empty });
+        tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+        th.GetType().GetMethod("EinfügenToolStripMenuItemClick", Any).Invoke(th, new object[] { null, EventArgs.Empty });
+      });
+      Assert.Equal(3, TelvoBexHost.Get(() => tree.GetNodeCount(true)));
     }
 
     [Fact]

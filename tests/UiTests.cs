@@ -88,6 +88,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AnswerChosenAgainAfterShowAgainIsStored()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "mivenia-tests-" + Guid.NewGuid().ToString("N"));
+            const string caption = "Verschieben?", text = "Datei verschieben?";
+            XMessageBox.SuppressMessage(caption, text, MessageResult.No, MessageBoxButtons.YesNo, "Question");
+            XMessageBox.UnSuppressMessage(caption, text);
+            XMessageBox.ReSuppressMessage(caption, text, MessageResult.Yes);
+            XMessageBox.StoreSuppressedMessages(file);
+            XMessageBox.UnSuppressMessage(caption, text);
+
+            XMessageBox.LoadSuppressedMessages(file);
+            File.Delete(file);
+            Assert.Equal(MessageResult.Yes, XMessageBox.GetMessageResult(caption, text));
+            XMessageBox.UnSuppressMessage(caption, text);
+        }
+
+        [Fact]
         public void ReturnAnswersTheDefaultButtonOfATwoButtonBox()
         {
             var shown = true;
@@ -125,6 +142,21 @@ namespace Tests
                 Assert.False(text.Enabled);
             }
             Assert.True(text.Enabled);
+        }
+
+        [Fact]
+        public void EachDelayedCallbackRunsOnce()
+        {
+            var calls = new System.Collections.Generic.List<string>();
+            DelayedCommand.CallMeBack(50, () => calls.Add("Fortschritt"));
+            DelayedCommand.CallMeBack(50, () => calls.Add("Tipps"));
+            var end = DateTime.Now.AddSeconds(1);
+            while (DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.Equal(new[] { "Fortschritt", "Tipps" }, calls.OrderBy(c => c));
         }
 
         [Fact]

@@ -130,6 +130,13 @@ namespace Tests
       Assert.Equal(new System.Drawing.Size(320, 240), converter.CurrentVideoScreenshot.Size);
     }
 
+    [Fact]
+    public void CreationTimeShowsTheCreationTag()
+    {
+      string video = Video("c.mp4", "-f lavfi -i testsrc=duration=1:size=320x240:rate=25 -metadata creation_time=2020-01-02T03:04:05Z");
+      Assert.Contains("Creation Time".PadRight(40) + ": 2020-01-02T03:04:05", new VideoConverter { VideoFile = video }.GetMetaDataInfo());
+    }
+
     [Theory]
     [InlineData("a.MP4", true)]
     [InlineData("a.3gp", true)]
