@@ -225,7 +225,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox
             if (owner != null) return;
 
             // Problem: Wenn sich das Anwendungsfenter bzw. das Fenster des Owners auf dem zweiten Schirm befindet, wird der Dialog
-            //          bei zentrierter Bildschirmposition trotzdem auf dem ersten Schirm angezeigt. (#1122)
+            //          bei zentrierter Bildschirmposition trotzdem auf dem ersten Schirm angezeigt.
             // Folgende Lösung zentriert den Dialog auf dem Grafikschirm, auf dem sich der Mauszeiger befindet.
             Screen currentScreen = Screen.FromPoint(Cursor.Position);
             xMessageBoxForm.StartPosition = FormStartPosition.Manual;

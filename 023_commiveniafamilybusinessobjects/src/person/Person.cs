@@ -379,7 +379,7 @@ namespace com.mivenia.family.businessobjects.person
 			}
 		}
 
-		// 15.01.14 Fehler45 -> falsches Geschlecht wegen alter Gedcom File, daher geht es jetzt beim Import
+		// 15.01.14 -> falsches Geschlecht wegen alter Gedcom File, daher geht es jetzt beim Import
 		public Gender Geschlecht {
 			get {
 				return _geschlecht;
@@ -396,7 +396,7 @@ namespace com.mivenia.family.businessobjects.person
 				OnPersonNameGeaendert(this, Name);
 			}
 		}
-		// 15.01.14 Fehler45 <-
+		// 15.01.14 <-
 
 		/// <summary>
 		/// sollte von extern nicht mehr gesetzt weden, statt dessen den vorhandensein des Todesdatums setzen
@@ -496,7 +496,7 @@ namespace com.mivenia.family.businessobjects.person
 				if (countTStiefKinder == countTKinder && countSStiefKinder == countSKinder) {
 					if (countTStiefKinder == 0) {
 						Logger.Debug("Kinderangabe zu '" + Name + "' - " + countSStiefKinder + " Stiefsöhne.");
-						if(!backFill){	//Fehler205 .. bis jetzt mit return behandelt - erst 2 und dann 1 .... urgs!
+						if(!backFill){	// bis jetzt mit return behandelt - erst 2 und dann 1 .... urgs!
 							return countSStiefKinder + " " + ResourceManager.GetLabel("stiefsoehne");
 						}
 						return ResourceManager.GetLabel("einen_stiefsohn") + " (" + name + ")";

@@ -55,7 +55,7 @@ namespace com.mivenia.family.businessobjects.tools
         public int RotationAngle { get; set; }
         
         /// <summary>
-        /// Angabe, ob Bild in klein (kommt bei Ticket 2082 rein) oder in groß
+        /// Angabe, ob Bild in klein oder in groß
         /// </summary>
         public bool Downsized { get; set; }
 
