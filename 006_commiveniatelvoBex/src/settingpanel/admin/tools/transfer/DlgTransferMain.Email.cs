@@ -89,7 +89,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         if (GetImagePropertiesForName(list, "mivenia", "Person").Any())
                         {
 
-                            AppendTabbed(msg, "Abgebildete Person", IptcKeyword);
+                            AppendTabbed(msg, "Abgebildete Person", 25);
                             msg.Append(": ");
 
                             foreach (IImageProperty personName in GetImagePropertiesForName(list, "mivenia", "Person"))
@@ -109,7 +109,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         if (GetImagePropertiesForName(list, "mivenia", "Ort").Any())
                         {
 
-                            AppendTabbed(msg, "Ortsangaben", IptcKeyword);
+                            AppendTabbed(msg, "Ortsangaben", 25);
                             msg.Append(": ");
 
                             foreach (IImageProperty ort in GetImagePropertiesForName(list, "mivenia", "Ort"))
@@ -127,7 +127,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         if (GetImagePropertiesForName(list, "mivenia", "Kategorie").Any())
                         {
 
-                            AppendTabbed(msg, "Kategorie", IptcKeyword);
+                            AppendTabbed(msg, "Kategorie", 25);
                             msg.Append(": ");
 
                             foreach (IImageProperty bildkat in GetImagePropertiesForName(list, "mivenia", "Kategorie"))
@@ -145,7 +145,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         if (GetImagePropertiesForName(list, "mivenia", "Schlagwort").Any())
                         {
 
-                            AppendTabbed(msg, "Schlagwort", IptcKeyword);
+                            AppendTabbed(msg, "Schlagwort", 25);
                             msg.Append(": ");
 
                             foreach (IImageProperty bildkat in GetImagePropertiesForName(list, "mivenia", "Schlagwort"))
@@ -171,7 +171,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                                 {
                                     continue;
                                 }
-                                AppendTabbed(msg, prop.Name, IptcKeyword);
+                                AppendTabbed(msg, prop.Name, 25);
                                 msg.AppendLine(": " + prop.Content);
                             }
                             msg.AppendLine("");
@@ -184,7 +184,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         msg.AppendLine("----------");
                         foreach (IImageProperty prop in GetImagePropertiesForSection(list, "EXIF"))
                         {
-                            AppendTabbed(msg, prop.Name, IptcKeyword);
+                            AppendTabbed(msg, prop.Name, 25);
                             msg.AppendLine(": " + prop.Content);
                         }
                         msg.AppendLine("");
@@ -197,7 +197,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         msg.AppendLine("----------");
                         foreach (IImageProperty prop in GetImagePropertiesForSection(list, "IPTC"))
                         {
-                            AppendTabbed(msg, prop.Name, IptcKeyword);
+                            AppendTabbed(msg, prop.Name, 25);
                             msg.AppendLine(": " + prop.Content);
                         }
                         msg.AppendLine("");
@@ -210,7 +210,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         msg.AppendLine("----------");
                         foreach (IImageProperty prop in GetImagePropertiesForSection(list, "File"))
                         {
-                            AppendTabbed(msg, prop.Name, IptcKeyword);
+                            AppendTabbed(msg, prop.Name, 25);
                             msg.AppendLine(": " + prop.Content);
                         }
                         msg.AppendLine("");
@@ -225,7 +225,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                         // enabled the same values appear a second time here.
                         foreach (IImageProperty prop in list)
                         {
-                            AppendTabbed(msg, prop.Name, IptcKeyword);
+                            AppendTabbed(msg, prop.Name, 25);
                             msg.AppendLine(": " + prop.Content);
                         }
                         msg.AppendLine("");
@@ -290,11 +290,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer {
                 txtBcc.Text = bcc;
                 btnBcc.Visible = true;
                 txtBcc.Visible = true;
-                splitContainer1.SplitterDistance = IptcHeadline;
+                splitContainer1.SplitterDistance = 105;
 
                 // Verschiebung von Bereich nach unten
                 // Mittelteil
-                lblBetreff.Top = IptcByline;
+                lblBetreff.Top = 80;
                 txtBetreff.Top= 76;
                 btnAusfuellenMail.Top = 76;
                 _btnSenden.Top = 76;

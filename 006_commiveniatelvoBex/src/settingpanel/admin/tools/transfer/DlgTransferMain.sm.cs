@@ -150,13 +150,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                 _dateiGroesseMittelDpi = core.Core.CfgGetInt(User, AppName, "Transfer",
                     "_txtDpiMittel", 72);
                 _dateiGroesseKleinDpi = core.Core.CfgGetInt(User, AppName, "Transfer",
-                    "_txtDpiKlein", IptcRefrenceNumber);
+                    "_txtDpiKlein", 50);
                 _dateiGroesseGrossProzent = core.Core.CfgGetInt(User, AppName, "Transfer",
-                    "_txtProzentGross", IptcByline);
+                    "_txtProzentGross", 80);
                 _dateiGroesseMittelProzent = core.Core.CfgGetInt(User, AppName, "Transfer",
-                    "_txtProzentMittel", IptcRefrenceNumber);
+                    "_txtProzentMittel", 50);
                 _dateiGroesseKleinProzent = core.Core.CfgGetInt(User, AppName, "Transfer",
-                    "_txtProzentKlein", IptcDateReleased);
+                    "_txtProzentKlein", 30);
                 _dateiGroesseGrossX = core.Core.CfgGetInt(User, AppName, "Transfer",
                     "_txtBreiteGross", 1280);
                 _dateiGroesseGrossY = core.Core.CfgGetInt(User, AppName, "Transfer",
@@ -307,7 +307,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                     length = length - link.ToString().Length;
                     length = length + 23;
                 }
-                return IptcSource - length;
+                return 115 - length;
             }
         }
 
@@ -533,7 +533,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                 _tableLayoutPanelSocialMedia.RowStyles.Clear();
                 _tableLayoutPanelSocialMedia.Controls.Clear();
                 _tableLayoutPanelSocialMedia.RowCount = _imageList.Count;
-                _tableLayoutPanelSocialMedia.Height = IptcCountryCode;
+                _tableLayoutPanelSocialMedia.Height = 100;
                 var props = new List<IImageProperty>();
                 {
                     int index = 0;
@@ -683,7 +683,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                         _tableLayoutPanelSocialMedia.RowStyles[currentRow].Height = 100;
                         _tableLayoutPanelSocialMedia.Controls.Add(img, 0, index);
                         _tableLayoutPanelSocialMedia.Controls.Add(tb, 1, index);
-                        _tableLayoutPanelSocialMedia.Height += IptcCountryCode;
+                        _tableLayoutPanelSocialMedia.Height += 100;
                         index++;
                     }
                 }
