@@ -381,7 +381,7 @@ namespace com.mivenia.telvoBex
 
 
                 this.Resize += OnToolStripResize;
-                _tsCurrentUser.TextChanged += OnXx;
+                _tsCurrentUser.TextChanged += OnCurrentUserTextChanged;
                 // Called once directly so the spacer gets its width before the first resize event.
                 OnToolStripResize(this, null);
 
@@ -588,7 +588,7 @@ namespace com.mivenia.telvoBex
         {
             using (LogManager.GetTracer(Logger))
             {
-                // Drops are ignored unless loading settings is enabled, which OnXx allows only
+                // Drops are ignored unless loading settings is enabled, which OnCurrentUserTextChanged allows only
                 // with exactly one target user.
                 if (!_tsLoadSettings.Enabled)
                     return;
@@ -660,7 +660,7 @@ namespace com.mivenia.telvoBex
                 }
             }
         }
-        private void OnXx(object sender, EventArgs e)
+        private void OnCurrentUserTextChanged(object sender, EventArgs e)
         {
             this.OnToolStripResize(this, null);
             // The width change forces a new layout after the current user text has changed.
@@ -939,20 +939,20 @@ namespace com.mivenia.telvoBex
                 // are removed.
                 _treeSettings.CloneTree(_treeSettingsOriginal);
 
-                var removeableSuperuserNodes2 = new List<TreeNode> {};
+                var removableSuperuserNodes = new List<TreeNode> {};
 
                 foreach (TreeNode tn in Collect(_treeSettings.Nodes))
                 {
                     if (SettingPanelBase.SuperUserRequired(tn.Name))
                     {
-                        removeableSuperuserNodes2.Add(tn);
+                        removableSuperuserNodes.Add(tn);
                     }
                 }
 
-                if (removeableSuperuserNodes2.Count <= 0)
+                if (removableSuperuserNodes.Count <= 0)
                     return;
 
-                foreach (TreeNode element in removeableSuperuserNodes2)
+                foreach (TreeNode element in removableSuperuserNodes)
                 {
                     // The node removes itself from its parent, however deep it sits in the tree.
                     element.Remove();

@@ -1311,7 +1311,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
       {
         if (_btnUndo.Enabled)
         {
-          DoUno();
+          DoUndo();
         }
       }
     }
@@ -1422,8 +1422,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
         // The snapshot is compared by value through the overloaded operator, using a fresh
         // snapshot of the controls. Protection flags are not part of that comparison; the loop
         // above covers them.
-        var ret = _snapShot != AppSettingSnapshot.Get(this);
-        return ret;
+        return _snapShot != AppSettingSnapshot.Get(this);
       }
     }
 
@@ -1441,11 +1440,11 @@ namespace com.mivenia.telvoBex.settingpanel.options
     {
       using (LogManager.GetTracer(Logger))
       {
-        DoUno();
+        DoUndo();
       }
     }
 
-    private void DoUno()
+    private void DoUndo()
     {
       using (LogManager.GetTracer(Logger))
       {

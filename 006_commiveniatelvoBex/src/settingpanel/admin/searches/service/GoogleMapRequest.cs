@@ -44,9 +44,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.searches.service
     /// Matches the thirteen step reports in ToHtml plus one per processed image, e.g. 5 images give
     /// 18 steps.
     /// </summary>
-    public static int StepsToCreateImageMap(int coutIimages)
+    public static int StepsToCreateImageMap(int countImages)
     {
-      return 13 + coutIimages;
+      return 13 + countImages;
     }
 
     #region Implementation of IHtmlRequest

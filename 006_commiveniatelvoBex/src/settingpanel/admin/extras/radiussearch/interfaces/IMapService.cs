@@ -22,7 +22,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.interfaces
         /// Gives the step count up front, so progress for LocationMapCreatedStep can be sized
         /// before building starts.
         /// </summary>
-        int StepsToCreateImageMap(int coutIimages);
+        int StepsToCreateImageMap(int countImages);
 
         string MapfileName { get; }
 

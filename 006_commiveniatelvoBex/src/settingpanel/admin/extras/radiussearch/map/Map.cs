@@ -188,8 +188,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.map
         {
             get
             {
-                var window = _browser?.WebView.GetDOMWindow();
-                return window;
+                return _browser?.WebView.GetDOMWindow();
             }
         }
 

@@ -178,13 +178,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
         /// <summary>
         /// Berechnen der Anzahl der Events, die auftreten, wenn die Exportroutine aufgerufen wird.
         /// </summary>
-        /// <param name="coutIimages">Anzahl der verwendeten Bilder.</param>
+        /// <param name="countImages">Anzahl der verwendeten Bilder.</param>
         /// <returns>Anzahl der von der Routine ToHtml mittels LocationMapCreatedStep erzeugten Ereignisse.</returns>
-        public static int StepsToCreateImageMap(int coutIimages)
+        public static int StepsToCreateImageMap(int countImages)
         {
             // Counts the top-level steps plus one nested step per image raised during content
             // generation; it has to change whenever a step is added or removed in ToHtml.
-            return 13 + coutIimages;
+            return 13 + countImages;
         }
 
         /// <summary>

@@ -56,9 +56,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.service
             }
         }
        
-        public int StepsToCreateImageMap(int coutIimages)
+        public int StepsToCreateImageMap(int countImages)
         {
-            return GoogleMapRequest.StepsToCreateImageMap(coutIimages);
+            return GoogleMapRequest.StepsToCreateImageMap(countImages);
         }
         public string MapfileName
         {

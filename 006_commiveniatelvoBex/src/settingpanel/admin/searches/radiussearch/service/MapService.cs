@@ -49,9 +49,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.searches.radiussearch.service
          }
       }
 
-      public int StepsToCreateImageMap(int coutIimages)
+      public int StepsToCreateImageMap(int countImages)
       {
-         return GoogleMapRequest.StepsToCreateImageMap(coutIimages);
+         return GoogleMapRequest.StepsToCreateImageMap(countImages);
       }
 
       /// <summary>

@@ -277,11 +277,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
         /// <summary>
         /// Only the file name part is kept, so the same file is excluded whatever folder it is in.
         /// </summary>
-        public void ExcludeFileFromTransfer(string sx)
+        public void ExcludeFileFromTransfer(string path)
         {
             using (com.mivenia.framework.common.logging.LogManager.GetTracer(_logger))
             {
-                var s = System.IO.Path.GetFileName(sx);
+                var s = System.IO.Path.GetFileName(path);
                 if (!_lstFilesExcludedFromTransfer.Contains(s))
                 {
                     _lstFilesExcludedFromTransfer.Add(s);
@@ -297,11 +297,11 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer.tools
             }
         }
 
-        public void UndoExcludeFileFromTransfer(string sx)
+        public void UndoExcludeFileFromTransfer(string path)
         {
             using (com.mivenia.framework.common.logging.LogManager.GetTracer(_logger))
             {
-                var s = System.IO.Path.GetFileName(sx);
+                var s = System.IO.Path.GetFileName(path);
                 if (string.IsNullOrEmpty(s))
                 {
                     return;
