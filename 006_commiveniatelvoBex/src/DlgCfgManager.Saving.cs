@@ -140,8 +140,7 @@ namespace com.mivenia.telvoBex
 						// from part 3, then ':', then parts 0 and 1 joined without separator, and
 						// part 2 is dropped. For "A~B~c~D:x" the result is "D:x:AB". Any other
 						// part count, and null or empty keys, yield an empty string.
-						var fullyQualifiedName = splitted[ 3 ] + ":" + splitted[ 0 ] + splitted[ 1 ];
-						return fullyQualifiedName;
+						return splitted[ 3 ] + ":" + splitted[ 0 ] + splitted[ 1 ];
 					}
 				}
 

@@ -286,7 +286,7 @@ namespace com.mivenia.telvoBex.details
 				_lookupMode = true;
 				_clipboardMode = false;
 				_grpFilter.Text = "Bitte Suchkriterien eingeben...";
-				_grid.Columns[0].Visible = false;
+				_grid.Columns[ColumnNumberSelection].Visible = false;
 				_grid.Columns[3].Visible = false;
 				_grid.Columns[4].Visible = false;
 				_grid.Columns[ColumnNumberProtection].Visible = false;
@@ -305,7 +305,7 @@ namespace com.mivenia.telvoBex.details
 				_clipboardMode = true;
 				_lookupMode = false;
 				_grpFilter.Text = "Bitte Suchkriterien eingeben...";
-				_grid.Columns[0].Visible = true;
+				_grid.Columns[ColumnNumberSelection].Visible = true;
 				_grid.Columns[3].Visible = false;
 				_grid.Columns[4].Visible = false;
 				_grid.Columns[ColumnNumberProtection].Visible = false;

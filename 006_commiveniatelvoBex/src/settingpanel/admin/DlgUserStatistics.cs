@@ -278,7 +278,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                         // Example: with _maxSteps 25 and _currentStep 4, this gives (4+1)*100/25 =
                         // 20. The integer division rounds down.
                         var step = ((_currentStep + 1) * 100 / _maxSteps);
-                        _workerThreadGetStats.ReportProgress((int)step);
+                        _workerThreadGetStats.ReportProgress(step);
                         // The grid is rebound after every user so that rows show up while loading.
                         // Each call waits for the UI thread.
                         BindData();
@@ -306,7 +306,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                     {
                         _currentStep++;
                         var step = ((_currentStep + 1) * 100 / _maxSteps);
-                        _workerThreadGetStats.ReportProgress((int)step);
+                        _workerThreadGetStats.ReportProgress(step);
                         BindData();
                     }
                     else
@@ -560,7 +560,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin
                 if (!_workerThreadGetStats.CancellationPending)
                 {
                     var step = ((_currentStep + 1) * 100 / _maxSteps);
-                    _workerThreadGetStats.ReportProgress((int)step);
+                    _workerThreadGetStats.ReportProgress(step);
                     BindData();
                     return true;
                 }

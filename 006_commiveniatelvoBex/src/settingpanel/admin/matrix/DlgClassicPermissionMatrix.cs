@@ -385,8 +385,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.matrix
             using ( LogManager.GetTracer( Logger ) )
             {
                 var item = property as TOUserPermissions;
-                var hasPermission = (item != null) && item.HasPermission( propertyName );
-                return hasPermission;
+                return (item != null) && item.HasPermission( propertyName );
             }
         }
 

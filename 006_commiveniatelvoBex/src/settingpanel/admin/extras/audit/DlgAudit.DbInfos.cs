@@ -99,7 +99,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.audit
         // plus one per active typography check. For example, with two typography checks enabled
         // the bar has 8 steps.
         using (var prg2 = DlgProgressInfo.ShowProgress("Analyse", DlgCfgManager.ActiveWindow,
-          "Bitte warten Sie, während die Datenbank analysiert wird ...", 6 + count, prg))
+          "Bitte warten Sie, während die Datenbank analysiert wird ...", StepsAnalyse + count, prg))
         {
           // A false result from this delegate means the user cancelled. Each step then returns,
           // leaving the labels and _auditResult filled only up to that point.

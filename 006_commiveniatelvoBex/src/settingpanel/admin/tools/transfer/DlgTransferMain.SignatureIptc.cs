@@ -808,7 +808,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.transfer
                 AddIptc(ref iptcIn, 2, IptcCredits, 0, strRechte);
                 AddIptc(ref iptcIn, 2, IptcSource, 0, strQuelle);
                 // Record 2, dataset 5 carries the object name.
-                AddIptc(ref iptcIn, 2, 5, 0, strObjektname);
+                AddIptc(ref iptcIn, 2, IptcObjectName, 0, strObjektname);
 
                 AddIptc(ref iptcIn, 2, IptcOriginalTransmissionReference, 0, strAuftraggeberCode);
                 AddIptc(ref iptcIn, 2, IptcCopyrightNotice, 0, strCopyrightVermerk);

@@ -293,7 +293,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
 						// (1+1)*100/4 gives 50, and the last item gives 125. The progress handler
 						// drops values above 100, so the bar stops short of full. If cnt is zero
 						// the loop body never runs, so no division by zero happens here.
-						int percentComplete = (int)(long) (((_countAgreementsProcessed + 1)*100)/cnt);
+						int percentComplete = ((_countAgreementsProcessed + 1)*100)/cnt;
 						_workerThreadLoadData.ReportProgress(percentComplete);
 					}
 					else
@@ -350,7 +350,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
 						// Same one-step-ahead formula as the full load. cnt comes from a separate
 						// enumeration of GetAgreementsForPerson, so it only matches the loop if
 						// both calls return the same ids.
-						int percentComplete = (int)(long) (((_countAgreementsProcessed + 1)*100)/cnt);
+						int percentComplete = ((_countAgreementsProcessed + 1)*100)/cnt;
 						_workerThreadLoadData.ReportProgress(percentComplete);
 					}
 					else

@@ -215,7 +215,7 @@ public class DlgProgress : Form, IDisposable
 		if (_skalierung > 1)
 		{
 			_skalierungsPuffer++;
-			if (_skalierungsPuffer < 5)
+			if (_skalierungsPuffer < StepPuffer)
 			{
 				return true;
 			}
