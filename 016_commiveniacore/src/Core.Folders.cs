@@ -1149,12 +1149,12 @@ namespace com.mivenia.core {
         /// <summary>
         /// Austauschdatei, über die mivenia Classic eine Abfrage (PQL#) oder ein Bild (IMG#) anzeigt
         /// </summary>
-        public static string CliassicExchangeFilePath {
+        public static string ClassicExchangeFilePath {
             get {
-                if (string.IsNullOrEmpty(_cliassicExchangeFilePath)) {
-                    _cliassicExchangeFilePath = Path.Combine(QueryDocuments, "classicExchange.txt");
+                if (string.IsNullOrEmpty(_classicExchangeFilePath)) {
+                    _classicExchangeFilePath = Path.Combine(QueryDocuments, "classicExchange.txt");
                 }
-                return _cliassicExchangeFilePath;
+                return _classicExchangeFilePath;
             }
         }
 

@@ -55,7 +55,7 @@ namespace com.mivenia.core
 			if (res != null && res.Count > 0)
 			{
 				uint num;
-				return (uint)(uint.TryParse(res[0], out num) ? num : 0);
+				return uint.TryParse(res[0], out num) ? num : 0;
 			}
 			return 0;
 		}
@@ -69,7 +69,7 @@ namespace com.mivenia.core
 			if (res != null && res.Count > 0)
 			{
 				uint num;
-				return (uint)(uint.TryParse(res[0], out num) ? num : 0);
+				return uint.TryParse(res[0], out num) ? num : 0;
 			}
 			return 0;
 		}
@@ -236,9 +236,7 @@ namespace com.mivenia.core
 			// against.
 			string dd = (day < 10) ? "0" + day.ToString(CultureInfo.InvariantCulture) : day.ToString(CultureInfo.InvariantCulture);
 			string mm = (month < 10) ? "0" + month.ToString(CultureInfo.InvariantCulture) : month.ToString(CultureInfo.InvariantCulture);
-			string dd2 = dd + "." + mm + "." + year;
-
-			return dd2;
+			return dd + "." + mm + "." + year;
 		}
 
 		/// <summary>
@@ -408,7 +406,7 @@ namespace com.mivenia.core
 				// This is the inverse of GetSurrogateName: the first character is dropped and the
 				// rest is parsed. For example, "x42.jpg" gives 42. A name without digits after its
 				// first character gives 0, so 0 also means "not a surrogate".
-				return (uint)(uint.TryParse(surrogatFileName.Substring(1), out res) ? res : 0);
+				return uint.TryParse(surrogatFileName.Substring(1), out res) ? res : 0;
 			}
 		}
 
@@ -530,7 +528,7 @@ namespace com.mivenia.core
 				// The exchange file holds one request. "PQL#" marks a query, and the existence of
 				// the file tells the next caller that it has not been consumed yet. Writing
 				// overwrites any file created since the check.
-				File.WriteAllText(CliassicExchangeFilePath, "PQL#" + LatestQuery);
+				File.WriteAllText(ClassicExchangeFilePath, "PQL#" + LatestQuery);
 				return true;
 			}
 			catch (Exception ex)
@@ -557,12 +555,12 @@ namespace com.mivenia.core
 			{
 				// The "IMG#" prefix followed by the invariant-culture id tells the classic client
 				// to open one image.
-				File.WriteAllText(CliassicExchangeFilePath, "IMG#" + id.ToString(CultureInfo.InvariantCulture));
+				File.WriteAllText(ClassicExchangeFilePath, "IMG#" + id.ToString(CultureInfo.InvariantCulture));
 				return true;
 			}
 			catch (Exception ex)
 			{
-				Logger.WarnFormat("Konnte Austauschdatei {0} nicht schreiben: {1}", CliassicExchangeFilePath, ex.Message );
+				Logger.WarnFormat("Konnte Austauschdatei {0} nicht schreiben: {1}", ClassicExchangeFilePath, ex.Message );
 			}
 			return false;
 		}
@@ -579,10 +577,10 @@ namespace com.mivenia.core
 					Logger.Info("Es gibt aktuell keine Query, die in Classic angezeigt werden könnte, LatestQuery ist leer.");
 					return false;
 				}
-				if (File.Exists(CliassicExchangeFilePath))
+				if (File.Exists(ClassicExchangeFilePath))
 				{
 					Logger.InfoFormat("Query kann in Classic nicht betrachtet werden, da " +
-						"die Austausch-Datei {0} existiert.", CliassicExchangeFilePath);
+						"die Austausch-Datei {0} existiert.", ClassicExchangeFilePath);
 					return false;
 				}
 				return true;
@@ -597,7 +595,7 @@ namespace com.mivenia.core
 		{
 			get
 			{
-				return !File.Exists(CliassicExchangeFilePath);
+				return !File.Exists(ClassicExchangeFilePath);
 			}
 		}
 

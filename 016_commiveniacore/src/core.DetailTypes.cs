@@ -788,8 +788,7 @@ namespace com.mivenia.core
             {
                 using (LogManager.GetTracer(Logger))
                 {
-                    var result = new WebuserInfo(login);
-                    return result;
+                    return new WebuserInfo(login);
                 }
             }
 
@@ -1245,8 +1244,7 @@ namespace com.mivenia.core
             {
                 using (LogManager.GetTracer(Core.Logger))
                 {
-                    var ii = new ImageInformation("x" + id, null);
-                    return ii;
+                    return new ImageInformation("x" + id, null);
                 }
             }
 
@@ -1254,8 +1252,7 @@ namespace com.mivenia.core
             {
                 using (LogManager.GetTracer(Core.Logger))
                 {
-                    var ii = new ImageInformation(pathImage, cacheFolder);
-                    return ii;
+                    return new ImageInformation(pathImage, cacheFolder);
                 }
             }
         }

@@ -20,11 +20,11 @@ namespace com.mivenia.core
 					int count = query.Count;
 					for (int i = 0; i < count; i++)
 					{
-						uint num2;
+						uint categoryId;
 						// Ids that fail to parse are skipped silently.
-						if (uint.TryParse(query[i], out num2))
+						if (uint.TryParse(query[i], out categoryId))
 						{
-							yield return CategoryForId(num2);
+							yield return CategoryForId(categoryId);
 						}
 					}
 				}
@@ -43,10 +43,10 @@ namespace com.mivenia.core
 					int count = query.Count;
 					for (int i = 0; i < count; i++)
 					{
-						uint num2;
-						if (uint.TryParse(query[i], out num2))
+						uint locationId;
+						if (uint.TryParse(query[i], out locationId))
 						{
-							yield return LocationForId(num2);
+							yield return LocationForId(locationId);
 						}
 					}
 				}
@@ -100,7 +100,7 @@ namespace com.mivenia.core
 				string least1Restriction = Sichtbarkeitsbeschraenkung ? " and id in (select id from v_bild_restricted) " : string.Empty;
 				// A maxResults of 0 adds no row limit; a negative value is still put into the
 				// fetch clause.
-				string resultRestriction = maxResults != 0 ? string.Format(" fetch first {0} rows only", (object)maxResults) : string.Empty;
+				string resultRestriction = maxResults != 0 ? string.Format(" fetch first {0} rows only", maxResults) : string.Empty;
 				List<string> query = ExecuteQueryReport("select id from bild where marke=$1"+ least1Restriction + resultRestriction, new object[]{id});
 
 			  	if (query != null)

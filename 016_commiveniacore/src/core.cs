@@ -140,7 +140,7 @@ namespace com.mivenia.core
 
         #endregion
 
-        private static string _cliassicExchangeFilePath;
+        private static string _classicExchangeFilePath;
 
         #endregion
 
