@@ -229,7 +229,7 @@ namespace com.mivenia.framework.common
         {
             using (LogManager.GetTracer(Logger))
             {
-                bool neverBreakingVariable = false;
+                bool isNet45OrNewer = false;
                 // The placeholder never parses as a number, so a missing key or missing value ends
                 // in the default branch.
                 string release = "xxx";
@@ -257,43 +257,43 @@ namespace com.mivenia.framework.common
                 {
                     case "378389":
                         Logger.Info(".NET 4.5 is installed.");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
 
                     case "378675":
                         Logger.Info(".NET Framework 4.5.1 installed with Windows 8.1 or Windows Server 2012 R2");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
 
                     case "378758":
                         Logger.Info(
                             ".NET Framework 4.5.1 installed on Windows 8, Windows 7 SP1, or Windows Vista SP2");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
 
                     case "379893":
                         Logger.Info(".NET Framework 4.5.2");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
 
                     case "393295":
                         Logger.Info(".NET Framework 4.6 on Windows 10");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
 
                     case "393297":
                         Logger.Info(".NET Framework 4.6 on all other OS versions than Windows 10");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
 
                     case "394254":
                         Logger.Info(".NET Framework 4.6.1 on Windows 10 November Update systems");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
                     case "394271":
                         Logger.Info(
                             ".NET Framework 4.6.1 on all other OS versions than Windows 10 November Update systems");
-                        neverBreakingVariable = true;
+                        isNet45OrNewer = true;
                         break;
                     default:
                         long intRelease;
@@ -303,10 +303,10 @@ namespace com.mivenia.framework.common
                         if (long.TryParse(release, out intRelease) && intRelease > 394271)
                         {
                             Logger.Info(".NET Framework > 4.6.1");
-                            neverBreakingVariable = true;
+                            isNet45OrNewer = true;
                         }
 
-                        if (!neverBreakingVariable)
+                        if (!isNet45OrNewer)
                         {
                             Logger.Info(".NET 4.5, 4.5.1, 4.5.2, 4.6 or 4.6.1 or neweer Version is NOT installed: " +
                                         release);
@@ -315,7 +315,7 @@ namespace com.mivenia.framework.common
                 }
 
                 // The registry fallbacks run only when the Release check was negative.
-                return neverBreakingVariable || GetIfNet4IsInstalled() || GetIfNet35IsInstalled();
+                return isNet45OrNewer || GetIfNet4IsInstalled() || GetIfNet35IsInstalled();
             }
         }
     }

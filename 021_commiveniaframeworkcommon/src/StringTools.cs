@@ -378,32 +378,32 @@ namespace com.mivenia.framework.common
                     #region beliebiges Datum ivls -Zeichen getrennt
                     if (!datumGewandelt)
                     {
-                        char datumStringerator;
+                        char datumTrennzeichen;
 
                         //das Datum selbst analysieren
                         if (datum.Contains(":"))
                         {
-                            datumStringerator = ':';
+                            datumTrennzeichen = ':';
                             Logger.Debug("Verwende : als Trennzeichen im Datum " + datum);
                         }
                         else if (datum.Contains("/"))
                         {
-                            datumStringerator = '/';
+                            datumTrennzeichen = '/';
                             Logger.Debug("Verwende / als Trennzeichen im Datum " + datum);
                         }
                         else if (datum.Contains("."))
                         {
-                            datumStringerator = '.';
+                            datumTrennzeichen = '.';
                             Logger.Debug("Verwende . als Trennzeichen im Datum " + datum);
                         }
                         else if (datum.Contains("-"))
                         {
-                            datumStringerator = '-';
+                            datumTrennzeichen = '-';
                             Logger.Debug("Verwende - als Trennzeichen im Datum " + datum);
                         }
                         else if (datum.Contains(" "))
                         {
-                            datumStringerator = ' ';
+                            datumTrennzeichen = ' ';
                             Logger.Debug("Verwende ' ' als Trennzeichen im Datum " + datum);
                         }
                         else
@@ -412,7 +412,7 @@ namespace com.mivenia.framework.common
                             return null;
                         }
 
-                        string[] datumElementListe = datum.Split(datumStringerator);
+                        string[] datumElementListe = datum.Split(datumTrennzeichen);
 
                         // Exactly three parts are needed, so a year alone or a two-part date gives
                         // null.
@@ -430,39 +430,39 @@ namespace com.mivenia.framework.common
 
                         if (hatUhrzeit)
                         {
-                            char uhrzeitStringerator = ':';
-                            bool hatUhrzeitStringerator = false;
+                            char uhrzeitTrennzeichen = ':';
+                            bool hatUhrzeitTrennzeichen = false;
 
                             //die Uhrzeit selbst analysieren
                             if (uhrzeit.Contains(":"))
                             {
-                                uhrzeitStringerator = ':';
+                                uhrzeitTrennzeichen = ':';
                                 Logger.Debug("Verwende : als Trennzeichen in der Uhrzeit " + uhrzeit);
 
-                                hatUhrzeitStringerator = true;
+                                hatUhrzeitTrennzeichen = true;
                             }
                             else if (uhrzeit.Contains("."))
                             {
-                                uhrzeitStringerator = '.';
+                                uhrzeitTrennzeichen = '.';
                                 Logger.Debug("Verwende . als Trennzeichen in der Uhrzeit " + uhrzeit);
 
-                                hatUhrzeitStringerator = true;
+                                hatUhrzeitTrennzeichen = true;
                             }
                             else if (uhrzeit.Contains("-"))
                             {
-                                uhrzeitStringerator = '-';
+                                uhrzeitTrennzeichen = '-';
                                 Logger.Debug("Verwende - als Trennzeichen in der Uhrzeit " + uhrzeit);
 
-                                hatUhrzeitStringerator = true;
+                                hatUhrzeitTrennzeichen = true;
                             }
                             else
                             {
                                 Logger.Warn("Es wurde kein passendes Trennzeichen gefunden in der Uhrzeit " + uhrzeit);
                             }
 
-                            if (hatUhrzeitStringerator)
+                            if (hatUhrzeitTrennzeichen)
                             {
-                                string[] uhrzeitElementListe = uhrzeit.Split(uhrzeitStringerator);
+                                string[] uhrzeitElementListe = uhrzeit.Split(uhrzeitTrennzeichen);
 
                                 if (uhrzeitElementListe.Length != 3)
                                 {

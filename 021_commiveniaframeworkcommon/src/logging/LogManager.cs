@@ -328,8 +328,7 @@ namespace com.mivenia.framework.common.logging {
         private const string MiveniaTraceFilePathKey = "TraceFile";
 
         public static string GetPrivateLogfile(string fileName) {
-            var file = Path.Combine(LoggerPath, fileName);
-            return file;
+            return Path.Combine(LoggerPath, fileName);
         }
 
         private static FileAppender _debugAppender;
