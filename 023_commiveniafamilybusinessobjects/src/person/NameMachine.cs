@@ -908,8 +908,7 @@ namespace com.mivenia.family.businessobjects.person
         {
             var list = _hashGlobalNames[name];
 
-            var nameInfo = list[0];
-            return nameInfo;
+            return list[0];
         }
 
         /// <summary>

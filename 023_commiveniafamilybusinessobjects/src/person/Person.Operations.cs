@@ -462,8 +462,7 @@ namespace com.mivenia.family.businessobjects.person
             if (!linker.Link(role))
                 return false;
 
-            var result = _relationEngine.AddRelative(this, relative, role);
-            return result;
+            return _relationEngine.AddRelative(this, relative, role);
         }
 
         public void CompleteRelationships()
@@ -613,8 +612,8 @@ namespace com.mivenia.family.businessobjects.person
                     }
                 }
 
-                var dje = personEvent as MoveToPlace;
-                if (dje != null) AddMoveToPlace(dje);
+                var moveToPlace = personEvent as MoveToPlace;
+                if (moveToPlace != null) AddMoveToPlace(moveToPlace);
 
                 // The date-change handler is attached before the event joins the list and before
                 // the added event fires, so date changes made by handlers are seen.
@@ -630,10 +629,10 @@ namespace com.mivenia.family.businessobjects.person
                     PersonEventAdded(this, personEvent);
                 }
 
-                if (dje != null && personEvent.LocationName != null)
+                if (moveToPlace != null && personEvent.LocationName != null)
                 {
                     // The location-created notice is only raised for a move that has a place name.
-                    OnPersonOrtAngelegt(dje, this);
+                    OnPersonOrtAngelegt(moveToPlace, this);
                 }
 
                 bool result = personEvent.AfterAdd(this);

@@ -389,9 +389,8 @@ namespace com.mivenia.family.businessobjects.person
             /// </summary>
             private void RemoveRelationship(IPerson nachkomme, IEnumerable<Relationship> lstVerwandte, bool kinder)
             {
-                foreach (var izz1 in lstVerwandte)
+                foreach (var izz in lstVerwandte)
                 {
-                    var izz = izz1;
                     var geschwister = izz.Relative;
                     if (geschwister != nachkomme)
                     {
@@ -415,21 +414,18 @@ namespace com.mivenia.family.businessobjects.person
                     // looped over. Children are removed first and then also added to the list, so
                     // they get a second removal call.
                     var lst = new List<Relationship>();
-                    foreach (var izz1 in ego.Relationships)
+                    foreach (var izz in ego.Relationships)
                     {
-                        var izz = izz1;
                         lst.Add(izz);
                     }
-                    foreach (var izz2 in ego.Kinder)
+                    foreach (var izz in ego.Kinder)
                     {
-                        var izz = izz2;
                         ego.RemoveRelative(izz.Relative);
                         lst.Add(izz);
                     }
 
-                    foreach (var izz1 in lst)
+                    foreach (var izz in lst)
                     {
-                        var izz = izz1;
                         ego.RemoveRelative(izz.Relative);
                     }
 

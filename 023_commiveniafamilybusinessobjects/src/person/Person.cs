@@ -83,15 +83,15 @@ namespace com.mivenia.family.businessobjects.person
 		#endregion Attribute
 
 		#region Konstruktoren
-		public Person(string vornanem, string name, Gender geschlecht) {
+		public Person(string vorname, string name, Gender geschlecht) {
 			using (LogManager.GetTracer(Logger.Logger)) {
-				InitializePerson(vornanem, name, geschlecht);
+				InitializePerson(vorname, name, geschlecht);
 			}
 		}
 
-		public Person(string vornanem, string name) {
+		public Person(string vorname, string name) {
 			using (LogManager.GetTracer(Logger.Logger)) {
-				InitializePerson(vornanem, name, Gender.Unknown);
+				InitializePerson(vorname, name, Gender.Unknown);
 			}
 		}
 

@@ -23,12 +23,12 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
             int childDistance = ChildDistance();
             // True when anything follows the parent, sibling, child run, such as a trailing
             // partner edge, which rules out this pattern.
-            bool papperApplies = Edges.SkipWhile((e) => e.Type == TypeOfEdge.Parent)
+            bool hasTrailingEdges = Edges.SkipWhile((e) => e.Type == TypeOfEdge.Parent)
                                       .SkipWhile((e) => e.Type == TypeOfEdge.Sibling)
                                       .SkipWhile((e) => e.Type == TypeOfEdge.Child)
                                       .Any();
 
-            return siblingCount == 1 && childDistance == parentDistance && childDistance > 0 && !papperApplies;
+            return siblingCount == 1 && childDistance == parentDistance && childDistance > 0 && !hasTrailingEdges;
         }
 
         public override Edge Apply()

@@ -20,12 +20,12 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
                                     .Count();
             int childDistance = ChildDistance();
             // Any edge after the child run rules this pattern out.
-            bool papperApplies = Edges.SkipWhile((e) => e.Type == TypeOfEdge.Parent)
+            bool hasTrailingEdges = Edges.SkipWhile((e) => e.Type == TypeOfEdge.Parent)
                                       .SkipWhile((e) => e.Type == TypeOfEdge.Sibling)
                                       .SkipWhile((e) => e.Type == TypeOfEdge.Child)
                                       .Any();
 
-            return siblingCount == 1 && childDistance < parentDistance && !papperApplies;
+            return siblingCount == 1 && childDistance < parentDistance && !hasTrailingEdges;
         }
 
         public override Edge Apply()
