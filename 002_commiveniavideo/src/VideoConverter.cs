@@ -139,7 +139,7 @@ namespace com.mivenia.video
             }
         }
 
-        private void OnVideoSceneChangeDetected(string filenamee, List<string> explodedFiles)
+        private void OnVideoSceneChangeDetected(string filename, List<string> explodedFiles)
         {
             using (LogManager.GetTracer(Logger))
             {
@@ -157,8 +157,8 @@ namespace com.mivenia.video
                 {
                     if (FilmSceneChangeDetectedEvent != null)
                     {
-                        Assert.AssertFileExists(filenamee);
-                        FilmSceneChangeDetectedEvent.Invoke(filenamee, explodedFiles);
+                        Assert.AssertFileExists(filename);
+                        FilmSceneChangeDetectedEvent.Invoke(filename, explodedFiles);
                     }
                 }
             }

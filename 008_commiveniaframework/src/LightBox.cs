@@ -550,9 +550,9 @@ namespace com.mivenia.framework
                     newList.Add(img == image ? placeholder : img);
                 }
                 _images.Clear();
-                foreach (var posit in newList)
+                foreach (var img in newList)
                 {
-                    _images.Add(posit);
+                    _images.Add(img);
                 }
 
                 return placeholder;
@@ -2285,8 +2285,7 @@ namespace com.mivenia.framework
                     // Worked example at 20 per page: index 45 is on page (45 - 5) / 20 + 1 = 3.
                     // Index 19 is on page 1.
                     var rest = imageIndex % CountImagesPerPage;
-                    var pageIndex = ((imageIndex - rest)/CountImagesPerPage) + 1;
-                    return pageIndex;
+                    return ((imageIndex - rest)/CountImagesPerPage) + 1;
                 }
             }
             return -1;

@@ -90,7 +90,7 @@ namespace checkNet
     {
       using (var tracer = LogManager.GetTracer(Logger))
       {
-        bool net45OrNewerInstalled = false;
+        bool net47OrNewerInstalled = false;
         string releaseKey = "xxx";
         try
         {
@@ -140,11 +140,11 @@ namespace checkNet
             break;
           case "460798":
             Logger.Info(".NET Framework 4.7 on all other OS versions than Windows 10 November Update systems");
-            net45OrNewerInstalled = true;
+            net47OrNewerInstalled = true;
             break;
           case "461308":
             Logger.Info(".NET Framework 4.7.1 on all other OS versions than Windows 10 November Update systems");
-            net45OrNewerInstalled = true;
+            net47OrNewerInstalled = true;
             break;
           default:
             long relKey;
@@ -153,16 +153,16 @@ namespace checkNet
             if (long.TryParse(releaseKey, out relKey) && (relKey > 460798))
             {
               Logger.Info(".NET Framework > 4.7");
-              net45OrNewerInstalled = true;
+              net47OrNewerInstalled = true;
             }
-            if (!net45OrNewerInstalled)
+            if (!net47OrNewerInstalled)
             {
               Logger.Info(".NET 4.5, 4.5.1, 4.5.2, 4.6 or 4.6.1 or neweer Version is NOT installed: " + releaseKey);
             }
             break;
         }
 
-        return net45OrNewerInstalled;
+        return net47OrNewerInstalled;
       }
     }
 

@@ -40,7 +40,7 @@ namespace MetaDataExtractor
          
          if (durationInMicroSeconds > 0)
          {
-            return (int)(durationInMicroSeconds / 1000000.0 * Math.Floor(videoStreams[0].FrameRate));
+            return (int)(durationInMicroSeconds / VideoTimeBase * Math.Floor(videoStreams[0].FrameRate));
          }
 
          return 0;

@@ -174,8 +174,7 @@ namespace qualaLia
             {
                if (rk != null)
                {
-                  var wert = rk.GetValue(key) as string;
-                  return wert;
+                  return rk.GetValue(key) as string;
                }
             }
          }

@@ -242,35 +242,35 @@ namespace com.mivenia.gfx.xmp
 		/// </summary>
 		public override void LoadInitialData()
 		{
-			_authorsPosition = (string)GetInitialValue("photoshop:AuthorsPosition", "Text");
+			_authorsPosition = GetInitialValue("photoshop:AuthorsPosition", "Text");
 			NotifyPropertyChanged("AuthorsPosition");
-			_captionWriter = (string)GetInitialValue("photoshop:CaptionWriter", "ProperName");
+			_captionWriter = GetInitialValue("photoshop:CaptionWriter", "ProperName");
 			NotifyPropertyChanged("CaptionWriter");
-			_category = (string)GetInitialValue("photoshop:Category", "Text");
+			_category = GetInitialValue("photoshop:Category", "Text");
 			NotifyPropertyChanged("Category");
-			_city = (string)GetInitialValue("photoshop:City", "Text");
+			_city = GetInitialValue("photoshop:City", "Text");
 			NotifyPropertyChanged("City");
-			_country = (string)GetInitialValue("photoshop:Country", "Text");
+			_country = GetInitialValue("photoshop:Country", "Text");
 			NotifyPropertyChanged("Country");
-			_credit = (string)GetInitialValue("photoshop:Credit", "Text");
+			_credit = GetInitialValue("photoshop:Credit", "Text");
 			NotifyPropertyChanged("Credit");
-			_dateCreated = (string)GetInitialValue("photoshop:DateCreated", "Date");
+			_dateCreated = GetInitialValue("photoshop:DateCreated", "Date");
 			NotifyPropertyChanged("DateCreated");
-			_headline = (string)GetInitialValue("photoshop:Headline", "Text");
+			_headline = GetInitialValue("photoshop:Headline", "Text");
 			NotifyPropertyChanged("Headline");
-			_instructions = (string)GetInitialValue("photoshop:Instructions", "Text");
+			_instructions = GetInitialValue("photoshop:Instructions", "Text");
 			NotifyPropertyChanged("Instructions");
-			_source = (string)GetInitialValue("photoshop:Source", "Text");
+			_source = GetInitialValue("photoshop:Source", "Text");
 			NotifyPropertyChanged("Source");
-			_state = (string)GetInitialValue("photoshop:State", "Text");
+			_state = GetInitialValue("photoshop:State", "Text");
 			NotifyPropertyChanged("State");
 			_supplementalCategories =
-				(string)GetInitialValue("photoshop:SupplementalCategories", "bag Text");
+				GetInitialValue("photoshop:SupplementalCategories", "bag Text");
 			NotifyPropertyChanged("SupplementalCategories");
 			_transmissionReference =
-				(string)GetInitialValue("photoshop:TransmissionReference", "Text");
+				GetInitialValue("photoshop:TransmissionReference", "Text");
 			NotifyPropertyChanged("TransmissionReference");
-			_urgency = (string)GetInitialValue("photoshop:Urgency", "Integer");
+			_urgency = GetInitialValue("photoshop:Urgency", "Integer");
 			NotifyPropertyChanged("Urgency");
 		}
 	}

@@ -247,7 +247,7 @@ namespace com.mivenia.framework.gui.service
                 {
                     case Severity.Error:
                         {
-                            var old_nErrors2 = _nErrors;
+                            var old_nErrors = _nErrors;
                             if (_mapDialog2CountErrors.ContainsKey(dlg))
                             {
                                 // Take the dialog's old share out before adding the new one, e.g.
@@ -273,7 +273,7 @@ namespace com.mivenia.framework.gui.service
                             }
                             // The event fires only when the total changes, so moving a count from
                             // one dialog to another with the same sum raises no event.
-                            if (old_nErrors2 != _nErrors)
+                            if (old_nErrors != _nErrors)
                             {
                                 if (_nErrors > 0)
                                 {

@@ -41,9 +41,9 @@ namespace com.mivenia.gfx.xmp.metadata
 
 		public override void LoadInitialData()
 		{
-			_lens = (string)GetInitialValue("aux:Lens", "Text");
+			_lens = GetInitialValue("aux:Lens", "Text");
 			NotifyPropertyChanged("Lens");
-			_serialNumber = (string)GetInitialValue("aux:SerialNumber", "Text");
+			_serialNumber = GetInitialValue("aux:SerialNumber", "Text");
 			NotifyPropertyChanged("SerialNumber");
 		}
 	}
