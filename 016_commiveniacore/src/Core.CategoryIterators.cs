@@ -9,37 +9,38 @@ namespace com.mivenia.core
 {
     public partial class Core
     {
-        private sealed partial class ah : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, System.Collections.IEnumerator
+        private sealed partial class CategoriesForUser : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, System.Collections.IEnumerator
         {
             object System.Collections.IEnumerator.Current
             {
                 [DebuggerHidden]
                 get
                 {
-                    return mu;
+                    return current;
                 }
             }
 
             [DebuggerHidden]
             IEnumerator<string> IEnumerable<string>.GetEnumerator()
             {
-                ah enumerator;
+                CategoriesForUser enumerator;
                 // The same instance is handed out only if it is still in state -2 and the request
-                // comes on the thread that matches mv. Any other call gets a fresh instance
-                // starting at state 0, so two enumerations never share a position.
-                if (mt == -2 && mv == Thread.CurrentThread.ManagedThreadId)
+                // comes on the thread that matches initialThreadId. Any other call gets a fresh
+                // instance starting at state 0, so two enumerations never share a position.
+                if (state == -2 && initialThreadId == Thread.CurrentThread.ManagedThreadId)
                 {
-                    mt = 0;
+                    state = 0;
                     enumerator = this;
                 }
                 else
                 {
-                    enumerator = new ah(0);
+                    enumerator = new CategoriesForUser(0);
                 }
-                // The fresh or reused enumerator takes its ids from mw and mx, so each enumeration
-                // starts from the values given when the sequence was built.
-                enumerator.idWebUser = mw;
-                enumerator.idGuestUser = mx;
+                // The fresh or reused enumerator takes its ids from idWebUserArgument and
+                // idGuestUserArgument, so each enumeration starts from the values given when the
+                // sequence was built.
+                enumerator.idWebUser = idWebUserArgument;
+                enumerator.idGuestUser = idGuestUserArgument;
                 return enumerator;
             }
 
@@ -369,43 +370,44 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed partial class aq : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, System.Collections.IEnumerator
+        private sealed partial class PersonsLinkingToCategory : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, System.Collections.IEnumerator
         {
-            private int pz;
-            private string qa;
-            private int qb;
+            private int state;
+            private string current;
+            private int initialThreadId;
             private uint id;
-            public uint qc;
-            private LogManager.Tracer qd;
-            private List<string> qe;
-            private int qf;
-            private int qg;
+            public uint idArgument;
+            private LogManager.Tracer tracer;
+            private List<string> rows;
+            private int rowCount;
+            private int rowIndex;
 
             [DebuggerHidden]
-            public aq(int state)
+            public PersonsLinkingToCategory(int initialState)
             {
                 // The creating thread's id is stored next to the starting state, so later calls
                 // can tell whether they run on that same thread.
-                pz = state;
-                qb = Thread.CurrentThread.ManagedThreadId;
+                state = initialState;
+                initialThreadId = Thread.CurrentThread.ManagedThreadId;
             }
 
             [DebuggerHidden]
             void IDisposable.Dispose()
             {
-                int state = pz;
+                int currentState = state;
                 // Cleanup runs only in states -3 and 1. Other states have nothing open to release,
                 // so disposing there does nothing.
-                if (state == -3 || state == 1)
+                if (currentState == -3 || currentState == 1)
                 {
-                    // The empty try puts qh inside a finally block. On .NET Framework, a finally
-                    // block is not cut short by a thread abort, so the cleanup always completes.
+                    // The empty try puts ReleaseTracer inside a finally block. On .NET Framework, a
+                    // finally block is not cut short by a thread abort, so the cleanup always
+                    // completes.
                     try
                     {
                     }
                     finally
                     {
-                        qh();
+                        ReleaseTracer();
                     }
                 }
             }

@@ -13,15 +13,15 @@ namespace com.mivenia.core
         private sealed partial class l : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             /// <summary>
-            /// gq is set to -1 before gu is disposed, so the enumerator is marked finished even if
-            /// that dispose throws.
+            /// state is set to -1 before tracer is disposed, so the enumerator is marked finished
+            /// even if that dispose throws.
             /// </summary>
-            private void gy()
+            private void ReleaseTracer()
             {
-                this.gq = -1;
-                if ((object)this.gu != null)
+                this.state = -1;
+                if ((object)this.tracer != null)
                 {
-                    ((IDisposable)this.gu).Dispose();
+                    ((IDisposable)this.tracer).Dispose();
                 }
             }
 
@@ -30,7 +30,7 @@ namespace com.mivenia.core
                 [DebuggerHidden]
                 get
                 {
-                    return this.gr;
+                    return this.current;
                 }
             }
 
@@ -45,7 +45,7 @@ namespace com.mivenia.core
                 [DebuggerHidden]
                 get
                 {
-                    return this.gr;
+                    return this.current;
                 }
             }
 
@@ -54,10 +54,10 @@ namespace com.mivenia.core
             {
                 l enumerator;
                 // The instance is reused only on first use from the creating thread. Otherwise a
-                // new l starts at state 0, and gt is copied into its id.
-                if (gq == -2 && gs == System.Threading.Thread.CurrentThread.ManagedThreadId)
+                // new l starts at state 0, and idArgument is copied into its id.
+                if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
-                    gq = 0;
+                    state = 0;
                     enumerator = this;
                 }
                 else
@@ -65,7 +65,7 @@ namespace com.mivenia.core
                     enumerator = new l(0);
                 }
 
-                enumerator.id = this.gt;
+                enumerator.id = this.idArgument;
                 return enumerator;
             }
 
@@ -76,7 +76,7 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed class m : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed class PersonLinkedPersons : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -86,7 +86,7 @@ namespace com.mivenia.core
 
             private uint id;
 
-            public uint hc;
+            public uint idArgument;
 
             private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
@@ -97,7 +97,7 @@ namespace com.mivenia.core
             private int rowIndex;
 
             [DebuggerHidden]
-            public m(int initialState)
+            public PersonLinkedPersons(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -139,9 +139,9 @@ namespace com.mivenia.core
                             this.tracer = LogManager.GetTracer(Core.Logger);
                             this.state = -3;
                             // This reads the link rows whose source is this id, with source and
-                            // destination type both 4. Class r runs the same type pair in the
-                            // reverse direction, so the two classes give different sets for the
-                            // same id.
+                            // destination type both 4. Class PersonsLinkingToPerson runs the same
+                            // type pair in the reverse direction, so the two classes give different
+                            // sets for the same id.
                             this.rows = Core.ExecuteQueryReport("select iddst from link where idsrc=$1 and srctype=4 and dsttype=4", new object[] { this.id });
                             if (this.rows == null)
                             {
@@ -243,13 +243,13 @@ namespace com.mivenia.core
 
             /// <summary>
             /// The instance is reused only on first use from the creating thread while the state is
-            /// -2. Otherwise a new instance starts at state 0. Either way, id is taken from hc at
-            /// this point.
+            /// -2. Otherwise a new instance starts at state 0. Either way, id is taken from
+            /// idArgument at this point.
             /// </summary>
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
             {
-                m enumerator;
+                PersonLinkedPersons enumerator;
                 if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     state = 0;
@@ -257,10 +257,10 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new m(0);
+                    enumerator = new PersonLinkedPersons(0);
                 }
 
-                enumerator.id = this.hc;
+                enumerator.id = this.idArgument;
                 return enumerator;
             }
 
@@ -271,7 +271,7 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed class o : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed class KeywordsLinkingToPerson : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -281,7 +281,7 @@ namespace com.mivenia.core
 
             private uint id;
 
-            public uint hl;
+            public uint idArgument;
 
             private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
@@ -292,7 +292,7 @@ namespace com.mivenia.core
             private int rowIndex;
 
             [DebuggerHidden]
-            public o(int initialState)
+            public KeywordsLinkingToPerson(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -409,7 +409,7 @@ namespace com.mivenia.core
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
             {
-                o enumerator;
+                KeywordsLinkingToPerson enumerator;
                 if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     state = 0;
@@ -417,12 +417,12 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new o(0);
+                    enumerator = new KeywordsLinkingToPerson(0);
                 }
 
-                // The id is copied from hl when enumeration starts, so changing hl later does not
-                // affect an enumeration already under way.
-                enumerator.id = this.hl;
+                // The id is copied from idArgument when enumeration starts, so changing idArgument
+                // later does not affect an enumeration already under way.
+                enumerator.id = this.idArgument;
                 return enumerator;
             }
 
@@ -433,7 +433,7 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed class p : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed class CategoriesLinkingToPerson : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -443,7 +443,7 @@ namespace com.mivenia.core
 
             private uint id;
 
-            public uint hu;
+            public uint idArgument;
 
             private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
@@ -454,7 +454,7 @@ namespace com.mivenia.core
             private int rowIndex;
 
             [DebuggerHidden]
-            public p(int initialState)
+            public CategoriesLinkingToPerson(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -571,7 +571,7 @@ namespace com.mivenia.core
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
             {
-                p enumerator;
+                CategoriesLinkingToPerson enumerator;
                 if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     state = 0;
@@ -579,11 +579,11 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new p(0);
+                    enumerator = new CategoriesLinkingToPerson(0);
                 }
 
-                // The id is copied from hu when enumeration starts.
-                enumerator.id = this.hu;
+                // The id is copied from idArgument when enumeration starts.
+                enumerator.id = this.idArgument;
                 return enumerator;
             }
 
@@ -594,7 +594,7 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed class q : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed class LocationsLinkingToPerson : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -604,7 +604,7 @@ namespace com.mivenia.core
 
             private uint id;
 
-            public uint ie;
+            public uint idArgument;
 
             private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
@@ -615,7 +615,7 @@ namespace com.mivenia.core
             private int rowIndex;
 
             [DebuggerHidden]
-            public q(int initialState)
+            public LocationsLinkingToPerson(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -732,7 +732,7 @@ namespace com.mivenia.core
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
             {
-                q enumerator;
+                LocationsLinkingToPerson enumerator;
                 if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     state = 0;
@@ -740,11 +740,11 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new q(0);
+                    enumerator = new LocationsLinkingToPerson(0);
                 }
 
-                // The id is copied from ie when enumeration starts.
-                enumerator.id = this.ie;
+                // The id is copied from idArgument when enumeration starts.
+                enumerator.id = this.idArgument;
                 return enumerator;
             }
 
@@ -755,7 +755,7 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed class r : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed class PersonsLinkingToPerson : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -765,7 +765,7 @@ namespace com.mivenia.core
 
             private uint id;
 
-            public uint ip;
+            public uint idArgument;
 
             private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
@@ -776,7 +776,7 @@ namespace com.mivenia.core
             private int rowIndex;
 
             [DebuggerHidden]
-            public r(int initialState)
+            public PersonsLinkingToPerson(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -809,8 +809,8 @@ namespace com.mivenia.core
                             this.state = -1;
                             this.tracer = LogManager.GetTracer(Core.Logger);
                             this.state = -3;
-                            // This is the reverse of class m. Here the id is the destination, and
-                            // the type 4 sources are resolved with PersonForId.
+                            // This is the reverse of class PersonLinkedPersons. Here the id is the
+                            // destination, and the type 4 sources are resolved with PersonForId.
                             this.rows = Core.ExecuteQueryReport("select idsrc from link where iddst=$1 and srctype=4 and dsttype=4", new object[] { this.id });
                             if (this.rows == null)
                             {
@@ -893,7 +893,7 @@ namespace com.mivenia.core
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
             {
-                r enumerator;
+                PersonsLinkingToPerson enumerator;
                 if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     state = 0;
@@ -901,11 +901,11 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new r(0);
+                    enumerator = new PersonsLinkingToPerson(0);
                 }
 
-                // The id is copied from ip when enumeration starts.
-                enumerator.id = ip;
+                // The id is copied from idArgument when enumeration starts.
+                enumerator.id = idArgument;
                 return enumerator;
             }
 
@@ -920,7 +920,7 @@ namespace com.mivenia.core
         /// This passes the sequence from GetItems for keywords through lazily, without a tracer.
         /// Only the inner enumerator must be released.
         /// </summary>
-        private sealed class t : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed class AllKeywords : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -931,7 +931,7 @@ namespace com.mivenia.core
             private IEnumerator<string> keywords;
 
             [DebuggerHidden]
-            public t(int initialState)
+            public AllKeywords(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -1037,7 +1037,7 @@ namespace com.mivenia.core
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
             {
-                t enumerator;
+                AllKeywords enumerator;
                 if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     state = 0;
@@ -1045,7 +1045,7 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new Core.t(0);
+                    enumerator = new Core.AllKeywords(0);
                 }
 
                 // Unlike the other classes, this one copies no parameters, so a fresh instance
@@ -1060,7 +1060,7 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed class u : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed class KeywordsForUser : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -1070,18 +1070,18 @@ namespace com.mivenia.core
 
             private int idWebuser;
 
-            public int je;
+            public int idWebuserArgument;
 
             private int idGuestUser;
 
-            public int jf;
+            public int idGuestUserArgument;
 
             private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
             private IEnumerator<string> keywords;
 
             [DebuggerHidden]
-            public u(int initialState)
+            public KeywordsForUser(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -1140,9 +1140,9 @@ namespace com.mivenia.core
                             this.state = -1;
                             this.tracer = LogManager.GetTracer(Core.Logger);
                             this.state = -3;
-                            // The string.Empty and false arguments are passed exactly as given.
-                            // The two ids come from je and jf, which GetEnumerator copied into
-                            // this instance.
+                            // The string.Empty and false arguments are passed exactly as given. The
+                            // two ids come from idWebuserArgument and idGuestUserArgument, which
+                            // GetEnumerator copied into this instance.
                             this.keywords = Core.GetItems(Core.Item.Keywords, string.Empty, false, this.idWebuser, this.idGuestUser).GetEnumerator();
                             // The state moves to -4 only after GetEnumerator has returned. If
                             // GetItems throws, the state is still -3, and the finally in MoveNext
@@ -1240,7 +1240,7 @@ namespace com.mivenia.core
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
             {
-                u enumerator;
+                KeywordsForUser enumerator;
                 if (state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     state = 0;
@@ -1248,14 +1248,14 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new u(0);
+                    enumerator = new KeywordsForUser(0);
                 }
 
-                // The copy is made on every call. An enumeration therefore uses the je and jf
-                // values current at GetEnumerator time, and later changes to those fields do not
-                // affect an enumeration already running.
-                enumerator.idWebuser = this.je;
-                enumerator.idGuestUser = this.jf;
+                // The copy is made on every call. An enumeration therefore uses the
+                // idWebuserArgument and idGuestUserArgument values current at GetEnumerator time,
+                // and later changes to those fields do not affect an enumeration already running.
+                enumerator.idWebuser = this.idWebuserArgument;
+                enumerator.idGuestUser = this.idGuestUserArgument;
                 return enumerator;
             }
 
@@ -1270,7 +1270,7 @@ namespace com.mivenia.core
         /// This lazily yields the picture ids linked to one keyword id. It honours the visibility
         /// restriction flag and an optional maximum result count.
         /// </summary>
-        private sealed class w : IEnumerable<uint>, IEnumerable, IEnumerator<uint>, IDisposable, IEnumerator
+        private sealed class KeywordImages : IEnumerable<uint>, IEnumerable, IEnumerator<uint>, IDisposable, IEnumerator
         {
             private int state;
 
@@ -1280,11 +1280,11 @@ namespace com.mivenia.core
 
             private int maxResults;
 
-            public int jn;
+            public int maxResultsArgument;
 
             private uint id;
 
-            public uint jo;
+            public uint idArgument;
 
             private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
@@ -1295,7 +1295,7 @@ namespace com.mivenia.core
             private int rowIndex;
 
             [DebuggerHidden]
-            public w(int initialState)
+            public KeywordImages(int initialState)
             {
                 this.state = initialState;
                 this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
@@ -1435,7 +1435,7 @@ namespace com.mivenia.core
             [DebuggerHidden]
             System.Collections.Generic.IEnumerator<uint> System.Collections.Generic.IEnumerable<uint>.GetEnumerator()
             {
-                w enumerator;
+                KeywordImages enumerator;
                 if (this.state == -2 && this.initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     this.state = 0;
@@ -1443,13 +1443,13 @@ namespace com.mivenia.core
                 }
                 else
                 {
-                    enumerator = new w(0);
+                    enumerator = new KeywordImages(0);
                 }
 
-                // The keyword id and the result limit are copied from the public fields jo and jn
-                // when enumeration starts.
-                enumerator.id = this.jo;
-                enumerator.maxResults = this.jn;
+                // The keyword id and the result limit are copied from the public fields idArgument
+                // and maxResultsArgument when enumeration starts.
+                enumerator.id = this.idArgument;
+                enumerator.maxResults = this.maxResultsArgument;
                 return enumerator;
             }
 
@@ -1460,38 +1460,39 @@ namespace com.mivenia.core
             }
         }
 
-        private sealed partial class y : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
+        private sealed partial class KeywordLinkedKeywords : IEnumerable<string>, IEnumerable, IEnumerator<string>, IDisposable, IEnumerator
         {
-            private int ju;
+            private int state;
 
-            private string jv;
+            private string current;
 
-            private int jw;
+            private int initialThreadId;
 
             private uint id;
 
-            public uint jx;
+            public uint idArgument;
 
-            private com.mivenia.framework.common.logging.LogManager.Tracer jy;
+            private com.mivenia.framework.common.logging.LogManager.Tracer tracer;
 
-            private List<string> jz;
+            private List<string> rows;
 
-            private int ka;
+            private int rowCount;
 
-            private int kb;
+            private int rowIndex;
 
             [DebuggerHidden]
-            public y(int initialState)
+            public KeywordLinkedKeywords(int initialState)
             {
-                this.ju = initialState;
-                this.jw = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                this.state = initialState;
+                this.initialThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
             }
 
             [DebuggerHidden]
             void System.IDisposable.Dispose()
             {
-                int currentState = this.ju;
-                // As in the other classes, only states -3 and 1 lead to kc during Dispose.
+                int currentState = this.state;
+                // As in the other classes, only states -3 and 1 lead to ReleaseTracer during
+                // Dispose.
                 if (currentState == -3 || currentState == 1)
                 {
                     try
@@ -1499,7 +1500,7 @@ namespace com.mivenia.core
                     }
                     finally
                     {
-                        kc();
+                        ReleaseTracer();
                     }
                 }
             }
@@ -1509,51 +1510,51 @@ namespace com.mivenia.core
                 bool finished = false;
                 try
                 {
-                    switch (this.ju)
+                    switch (this.state)
                     {
                         case 0:
-                            this.ju = -1;
-                            this.jy = LogManager.GetTracer(Core.Logger);
-                            this.ju = -3;
+                            this.state = -1;
+                            this.tracer = LogManager.GetTracer(Core.Logger);
+                            this.state = -3;
                             // This reads the destinations of type 1 linked from this id as a
                             // source of type 1. Each one that parses as uint is resolved with
                             // KeywordForId.
-                            this.jz = Core.ExecuteQueryReport("select iddst from link where idsrc=$1 and srctype=1 and dsttype=1", new object[] { this.id });
-                            if (this.jz == null)
+                            this.rows = Core.ExecuteQueryReport("select iddst from link where idsrc=$1 and srctype=1 and dsttype=1", new object[] { this.id });
+                            if (this.rows == null)
                             {
-                                // An empty or failed query still goes through kc before returning
-                                // false, the same as the exhaustion path below it.
-                                kc();
+                                // An empty or failed query still goes through ReleaseTracer before
+                                // returning false, the same as the exhaustion path below it.
+                                ReleaseTracer();
                                 finished = true;
                                 return false;
                             }
-                            this.ka = this.jz.Count;
-                            this.kb = 0;
+                            this.rowCount = this.rows.Count;
+                            this.rowIndex = 0;
                             break;
                         case 1:
-                            this.ju = -3;
-                            this.kb++;
+                            this.state = -3;
+                            this.rowIndex++;
                             break;
                         default:
                             finished = true;
                             return false;
                     }
 
-                    for (; this.kb < this.ka; this.kb++)
+                    for (; this.rowIndex < this.rowCount; this.rowIndex++)
                     {
                         uint linkedId;
-                        if (uint.TryParse(this.jz[this.kb], out linkedId))
+                        if (uint.TryParse(this.rows[this.rowIndex], out linkedId))
                         {
-                            this.jv = Core.KeywordForId(linkedId);
-                            this.ju = 1;
+                            this.current = Core.KeywordForId(linkedId);
+                            this.state = 1;
                             finished = true;
                             return true;
                         }
                     }
 
-                    this.jz = null;
-                    kc();
-                    this.jy = null;
+                    this.rows = null;
+                    ReleaseTracer();
+                    this.tracer = null;
                     finished = true;
                     return false;
                 }
