@@ -149,18 +149,17 @@ namespace com.mivenia.telvoBex.validation
             using (LogManager.GetTracer(Logger))
             {
                 Control = control;
-                var value = Setting != null ? Setting.CurrentValueAsString : Control.Text;
                 if (AllowMultiPathes)
                 {
                     return MaxPathLength > 0
-                               ? String.Format(MessageTemplate, Caption, value, _problemValue,
+                               ? String.Format(MessageTemplate, Caption, CurrentValue, _problemValue,
                                                MaxPathLength, _problem)
-                               : String.Format(MessageTemplate, Caption, value, _problemValue, "",
+                               : String.Format(MessageTemplate, Caption, CurrentValue, _problemValue, "",
                                                _problem);
                 }
                 return MaxPathLength > 0
-                           ? String.Format(MessageTemplate, Caption, value, MaxPathLength)
-                           : String.Format(MessageTemplate, Caption, value, "");
+                           ? String.Format(MessageTemplate, Caption, CurrentValue, MaxPathLength)
+                           : String.Format(MessageTemplate, Caption, CurrentValue, "");
             }
         }
 

@@ -138,10 +138,9 @@ namespace com.mivenia.telvoBex.validation
             using (LogManager.GetTracer(Logger))
             {
                 Control = control;
-                var value = Setting != null ? Setting.CurrentValueAsString : Control.Text;
                 return MaxPathLength > 0
-                           ? String.Format(MessageTemplate, Caption, value, MaxPathLength)
-                           : String.Format(MessageTemplate, Caption, value);
+                           ? String.Format(MessageTemplate, Caption, CurrentValue, MaxPathLength)
+                           : String.Format(MessageTemplate, Caption, CurrentValue);
             }
         }
     }

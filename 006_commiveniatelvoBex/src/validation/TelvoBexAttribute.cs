@@ -76,13 +76,18 @@ namespace com.mivenia.telvoBex.validation
             }
         }
 
+        /// <summary>
+        /// The registered setting's current value, and otherwise the control's text.
+        /// </summary>
+        protected string CurrentValue => Setting != null ? Setting.CurrentValueAsString : Control.Text;
+
         #endregion
 
         protected bool IsNumber(bool needsInteger, bool needsPositive)
         {
             // Checks the setting's stored value when a setting is registered, and only otherwise
             // the control's text.
-            return NumberAttribute.IsNumber(Setting != null ? Setting.CurrentValueAsString : Control.Text, needsInteger,
+            return NumberAttribute.IsNumber(CurrentValue, needsInteger,
                                             needsPositive);
         }
 
@@ -97,7 +102,7 @@ namespace com.mivenia.telvoBex.validation
                 Control = control;
                 // Falls back to the control's text when no setting is registered, as Caption
                 // allows a missing setting.
-                return String.Format(MessageTemplate, Caption, Setting != null ? Setting.CurrentValueAsString : Control.Text);
+                return String.Format(MessageTemplate, Caption, CurrentValue);
             }
         }
     }
