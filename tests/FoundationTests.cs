@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.geo;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.serializing;
+using com.mivenia.framework.common.services;
+using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.states;
 using com.mivenia.framework.states.winforms;
 using Xunit;
@@ -20,6 +23,8 @@ namespace Tests
             Directory.CreateDirectory(dir);
             return dir;
         }
+
+        private class Notepad : ITechnicalService { }
 
         [Fact]
         public void GeoCoordinateDistanceBerlinMunich()
@@ -199,6 +204,25 @@ namespace Tests
             Assert.True(both.IsEnabled);
             a.SetEnabled(false);
             Assert.False(either.IsEnabled && both.IsEnabled);
+        }
+
+        [Fact]
+        public void RegistrationHandlerFindsTheAnnouncedService()
+        {
+            var services = new DefaultRootServiceManager();
+            var found = new List<bool>();
+            services.ServiceRegisteredEvent += name => found.Add(services.HasService<Notepad>());
+            services.RegisterService(typeof(Notepad), new Notepad());
+            services.UnregisterService(typeof(Notepad), null);
+            services.RegisterService(new Notepad());
+            Assert.Equal(new[] { true, true }, found);
+        }
+
+        [Fact]
+        public void MailToAMistypedAddressIsNotSent()
+        {
+            Email.DefaultSenderEmailAddress = "archiv@example.org";
+            Assert.False(new Email { Subject = "Bilder", To = "anna.example.org", Body = "Hallo" }.Send());
         }
     }
 }

@@ -476,7 +476,7 @@ namespace Tests
         Email.DefaultSenderName = "Archiv";
         Email.MaxEmailSizeInMb = 5;
         Email.MaxCountAttachments = 5;
-        var mail = new Email { Subject = "Bilder 1/1", To = "anna@localhost", Body = "Hallo" };
+        var mail = new Email { Subject = "Bilder 1/1", To = "anna@example.org; bert@example.org", Body = "Hallo" };
         mail.AddAttachments(new List<string> { image });
         Assert.True(mail.Send());
         responder.Join(10000);
@@ -485,7 +485,8 @@ namespace Tests
       {
         listener.Stop();
       }
-      Assert.Contains("RCPT TO:<anna@localhost>", received);
+      Assert.Contains("RCPT TO:<anna@example.org>", received);
+      Assert.Contains("RCPT TO:<bert@example.org>", received);
       Assert.Contains(received, l => l.StartsWith("Subject: Bilder 1/1"));
       Assert.Contains(received, l => l.Contains("name=x6.jpg"));
     }

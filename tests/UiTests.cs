@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.IO;
@@ -222,6 +223,20 @@ namespace Tests
             save.Execute();
             Assert.Equal(1, saved);
             Assert.Same(main, page.ComplexParent);
+        }
+
+        [Fact]
+        public void RegistrationHandlerFindsTheAnnouncedDialogService()
+        {
+            var hierarchy = new DefaultHierarchyManager();
+            var services = new DefaultDialogServiceManager(hierarchy);
+            var main = new Id();
+            hierarchy.AddRoot(main);
+            var found = new List<bool>();
+            services.ServiceRegisteredEvent += name => found.Add(services.HasServiceDirect<Notepad>(main));
+            services.RegisterService(main, new Notepad());
+            Assert.Throws<ArgumentException>(() => services.RegisterService(new Id(), new Notepad()));
+            Assert.Equal(new[] { true }, found);
         }
 
         [Fact]

@@ -60,6 +60,8 @@ namespace com.mivenia.framework.common
 
 		private void ClientSendCompleted(object sender, AsyncCompletedEventArgs e)
 		{
+            ((MailMessage)e.UserState).Dispose();
+            ((SmtpClient)sender).Dispose();
             this._mailSent?.Invoke(e);
         }
 		private static void AddAddress(ICollection<string> lst, string address)
@@ -71,7 +73,7 @@ namespace com.mivenia.framework.common
                     return;
                 if (address.Contains(";"))
                 {
-                    foreach (string a in address.Split(';'))
+                    foreach (string a in address.Split(';').Select(s => s.Trim()))
                     {
                         if (IsEmail(a))
                         {
@@ -83,9 +85,13 @@ namespace com.mivenia.framework.common
                         }
                     }
                 }
+                else if (IsEmail(address.Trim()))
+                {
+                    lst.Add(address.Trim());
+                }
                 else
                 {
-                    lst.Add(address);
+                    Logger.Warn("Adresse '"+address+"' ist ungültig und wird ignoriert.");
                 }
             }
         }
@@ -298,7 +304,7 @@ namespace com.mivenia.framework.common
                 if (asynch)
                 {
                     client.SendCompleted += ClientSendCompleted;
-                    client.SendAsync(message, null);
+                    client.SendAsync(message, message);
                 }
                 else
                 {

@@ -39,16 +39,16 @@ namespace com.mivenia.framework.gui.service
 
         public virtual void RegisterService(Id providerId, System.Type service, IApplicationService implementation)
         {
-            // The event is raised before registration, so it also fires when
-            // GenericRegisterService then throws.
-            OnServiceRegistered(service.ToString());
+            // The event is raised after registration, so it does not fire when
+            // GenericRegisterService throws.
             GenericRegisterService(providerId, service, implementation);
+            OnServiceRegistered(service.ToString());
         }
 
         public virtual void RegisterService<TService>(Id providerId, TService serviceInstance)
         {
-            OnServiceRegistered(typeof(TService).ToString());
             GenericRegisterService(providerId, typeof(TService), serviceInstance);
+            OnServiceRegistered(typeof(TService).ToString());
         }
 
         public virtual void UnregisterService(Id providerId, System.Type service, IApplicationService implementation)

@@ -30,11 +30,11 @@ namespace com.mivenia.framework.common.services
         {
             lock (this)
             {
-                // The event is raised before the node is updated and while the lock is held, so a
-                // handler sees the old registration and any blocking in a handler stalls all other
+                // The event is raised after the node is updated and while the lock is held, so a
+                // handler sees the new registration and any blocking in a handler stalls all other
                 // callers.
-                OnServiceRegistered(service.ToString());
                 _serviceNode.RegisterService(service, implementation);
+                OnServiceRegistered(service.ToString());
             }
         }
 
@@ -45,8 +45,8 @@ namespace com.mivenia.framework.common.services
 
                 // The key is the compile-time type argument, not the runtime type of the instance,
                 // so registering through a base or interface type stores it under that type.
-                OnServiceRegistered(typeof(TService).ToString());
                 _serviceNode.RegisterService(typeof(TService), serviceInstance);
+                OnServiceRegistered(typeof(TService).ToString());
             }
         }
 
