@@ -128,6 +128,13 @@ namespace Tests
         }
 
         [Fact]
+        public void MessageWithAddressBeforeBracedLinkKeepsItsText()
+        {
+            using (var form = XMessageBox.Create("Siehe http://www.mivenia.de oder die {Einstellungen} dazu."))
+                Assert.Equal("Siehe http://www.mivenia.de oder die Einstellungen dazu.", form.MessageText);
+        }
+
+        [Fact]
         public void SuspensionKeepsOnlyTheCancelButtonUsable()
         {
             var form = new Form();

@@ -179,7 +179,7 @@ namespace com.mivenia.query.dialogs
                 string exeDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName); // notwendig für xsd.exe
                 string file = exeDir + @"\..\mivenia.chm";
                 Logger.Info("Open helpfile: " + file);
-                Help.ShowHelp(null, file, default(HelpNavigator), topic);
+                Help.ShowHelp(null, file, HelpNavigator.Topic, topic);
             }
         }
 

@@ -64,7 +64,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox
         {
             var find = new Regex(exp);
             foreach (Match match in find.Matches(text))
-                lstOrderedLinks.Add(match.Index + "|" + match.Groups[1].Value);
+                lstOrderedLinks.Add(match.Groups[1].Index + "|" + match.Groups[1].Value);
         }
         private class OrderedLinkComparer : IComparer<string>
         {
@@ -619,7 +619,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox
 
             if (!File.Exists(helpFilePath)) return;
 
-            Help.ShowHelp(null, helpFilePath, default(HelpNavigator), topic);
+            Help.ShowHelp(null, helpFilePath, HelpNavigator.Topic, topic);
         }
 
         private void OnHelpClicked(object sender, EventArgs e)

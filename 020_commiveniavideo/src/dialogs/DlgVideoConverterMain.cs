@@ -1676,7 +1676,7 @@ namespace com.mivenia.video.dialogs
                     return;
                 }
                 string helpFile = Path.Combine(dir, "mivenia.chm");
-                Help.ShowHelp(null, helpFile, (HelpNavigator)0, topic);
+                Help.ShowHelp(null, helpFile, HelpNavigator.Topic, topic);
             }
         }
 
