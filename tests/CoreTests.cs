@@ -91,6 +91,16 @@ namespace Tests
     }
 
     [Fact]
+    public void QueryParameterWithQuoteStaysOneValue()
+    {
+      string result = Path.Combine(QueryConsole.QueryDocuments, "queryResult.txt");
+      File.Delete(result);
+      Assert.True(Core.ConnectToDb("admin", "geheim"));
+      Assert.True(Core.ExecuteQuery(out uint count, "select BildID from BILD b where b.BildID > $1 and b.Titel = '$2'", "5", "12\" Zoll"));
+      Assert.Contains("Es wurden 0 Bilder  gefunden.", File.ReadAllText(result));
+    }
+
+    [Fact]
     public void AssetsOfGroupOverFailedReportAreEmpty()
     {
       Assert.Empty(Core.GetGroupedAssets(1));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using com.mivenia.family.businessobjects.person;
 using com.mivenia.family.businessobjects.person.enums;
@@ -14,6 +15,7 @@ using com.mivenia.family.businessobjects.person.verwandschaft.kinder.enkel;
 using com.mivenia.family.businessobjects.rules;
 using com.mivenia.family.businessobjects.rules.interfaces;
 using com.mivenia.family.businessobjects.status;
+using com.mivenia.family.businessobjects.tools;
 using Application = com.mivenia.framework.common.Application;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.services.interfaces;
@@ -164,6 +166,16 @@ namespace Tests
       {
         NameMachine.Instance.RemoveName("Zorrina");
       }
+    }
+
+    [Fact]
+    public void FrameAtTheImageBorderSurvivesItsDescription()
+    {
+      var view = new Size(140, 160);
+      var frame = new RelativeFrame(new RelativePoint(new Point(10, 20), view, 4.0 / 3), new RelativePoint(new Point(70, 80), view, 4.0 / 3));
+      var restored = new PictureOrigin(new PictureOrigin { FileName = "a.jpg", Frame = frame }.Describe).Frame;
+
+      Assert.Equal(frame.Description, restored.Description);
     }
 
     [Fact]

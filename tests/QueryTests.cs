@@ -35,10 +35,12 @@ namespace Tests
       }
     }
 
-    [Fact]
-    public void ConsoleRunsImageQueryThroughCore()
+    [Theory]
+    [InlineData("\"select BildID from BILD b where b.BildID > $1\" -1 5")]
+    [InlineData("\"select BildID from BILD b where b.BildID>5\"")]
+    public void ConsoleRunsImageQueryThroughCore(string query)
     {
-      Assert.Equal(0, Run("-U admin -P geheim -X -S \"select BildID from BILD b where b.BildID > $1\" -1 5", out _));
+      Assert.Equal(0, Run("-U admin -P geheim -X -S " + query, out _));
       Assert.Contains("Es wurden 0 Bilder  gefunden.", QueryResult);
       Assert.DoesNotContain("fehlerhaft", QueryResult);
     }

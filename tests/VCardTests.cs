@@ -81,6 +81,15 @@ namespace Tests
       Assert.Equal("Eva Alt (1980)", new BusinessCard(file).Display);
     }
 
+    [Fact]
+    public void ReadCardLeavesTheFileFree()
+    {
+      string file = Write("BEGIN:VCARD\r\nVERSION:3.0\r\nN:Berg;Anna\r\nEND:VCARD\r\n", new UTF8Encoding(false));
+
+      Assert.Equal("Anna Berg", BusinessCard.ReadCards(file).Single().Display);
+      using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+    }
+
     [Theory]
     [InlineData("utf-8")]
     [InlineData("utf-16")]

@@ -205,14 +205,16 @@ namespace Tests
       Assert.All(converter.Scenes, s => Assert.True(File.Exists(s.Split('|')[0])));
     }
 
-    [Fact]
-    public void SceneChangeDetectionFindsTheCut()
+    [Theory]
+    [InlineData("blue", 30)]
+    [InlineData("0xC00000", 5)]
+    public void SceneChangeDetectionFindsTheCut(string second, int threshold)
     {
       var converter = new VideoConverter
       {
-        VideoFile = Video("s.mkv", "-f lavfi -i color=red:size=320x240:rate=25:duration=1 -f lavfi -i color=blue:size=320x240:rate=25:duration=1 -filter_complex concat=n=2")
+        VideoFile = Video("s.mkv", "-f lavfi -i color=red:size=320x240:rate=25:duration=1 -f lavfi -i color=" + second + ":size=320x240:rate=25:duration=1 -filter_complex concat=n=2")
       };
-      converter.SceneChangeDetectionSilent(30);
+      converter.SceneChangeDetectionSilent(threshold);
       Assert.Equal(new[] { Path.Combine(_dir, "s-scd00001.jpg") + "|1" }, converter.Scenes);
       Assert.True(File.Exists(Path.Combine(_dir, "s-scd00001.jpg")));
     }

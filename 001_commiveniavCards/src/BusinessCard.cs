@@ -72,10 +72,10 @@ namespace com.mivenia.vCards
       // cards the text up to the first end marker is used instead.
       if (CountCards(fileName) == 1)
       {
-        // This reader is passed on and not disposed here.
-        TextReader source = new StreamReader(fileName, encoding);
-
-        reader.ReadInto(_card, source);
+        using (TextReader source = new StreamReader(fileName, encoding))
+        {
+          reader.ReadInto(_card, source);
+        }
       }
       else
       {

@@ -1331,11 +1331,11 @@ namespace com.mivenia.video
                         ? Path.Combine(destination, videoFileName ?? throw new InvalidOperationException("_currentVideoFileName ist null"))
                         : videoFileName;
                     _filePathSceneChange = videoFilePath + "-scd";
-                    // The threshold is spliced in after "0." as text, so it is not divided by 100.
-                    // Threshold 30 gives scene>0.30 and Threshold 5 gives scene>0.5. "-vsync 0"
+                    // The threshold is spliced in after "0." as two digits, so it is divided by 100.
+                    // Threshold 30 gives scene>0.30 and Threshold 5 gives scene>0.05. "-vsync 0"
                     // writes one image per selected frame, and showinfo logs the pts_time that
                     // OnSceneChangeDetectionLogReceived reads.
-                    var detectionFilter = " -filter:v \"select='gt(scene,0." + Threshold + ")',showinfo\" -vsync 0 ";
+                    var detectionFilter = " -filter:v \"select='gt(scene,0." + Threshold.ToString("00") + ")',showinfo\" -vsync 0 ";
                     _videoConverter.ConvertMedia(_currentVideoFileName, null, _filePathSceneChange + "%05d.jpg",
                         null, new ConvertSettings {CustomOutputArgs = detectionFilter });
                 }

@@ -688,7 +688,7 @@ namespace com.mivenia.core
 				LatestQuery = queryString;
 			
 				//467_Query_Kommandozeile_pql_Fehler_bei_' enthalten
-				string QueryCommand = "-U " + _connectedUser + " -P \"" + _connectedUserPassword + "\" -X -x -A -S \"" + queryString + "\"";
+				var QueryCommand = new List<string> { "-U", _connectedUser, "-P", _connectedUserPassword, "-X", "-x", "-A", "-S", queryString };
 
 				// Die Query-Parameter durchgehen und ggf. QueryCommand ergänzen
 				string parameterList = " ";
@@ -706,10 +706,10 @@ namespace com.mivenia.core
 
 						parameterList += " -" + parameterNumberString + " " + "\"" + param + "\"";
 						parameterList = parameterList.Trim();
+						QueryCommand.Add("-" + parameterNumberString);
+						QueryCommand.Add(param);
 						parameterCounter = parameterCounter+1;
 					}
-
-					QueryCommand = QueryCommand + " " + parameterList;
 				}
 
 				//Zuerst einen Gewöhnlichen Debug-Text, ohne Parameter
@@ -721,7 +721,7 @@ namespace com.mivenia.core
 
 				QueryCmdLineOptions queryCmdLineOptions = new QueryCmdLineOptions();
 				var cmdLineParser = new CommandLineParser(new CommandLineParserSettings(Console.Error));
-				string[] QueryArgs = ParseArguments(QueryCommand);
+				string[] QueryArgs = QueryCommand.ToArray();
 				
 				if (cmdLineParser.ParseArguments(QueryArgs, queryCmdLineOptions))
 				{
@@ -814,7 +814,7 @@ namespace com.mivenia.core
 					}
 
 					//467_Query_Kommandozeile_pql_Fehler_bei_' enthalten
-					string QueryCommand = "-U " + _connectedUser + " -P \"" + _connectedUserPassword + "\" -X -x -A -S \"" + queryString + "\"";
+					var QueryCommand = new List<string> { "-U", _connectedUser, "-P", _connectedUserPassword, "-X", "-x", "-A", "-S", queryString };
 
 					// Die Query-Parameter durchgehen und ggf. QueryCommand ergänzen
 					string parameterList = " ";
@@ -826,10 +826,10 @@ namespace com.mivenia.core
 						{
 							parameterList += " -" + parameterCounter.ToString(CultureInfo.InvariantCulture).Trim() + " " + "\"" + param + "\"";
 							parameterList = parameterList.Trim();
+							QueryCommand.Add("-" + parameterCounter.ToString(CultureInfo.InvariantCulture));
+							QueryCommand.Add(Convert.ToString(param));
 							parameterCounter = parameterCounter+1;
 						}
-
-						QueryCommand = QueryCommand + " " + parameterList;
 					}
 
 					//Zuerst einen Gewöhnlichen Debug-Text, ohne Parameter
@@ -841,7 +841,7 @@ namespace com.mivenia.core
 
 					var queryCmdLineOptions = new QueryCmdLineOptions();
 					var cmdLineParser = new CommandLineParser(new CommandLineParserSettings(Console.Error));
-					string[] QueryArgs = ParseArguments(QueryCommand);
+					string[] QueryArgs = QueryCommand.ToArray();
 
 					if (cmdLineParser.ParseArguments(QueryArgs, queryCmdLineOptions))
 					{
@@ -1012,7 +1012,7 @@ namespace com.mivenia.core
 					}
 
 					//467_Query_Kommandozeile_pql_Fehler_bei_' enthalten
-					string QueryCommand = "-U " + _connectedUser + " -P \"" + _connectedUserPassword + "\" -X -x -A -S \"" + queryString + "\"";
+					var QueryCommand = new List<string> { "-U", _connectedUser, "-P", _connectedUserPassword, "-X", "-x", "-A", "-S", queryString };
 
 					// Die Query-Parameter durchgehen und ggf. QueryCommand ergänzen
 					string parameterList = " ";
@@ -1024,10 +1024,10 @@ namespace com.mivenia.core
 						{
 							parameterList += " -" + parameterCounter.ToString(CultureInfo.InvariantCulture).Trim() + " " + "\"" + param + "\"";
 							parameterList = parameterList.Trim();
+							QueryCommand.Add("-" + parameterCounter.ToString(CultureInfo.InvariantCulture));
+							QueryCommand.Add(Convert.ToString(param));
 							parameterCounter = parameterCounter+1;
 						}
-
-						QueryCommand = QueryCommand + " " + parameterList;
 					}
 
 					//Zuerst einen Gewöhnlichen Debug-Text, ohne Parameter
@@ -1039,7 +1039,7 @@ namespace com.mivenia.core
 
 					QueryCmdLineOptions queryCmdLineOptions = new QueryCmdLineOptions();
 					var cmdLineParser = new CommandLineParser(new CommandLineParserSettings(Console.Error));
-					string[] QueryArgs = ParseArguments(QueryCommand);
+					string[] QueryArgs = QueryCommand.ToArray();
 
 					if (cmdLineParser.ParseArguments(QueryArgs, queryCmdLineOptions))
 					{

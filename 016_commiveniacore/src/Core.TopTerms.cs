@@ -55,7 +55,7 @@ namespace com.mivenia.core {
                         return null;
                     }
 
-                    string arguments, ParameterList;
+                    string ParameterList;
 
                     // The result file is deleted beforehand so that a run which writes nothing is
                     // seen as missing below rather than returning stale rows.
@@ -69,26 +69,26 @@ namespace com.mivenia.core {
                         }
                     }
 
-                    // Each value that may hold spaces is wrapped in double quotes, so
-                    // ParseArguments keeps it as one argument.
-                    arguments = "-U " + _connectedUser + " -P \"" + _connectedUserPassword + "\" -X -x -A -S \"" + queryString + "\"";
+                    // Each value is an argument of its own, so spaces and quotes in it stay part
+                    // of the value.
+                    var arguments = new List<string> { "-U", _connectedUser, "-P", _connectedUserPassword, "-X", "-x", "-A", "-S", queryString };
 
                     ParameterList = " ";
 
-                    // Example: parameters "a" and "b" produce -1 "a" -2 "b", appended after the
-                    // query string.
+                    // Example: parameters "a" and "b" produce -1 "a" -2 "b" for the log and the
+                    // same switches and values after the query string.
                     if (parameters.Length != 0) {
                         int CurrentIndex = 1;
                         foreach (var parameter in parameters) {
 
                             ParameterList = ParameterList + " -" + CurrentIndex.ToString(CultureInfo.InvariantCulture).Trim() + " \"" + parameter + "\"";
                             // Trimming removes the single leading space the list starts with, so
-                            // the appended text begins directly with -1.
+                            // the logged text begins directly with -1.
                             ParameterList = ParameterList.Trim();
+                            arguments.Add("-" + CurrentIndex.ToString(CultureInfo.InvariantCulture));
+                            arguments.Add(Convert.ToString(parameter));
                             CurrentIndex++;
                         }
-
-                        arguments = arguments + " " + ParameterList;
                     }
 
 
@@ -96,7 +96,7 @@ namespace com.mivenia.core {
                     Logger.InfoFormat("Starte mivenia Query Report: DB User: {0}, DB Passwort: {1}, PQL Abfrage: {2}, Parameter: {3}", _connectedUser, "***", queryString, ParameterList);
 
                     var consoleOptions = new query.QueryCmdLineOptions();
-                    var args = ParseArguments(arguments);
+                    var args = arguments.ToArray();
                     cmdline.parser.ICommandLineParser parser = new cmdline.parser.CommandLineParser(new cmdline.parser.CommandLineParserSettings(Console.Error));
                     // If the arguments do not parse, the console is not run; no result file
                     // appears and an empty list is returned.

@@ -1236,7 +1236,7 @@ namespace com.mivenia.core
                 using (LogManager.GetTracer(Core.Logger))
                 {
                     var ii = new ImageInformation("x" + id, null);
-                    return ii.IsDocument;
+                    return ii.IsGrafic;
                 }
             }
 

@@ -266,7 +266,7 @@ namespace com.mivenia.core.query
                 if (_options.CrossCall)
                     beginSql = "INSERT INTO T_MARKIERUNG SELECT ";
 
-                string xLogZAHL = whereBedingung.Substring(whereBedingung.LastIndexOf(' '));
+                string xLogZAHL = whereBedingung.Substring(whereBedingung.LastIndexOf(' ') + 1);
 
                 if (whereBedingung.ToUpper().Contains("XLOGASC ") ||
                     whereBedingung.ToUpper().Contains("XLOGDESC "))

@@ -325,9 +325,9 @@ namespace com.mivenia.family.businessobjects.tools
         /// <value>Gibt die aktuelle Beschreibung zurück</value>
         public string Description
         {
-            // string.Join formats the doubles with the current culture, which must match the
-            // culture used when parsing.
-            get { return string.Join(";", _relativeX, _relativeY); }
+            // The doubles are written in fixed-point form with the current culture, which must
+            // match the culture used when parsing; an exponent's minus would split the frame text.
+            get { return string.Join(";", _relativeX.ToString("0.###############"), _relativeY.ToString("0.###############")); }
         }
 
         /// <value>Relative x-Koordinate</value>

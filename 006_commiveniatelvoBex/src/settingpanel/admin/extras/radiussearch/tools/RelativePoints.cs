@@ -163,7 +163,7 @@ namespace com.mivenia.telvoBex.settingpanel.admin.extras.radiussearch.tools
         }
 
         public bool Valid { get; }
-        public string Description => string.Join(";", new[] { RelativeX.ToString(), RelativeY.ToString() });
+        public string Description => string.Join(";", new[] { RelativeX.ToString("0.###############"), RelativeY.ToString("0.###############") });
         public double RelativeX { get; }
         public double RelativeY { get; }
 
