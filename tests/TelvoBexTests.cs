@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using com.mivenia.settinginterface;
 using com.mivenia.telvoBex;
@@ -287,6 +288,43 @@ namespace Tests
         using (var picdb = Registry.CurrentUser.CreateSubKey(key))
           if (before == null) picdb.DeleteValue("DBBackupDir"); else picdb.SetValue("DBBackupDir", before);
       }
+    }
+
+    // The old settings keep the export scaling in skal_dpi (DPI mode or not) and skalx (the DPI or the width); the mode
+    // never lands in the DPI box.
+    [Fact]
+    public void ExportScalingIsTakenOverFromTheRegistry()
+    {
+      const string key = @"Software\VB and VBA Program Settings\PictureDB\picdb";
+      var names = new[] { "skal_dpi", "skalx" };
+      var before = names.Select(n => Registry.CurrentUser.OpenSubKey(key)?.GetValue(n)).ToArray();
+      var dpi = Setting("Export", "_txtDpi");
+      using (var picdb = Registry.CurrentUser.CreateSubKey(key)) { picdb.SetValue("skal_dpi", "nein"); picdb.SetValue("skalx", "800"); }
+      try
+      {
+        TelvoBexHost.Answering(() => ((SettingPanelBase)dpi.SettingPanel).UpdateFromRegistry());
+        Assert.Equal("800", Text(dpi));
+      }
+      finally
+      {
+        TelvoBexHost.Answering(() => ((SettingPanelBase)dpi.SettingPanel).UndoChanges());
+        using (var picdb = Registry.CurrentUser.CreateSubKey(key))
+          for (int i = 0; i < names.Length; i++)
+            if (before[i] == null) picdb.DeleteValue(names[i]); else picdb.SetValue(names[i], before[i]);
+      }
+    }
+
+    // The selector variant reads entry after entry until the selector matches; one that no entry has ends the search
+    // after the last entry (here none can be read).
+    [Fact]
+    public void SelectorThatNoEntryHasEndsTheSearch()
+    {
+      _ = TelvoBexHost.Main;
+      var box = new TextBox { Name = "_txtSelektorTest", Text = "alt" };
+      var search = new Thread(() => SettingHelper.CfgUpdateControl(box, TelvoBexHost.User, "mivenia-Classic", "Pfade", "fehlt", "")) { IsBackground = true };
+      search.Start();
+      Assert.True(search.Join(10000), "the search does not end");
+      Assert.Equal("", box.Text);
     }
   }
 }

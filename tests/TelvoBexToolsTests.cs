@@ -530,6 +530,20 @@ namespace Tests
       }
     }
 
+    // Cutting both ends (mode 4) a click drags the nearer edge of the selection, also with the position marker nearer
+    // still. (elbeLio has the slider too, so telvoBex's is taken by name.)
+    [Fact]
+    public void VideoSliderDragsTheNearerEdgeWhenCuttingBothEnds()
+    {
+      var slider = (UserControl)Activator.CreateInstance(typeof(DlgCfgManager).Assembly.GetType("com.mivenia.telvoBex.settingpanel.admin.tools.video.SelectionRangeSlider"));
+      Func<string, PropertyInfo> p = name => slider.GetType().GetProperty(name);
+      slider.Width = 100;
+      foreach (var set in new[] { "Maximum=100", "MoveMode=4", "SelectedMinimum=20", "SelectedMaximum=80", "Value=17" })
+        p(set.Split('=')[0]).SetValue(slider, int.Parse(set.Split('=')[1]));
+      typeof(Control).GetMethod("OnMouseDown", Any).Invoke(slider, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 15, 5, 0) });
+      Assert.Equal(new object[] { 15, 80 }, new[] { p("SelectedMinimum").GetValue(slider), p("SelectedMaximum").GetValue(slider) });
+    }
+
     [Fact]
     public void VideoOpensFileGivenAtStart()
     {

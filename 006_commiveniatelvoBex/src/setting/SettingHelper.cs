@@ -142,8 +142,9 @@ namespace com.mivenia.telvoBex.setting
 
 		/// <summary>
 		/// Finds the entry whose selector matches the requested one by reading index 0, 1, 2 and so
-		/// on. For example, if the match is at index 2, indexes 0 and 1 are read first. An empty or
-		/// null selector is rejected before anything is registered.
+		/// on. For example, if the match is at index 2, indexes 0 and 1 are read first. The search
+		/// ends after the last stored entry when none matches. An empty or null selector is
+		/// rejected before anything is registered.
 		/// </summary>
 		public static void CfgUpdateControl(Control ctrl, string user, string appName, string compName, string selector, string defaultValue)
 		{
@@ -154,19 +155,21 @@ namespace com.mivenia.telvoBex.setting
 				}
 				// This variant registers an empty default and ignores defaultValue.
 				SettingRegistry.Instanz.RegisterDefault(appName, compName, ctrl.Name, "");
-				// i is the entry index, and sel receives the selector of the entry just read.
+				// i is the entry index, and sel receives the selector of the entry just read; it is
+				// cleared before each read, so it stays null once no entry is left.
 				int i = 0;
 				string sel = null;
 				bool isProtected = Core.CfgIsSettingProtectedForUser(appName, compName, ctrl.Name, user);
 				switch (ctrl) {
 					case RadioButton rb:
 						while (true) {
+							sel = null;
 							// The value is written on every pass, so the control ends up holding
 							// the value of the entry where the loop stops.
 							rb.Checked = Core.CfgGetBools(user, appName, compName, rb.Name, i, false, ref sel);
 							// When "NO DATA" is requested, the loop stops after index 0. The
 							// control then keeps whatever was read there.
-							if (selector == sel || selector == "NO DATA") {
+							if (selector == sel || selector == "NO DATA" || sel == null) {
 								break;
 							}
 							i++;
@@ -175,8 +178,9 @@ namespace com.mivenia.telvoBex.setting
 						break;
 					case CheckBox cb:
 						while (true) {
+							sel = null;
 							cb.Checked = Core.CfgGetBools(user, appName, compName, cb.Name, i, false, ref sel);
-							if (selector == sel || selector == "NO DATA") {
+							if (selector == sel || selector == "NO DATA" || sel == null) {
 								break;
 							}
 							i++;
@@ -185,8 +189,9 @@ namespace com.mivenia.telvoBex.setting
 						break;
 					case TextBox tb:
 						while (true) {
+							sel = null;
 							tb.Text = Core.CfgGetStrings(user, appName, compName, tb.Name, i, "", ref sel);
-							if (selector == sel || selector == "NO DATA") {
+							if (selector == sel || selector == "NO DATA" || sel == null) {
 								break;
 							}
 							i++;
@@ -195,6 +200,7 @@ namespace com.mivenia.telvoBex.setting
 						break;
 					case TrackBar tr:
 						while (true) {
+							sel = null;
 							var temp = Core.CfgGetStrings(user, appName, compName, tr.Name, i, string.Empty, ref sel);
 							// Only the matching entry is applied here, so non-matching entries
 							// never move the slider.
@@ -208,7 +214,7 @@ namespace com.mivenia.telvoBex.setting
 							}
 							// With "NO DATA" requested, nothing is assigned and the slider keeps
 							// its position.
-							if (selector == "NO DATA") {
+							if (selector == "NO DATA" || sel == null) {
 								break;
 							}
 							i++;
@@ -217,6 +223,7 @@ namespace com.mivenia.telvoBex.setting
 						break;
 					case ComboBox cb:
 						while (true) {
+							sel = null;
 							var temp = Core.CfgGetStrings(user, appName, compName, cb.Name, i, "", ref sel);
 							if (selector == sel) {
 								// A value that is not in the item list clears the selection (index
@@ -224,7 +231,7 @@ namespace com.mivenia.telvoBex.setting
 								cb.SelectedIndex = cb.Items.IndexOf(temp);
 								break;
 							}
-							if (selector == "NO DATA") {
+							if (selector == "NO DATA" || sel == null) {
 								break;
 							}
 							i++;
@@ -233,6 +240,7 @@ namespace com.mivenia.telvoBex.setting
 						break;
 					case DateTimePicker dt:
 						while (true) {
+							sel = null;
 							var temp = Core.CfgGetStrings(user, appName, compName, dt.Name, i, "", ref sel);
 							if (selector == sel) {
 								if (DateTime.TryParse(temp, out var dtime)) {
@@ -240,7 +248,7 @@ namespace com.mivenia.telvoBex.setting
 								}
 								break;
 							}
-							if (selector == "NO DATA") {
+							if (selector == "NO DATA" || sel == null) {
 								break;
 							}
 							i++;
@@ -249,6 +257,7 @@ namespace com.mivenia.telvoBex.setting
 						break;
 					case DateControl dateControl:
 						while (true) {
+							sel = null;
 							var temp = Core.CfgGetStrings(user, appName, compName, dateControl.Name, i, "", ref sel);
 							if (selector == sel) {
 								// DateInformation builds the control's description from the stored
@@ -257,7 +266,7 @@ namespace com.mivenia.telvoBex.setting
 								dateControl.Description = dateInfo.AsInformation;
 								break;
 							}
-							if (selector == "NO DATA") {
+							if (selector == "NO DATA" || sel == null) {
 								break;
 							}
 							i++;

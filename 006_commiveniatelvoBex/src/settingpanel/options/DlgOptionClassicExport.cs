@@ -135,7 +135,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
                 // checked at a time, because they share the same group box.
                 SettingRegistry.Instanz.Register(_rdAufloesung, "skal_dpi", SettingType.Boolean, "Die Größenanpassung der zu exportierenden Bilder wird\ndurch eine Auflösung in DPI angegeben.", user, this.DialogKey, AppName, CompName);
                 SettingRegistry.Instanz.Register(_rdDimension, string.Empty, SettingType.Boolean, "Die Größenanpassung der zu übertragenen Bilder wird durch eine fixe Dimension\nin Pixeln eingestellt - wenn nur ein Wert angegeben wird, dann wird der \nzweite entsprechend der Größenverhältnisse errechnet.", user, this.DialogKey, AppName, CompName);
-                SettingRegistry.Instanz.Register(_txtDpi, "skal_dpi", SettingType.String, "DPI Wert für die gewünschte Auflösung zur \nSkalierung der exportierten Bilder", user, this.DialogKey, AppName, CompName);
+                SettingRegistry.Instanz.Register(_txtDpi, "skalx", SettingType.String, "DPI Wert für die gewünschte Auflösung zur \nSkalierung der exportierten Bilder", user, this.DialogKey, AppName, CompName);
                 SettingRegistry.Instanz.Register(_txtBreite, "skalx", SettingType.String, "Breite in Pixeln zur Skalierung der exportierten Bilder", user, this.DialogKey, AppName, CompName);
                 SettingRegistry.Instanz.Register(_txtHoehe, "skaly", SettingType.String, "Höhe in Pixeln zur Skalierung der exportierten Bilder", user, this.DialogKey, AppName, CompName);
                 // This one switch turns on both scaling and format conversion. The format, DPI and

@@ -287,9 +287,9 @@ namespace com.mivenia.telvoBex.settingpanel.options
         {
             using (LogManager.GetTracer(Logger))
             {
-                // Each Register call links a control to a string key, a value type and a help
-                // text. The keys must stay distinct per control, or two controls would share one
-                // stored value.
+                // Each Register call links a control to its registry key, a value type and a help
+                // text. The registry key only names the old setting a user without settings starts
+                // with (none when empty); the value is stored under the control's name.
                 SettingRegistry.Instanz.Register(_chkNeueBegriffeGruppieren, "BegriffeGruppieren", SettingType.Bool, "Ist diese Option gewählt, dann werden beim Import von Bildern alle neuen Begriffe,\nin den Bäumen (Schlagworbaum, Ortbaum und Kategoriebaum) unterhalb eines neuen\nStrukturbegriffes in Datumsform eingeordnet.\nSo kann die gezielte Einordnung in die vorhandenen Bäume später manuell vorgenommen werden. ", user, DialogKey, AppName, CompName);
                 SettingRegistry.Instanz.Register(_chkExifDatenEinlesen1, "ExifAnzeigen", SettingType.Bool, "Bei abfotografierten Dias oder Papierbildern ist es nicht von Interesse,\nwann das Bild eingescannt wurde, welche Verschlusszeit oder Blende der Scanner \nhatte usw. Darum kann über den Schalter Exif-Daten einlesen das Lesen der \nExif-Daten ausgeschaltet werden.", user, DialogKey, AppName, CompName);
                 SettingRegistry.Instanz.Register(_chkExifDetailsErmitteln, "GeoDatenPruefen", SettingType.Bool, "Wenn Exif-Daten ermitteln aktiv ist, erfolgt die Exifdatenermittlung im Gfx-Kernel\nim langsameren Modus, d.h. es werden beispielsweise auch GEO-Daten ermittelt und\ndie Favoritenbewertungen (Sterne) analyisert, die mit Lightroom oder Aperture vergeben wurden.", user, DialogKey, AppName, CompName);

@@ -20,7 +20,7 @@ namespace com.mivenia.telvoBex.settingpanel.options
         /// <summary>
         /// Binds every box and check box on this page to its stored setting and help text for the
         /// given user. Each control is registered once. The order of the calls follows the
-        /// on-screen layout and does not affect storage, except where two controls share a key.
+        /// on-screen layout and does not affect storage.
         /// </summary>
         public override void CreateSnapShot(string user)
         {
@@ -38,9 +38,9 @@ namespace com.mivenia.telvoBex.settingpanel.options
                 SettingRegistry.Instanz.Register(_txtBackupVerzeichnis, "DBBackupDir", SettingType.String, "Lokales Verzeichnis, in dem die Backupdateien (*.IXF) aller Datenbank-Tabellen gespeichert werden \nDas Backupverzeichnis muss aus technischen Gründen auf einer lokalen Festplatte abgelegt werden.",
                                                      user, DialogKey, AppName, CompName);
 
-                // This box is registered under the same key as the table backup directory above,
-                // so both boxes read and write one stored value. Changing one key here changes
-                // what the other box shows.
+                // This box takes the same registry key as the table backup directory above: the
+                // old settings had one backup directory, so a user without settings starts with it
+                // in both boxes. Each box is stored under its own control name.
                 SettingRegistry.Instanz.Register(_txtBackupVerzeichnisAssets, "DBBackupDir", SettingType.String, "Lokales Verzeichnis, in dem die Assets portionsweise abgelegt werden können \num sie auf Medien (DVDs, Bänder, externe Festplatten) sichern zu können.",
                                                      user, DialogKey, AppName, CompName);
 

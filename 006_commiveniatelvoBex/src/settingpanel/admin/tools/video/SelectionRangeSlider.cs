@@ -296,9 +296,9 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
             int minimumDelta = Math.Abs(realValue - Value);
             int minimumSelectionDelta = Math.Abs(realValue - SelectedMinimum);
             int maximumSelectionDelta = Math.Abs(realValue - SelectedMaximum);
-            // This is the smallest distance from the click to the value marker or either selection
-            // edge. Mode 4 only compares it with the distance to the minimum edge.
-            int dynamicMinimumSelectionDelta = Math.Min(minimumDelta, Math.Min(minimumSelectionDelta, maximumSelectionDelta));
+            // This is the smallest distance from the click to either selection edge. Mode 4 only
+            // compares it with the distance to the minimum edge.
+            int dynamicMinimumSelectionDelta = Math.Min(minimumSelectionDelta, maximumSelectionDelta);
 
 
             switch (_moveMode)
@@ -313,8 +313,8 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
                     _movingMode = MovingMode.MovingMax;
                     break;
                 // In mode 4, the minimum edge is dragged when it is at least as close as the
-                // others. Otherwise the maximum edge is dragged, even when the value marker is
-                // nearest.
+                // maximum edge. Otherwise the maximum edge is dragged; the value marker is not
+                // considered.
                 case 4:
                     _movingMode = (dynamicMinimumSelectionDelta == minimumSelectionDelta)
                         ? MovingMode.MovingMin

@@ -344,13 +344,13 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.dsgvo.dialog
                      // as new.
                      if (!_lstUrheber.Items.Contains(_txtNewUrheber.Text))
                      {
-                        // The form-level handler is put back before Core.AddUrheber runs, so it
-                        // stays attached even if the add fails while the text box is still
-                        // visible.
-                        KeyDown -= OnKeyDown;
-                        KeyDown += OnKeyDown;
+                        // The form-level handler is put back only when Core.AddUrheber succeeds;
+                        // after a failure the text box stays open and keeps Return, Escape and
+                        // Ctrl-X.
                         if (Core.AddUrheber(_txtNewUrheber.Text))
                         {
+                           KeyDown -= OnKeyDown;
+                           KeyDown += OnKeyDown;
                            _lstUrheber.SelectedIndex = _lstUrheber.Items.Add(_txtNewUrheber.Text);
                            _btnAddUrheber.Enabled = true;
                            _txtNewUrheber.Visible = false;
