@@ -215,37 +215,6 @@ namespace com.mivenia.core {
             }
         }
 
-        /// <param name="commandLine">The command line.</param>
-        /// <returns>An array of strings representing each argument</returns>
-        private static string[] ParseArguments(string commandLine) {
-            bool inQuotes = false;
-
-            char[] parmChars = commandLine.ToCharArray();
-
-            var ignoreQuotes = false;
-            for (int index = 0; index < parmChars.Length; index++) {
-                // Each quote character flips the quoted state, so quotes must come in pairs; an
-                // unmatched quote keeps the rest of the line in one argument.
-                if (parmChars[index] == '"') {
-                    ignoreQuotes = !ignoreQuotes;
-                }
-                // A space is turned into a split marker only when the character before it was not
-                // already a space or marker. A run of spaces therefore splits once, and the spaces
-                // left over are removed by Trim below.
-                if (!ignoreQuotes && parmChars[index] == ' ' && !inQuotes) {
-                    parmChars[index] = '\n';
-                }
-                inQuotes = parmChars[index] == '\n' || parmChars[index] == ' ';
-            }
-
-            var fromCli = new string(parmChars).Split('\n');
-            var result = new List<string>();
-            foreach (var s in fromCli) {
-                result.Add(s.Contains("\"") ? s.Replace("\"", "").Trim() : s.Trim());
-            }
-            return result.ToArray();
-        }
-
         /// <summary>
         /// Returns true only when the underlying call reports 0; any exception is logged and gives
         /// false.

@@ -293,7 +293,6 @@ namespace com.mivenia.telvoBex.settingpanel.admin.tools.video
             // e.X 37 gives 74.
             int realValue = Minimum + e.X * (Maximum - Minimum) / Width;
 
-            int minimumDelta = Math.Abs(realValue - Value);
             int minimumSelectionDelta = Math.Abs(realValue - SelectedMinimum);
             int maximumSelectionDelta = Math.Abs(realValue - SelectedMaximum);
             // This is the smallest distance from the click to either selection edge. Mode 4 only
