@@ -135,6 +135,28 @@ namespace Tests
         }
 
         [Fact]
+        public void FailedLinkCallbackShowsTheMessageAgain()
+        {
+            XMessageBox.MessageBoxLinkCLickedEvent fail = (address, args) => throw new InvalidOperationException(address);
+            XMessageBox.LinkClicked += fail;
+            var form = XMessageBox.Create("Siehe die {Einstellungen} dazu.");
+            try
+            {
+                ((Form)form).Show();
+                var text = form.Controls.Find("_richTextBoxMessage", true).Single();
+                typeof(RichTextBox).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(text, new object[] { new LinkClickedEventArgs("Einstellungen") });
+                Assert.True(form.Visible);
+            }
+            finally
+            {
+                XMessageBox.LinkClicked -= fail;
+                form.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void SuspensionKeepsOnlyTheCancelButtonUsable()
         {
             var form = new Form();

@@ -517,7 +517,9 @@ namespace com.mivenia.framework.common.ui.XMessageBox
             catch (Exception)
             {
                 // Hyperlink Fehler werden nur angezeigt, wenn auch die ganze Applikation abstürzt.
-                // Das wäre aber deutlich schlimmer.
+                // Das wäre aber deutlich schlimmer. A dialog hidden for the link is shown again.
+                if (CurrentForms.Count > 0 && !CurrentForms.Peek().Visible)
+                    CurrentForms.Peek().MakeVisible();
             }
             finally
             {
