@@ -71,27 +71,17 @@ namespace com.mivenia.framework.common
                 lst.Clear();
                 if (string.IsNullOrEmpty(address))
                     return;
-                if (address.Contains(";"))
+                // A single address is a list of one, and gets the same check.
+                foreach (string a in address.Split(';').Select(s => s.Trim()))
                 {
-                    foreach (string a in address.Split(';').Select(s => s.Trim()))
+                    if (IsEmail(a))
                     {
-                        if (IsEmail(a))
-                        {
-                            lst.Add(a);
-                        }
-                        else
-                        {
-                            Logger.Warn("Adresse '"+a+"' ist ungültig und wird ignoriert.");
-                        }
+                        lst.Add(a);
                     }
-                }
-                else if (IsEmail(address.Trim()))
-                {
-                    lst.Add(address.Trim());
-                }
-                else
-                {
-                    Logger.Warn("Adresse '"+address+"' ist ungültig und wird ignoriert.");
+                    else
+                    {
+                        Logger.Warn("Adresse '"+a+"' ist ungültig und wird ignoriert.");
+                    }
                 }
             }
         }
